@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class CMsg_CTG_DeleteEnemyReq : CTG_MessageBase
+{
+	public uint m_unUid;
+    public CMsg_CTG_DeleteEnemyReq() : base(2106)
+	{
+	}
+
+	public override int GetBodyLength()
+	{
+		// One uint UID, so the body is 4 bytes.
+		return 4;
+	}
+	
+	public override void WriteMessageBody()
+	{
+		WriteData(m_unUid);
+	}
+	
+	public override string MsgToString()
+	{
+		return "CMsg_CTG_DeleteEnemyReq";
+	}
+}

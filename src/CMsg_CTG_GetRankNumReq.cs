@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class CMsg_CTG_GetRankNumReq : CTG_MessageBase
+{
+    public CMsg_CTG_GetRankNumReq() : base(2147)
+	{
+	}
+
+	public override int GetBodyLength()
+	{
+		// Empty body; the command number alone carries the request.
+		return 0;
+	}
+	
+	public override void WriteMessageBody()
+	{
+	}
+	
+	public override string MsgToString()
+	{
+		return "CMsg_CTG_GetRankNumReq";
+	}
+}

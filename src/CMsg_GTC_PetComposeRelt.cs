@@ -1,0 +1,21 @@
+/// <summary>
+/// Reply with message code 3288, whose body is a single result byte.
+/// </summary>
+public class CMsg_GTC_PetComposeRelt : GTC_MessageBase
+{
+	public byte m_uResult;
+
+	public CMsg_GTC_PetComposeRelt() : base(3288)
+	{
+	}
+
+	public override void ParseMessagBody()
+	{
+		base.ReadData(ref this.m_uResult);
+	}
+
+	public override string MsgToString()
+	{
+		return "CMsg_GTC_PetComposeRelt";
+	}
+}

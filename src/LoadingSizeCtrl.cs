@@ -1,0 +1,22 @@
+using UnityEngine;
+
+using Holoville.HOTween;
+
+using Debuger;
+
+using Mogo.Util;
+
+/// <summary>
+/// No behaviour; Start and Update are empty.
+/// </summary>
+public class LoadingSizeCtrl : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

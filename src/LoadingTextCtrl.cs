@@ -1,0 +1,22 @@
+using UnityEngine;
+
+using Holoville.HOTween;
+
+using Debuger;
+
+using Mogo.Util;
+
+/// <summary>
+/// Loading界面上的文字控制器
+/// </summary>
+public class LoadingTextCtrl : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
