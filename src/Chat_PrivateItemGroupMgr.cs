@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ProtoMsg;
 
 /// <summary>
 /// 好友名的组

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoMsg;
 using System.Collections.Generic;
 
 //私聊界面上的管理器

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoMsg;
 
 public class Chat_SendChatMsg : MonoBehaviour
 {

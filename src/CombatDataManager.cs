@@ -604,6 +604,7 @@ public class CombatDataManager : MonoBehaviour {
         Debuger.Deb.Log(skill1ID);
 
 
+        {
         SkillTemplate skill = DataManager.GetSkillData((uint)skill1ID);
         player1EffectCtrl.SetMsg(1, skill.firstEffect, skill.courseEffect, skill.hitEffect, skill.firstSound, skill.courseSound, skill.hitSound);
         player.gameObject.GetComponent<NewAttackCtrl>().ClearData();
@@ -639,6 +640,7 @@ public class CombatDataManager : MonoBehaviour {
 
         player.startAttackEvent = Player1StartAttack;
         player.endAttackEvent = Player1EndAttack;
+        }
         player.roleDeathEvent = PlayerDeath;
         player.endInit = Player1EndInit;
        
@@ -3215,6 +3217,7 @@ public class CombatDataManager : MonoBehaviour {
                 // Refine damage always uses the job skills, even when an outfit is worn.
                 int skill1ID = PlayerDataCtrl.Instance.m_byJob * 1000 + 100 + PlayerDataCtrl.Instance.m_unSkillOneLevel;
 
+                {
                 var skill = DataManager.GetSkillData((uint)skill1ID);
                 player1DPSSkill1 = (int)skill.rate * player1DPS / 100 + (int)skill.value;
                 player.dpsSkill1 = player1DPSSkill1;
@@ -3231,6 +3234,7 @@ public class CombatDataManager : MonoBehaviour {
                 var skill3 = DataManager.GetSkillData((uint)skill3ID);
                 player1DPSSkill3 = (int)skill3.rate * player1DPS / 100 + (int)skill3.value;
                 player.dpsSkill3 = player1DPSSkill3;
+                }
 
 
               
@@ -3292,6 +3296,7 @@ public class CombatDataManager : MonoBehaviour {
                 gameRunTimeCtrl.hpCtrl.player2HP = player.hp;
                 int skill1ID = PlayerDataCtrl.Instance.m_byJob * 1000 + 100 + PlayerDataCtrl.Instance.m_unSkillOneLevel;
 
+                {
                 var skill = DataManager.GetSkillData((uint)skill1ID);
                 player2DPSSkill1 = (int)skill.rate * player2DPS / 100 + (int)skill.value;
                 player.dpsSkill1 = player2DPSSkill1;
@@ -3308,6 +3313,7 @@ public class CombatDataManager : MonoBehaviour {
                 var skill3 = DataManager.GetSkillData((uint)skill3ID);
                 player2DPSSkill3 = (int)skill3.rate * player2DPS / 100 + (int)skill3.value;
                 player.dpsSkill3 = player2DPSSkill3;
+                }
             }
             gameRunTimeCtrl.hpCtrl.ShowPlayer2HP(player2.hp, player2.hp);
             if (player2.isDeath)

@@ -157,7 +157,7 @@ public class DragonLairManager : MonoBehaviour
 			DragonLairTemplate dragonLairTemplate = DataManager.GetDragonLairTemplate(dragonLairInfo.m_unDrangonLevel);
 			monster.MonsterName = TextManager.Instance.GetString((int)dragonLairTemplate.BossName);
 			monster.type = 2;
-			monster.level = (uint)dragonLairInfo.m_uLevel;
+			monster.level = (byte)dragonLairInfo.m_uLevel;
 			monster.HP = dragonLairInfo.m_unDrangonHP;
 			monster.attack = dragonLairInfo.m_unAttack;
 			
@@ -265,7 +265,7 @@ public class DragonLairManager : MonoBehaviour
 		string temp = howMuch.ToString ();
 		AddNumLeaveBox.gameObject.SetActive(true);
 		// The formatted string has its square brackets stripped before display.
-		AddNumLeaveBox.SetData(TextManager.Instance.GetString(994,new string[]{temp}).Replace("[","").Replace("]",""),this);
+		AddNumLeaveBox.SetData(TextManager.Instance.GetString(994,new string[]{temp},1).Replace("[","").Replace("]",""),this);
 	}
 
 	public void GotoTalentDevelop(IUIObject obj)
@@ -355,7 +355,7 @@ public class DragonLairManager : MonoBehaviour
 		if (leaveNum < 1) {
 			string temp = howMuch.ToString ();
 			AddNumLeaveBox.gameObject.SetActive(true);
-			AddNumLeaveBox.SetData(TextManager.Instance.GetString(994,new string[]{temp}).Replace("[","").Replace("]",""),this);
+			AddNumLeaveBox.SetData(TextManager.Instance.GetString(994,new string[]{temp},1).Replace("[","").Replace("]",""),this);
 			return;
 		}
 		//发送进入龙穴的消息

@@ -93,7 +93,7 @@ public class EquipMsgCtrl : MonoBehaviour
         // DoType 1 means wear and uses the item's m_uID; unequip uses DoType 2 with the slot index
         // instead.
         msg.m_uDoType = (byte)1;
-        msg.m_uEquipID = (ulong)equipData.m_uID;
+        msg.m_uEquipID = (uint)equipData.m_uID;
         NetworkMaster.Instance.SendMsg(msg);
     }
 

@@ -1,13 +1,4 @@
 using UnityEngine;
-using ProtoBuf;
-using Engine.Utility;
-using Engine;
-using Engine.Template;
-using Engine.Template.Hero;
-using Engine.Template.Item;
-using GameStructs;
-using Common;
-using UnityEngine.SocialPlatforms;
 
 public class FastBuy : MWGUIPageMobile
 {

@@ -393,7 +393,7 @@ public class GetReward : MWGUIPageMobile
             m_lstBatch.AddRange(message.m_uint8s);
             foreach(byte temSkip in m_lstBatch)
             {
-                Debuger.Log(" temSkip = "+temSkip);
+                Debuger.Deb.Log(" temSkip = "+temSkip);
             }
             if(!m_bStartBatch)
             {

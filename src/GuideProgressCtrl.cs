@@ -1,5 +1,3 @@
-using logic;
-using RsCommon;
 using UnityEngine;
 /// <summary>
 /// Shows a description line with an icon prefab chosen by iconID. IDs 0, 1, 3 and 4 are fixed

@@ -30,7 +30,7 @@ public class HttpCtrl : MonoBehaviour
 		{
 			CancelInvoke("StartGetServer");
 		}
-		StartCoroutine(POST("http://203.0.113.109/php/demo/serverlist.php"));	
+		StartCoroutine(POST("http://" + (System.Environment.GetEnvironmentVariable("SERVER_LIST_HOST") ?? "203.0.113.109") + "/php/demo/serverlist.php"));	
 	}
 	
 	private  IEnumerator POST(string url)

@@ -1,10 +1,8 @@
 using UnityEngine;
 
-using Holoville.HOTween;
 
 using Debuger;
 
-using Mogo.Util;
 
 /// <summary>
 /// No behaviour; Start and Update are empty.

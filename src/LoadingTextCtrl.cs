@@ -1,10 +1,8 @@
 using UnityEngine;
 
-using Holoville.HOTween;
 
 using Debuger;
 
-using Mogo.Util;
 
 /// <summary>
 /// Loading界面上的文字控制器

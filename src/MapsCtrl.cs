@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 
 using UnityEngine;
-using Holoville.HOTween;
 
 using Debuger;
 
-using Mogo.Util;
-using Mogo.Game;
 
 /// <summary>
 /// Chapter-map screen: swipes between map objects, marks the current level with a green point, sets

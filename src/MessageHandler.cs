@@ -1,5 +1,4 @@
 using UnityEngine;
-using skynet;
 
 /// <summary>
 /// Each Handle_ method takes a base MessageBase, tries a cast to one reply type, and passes a match

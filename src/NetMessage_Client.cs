@@ -1737,6 +1737,35 @@ public class CMsg_GTC_ChangeLiveRelt : GTC_MessageBase
 /// </summary>
 public class CMsg_GTC_ChangeRoleData : GTC_MessageBase
 {
+    /// <summary>
+    /// Which role value SRoleDataChange.m_unValue replaces; the values are GlobalDef's RDCT_* codes.
+    /// </summary>
+    public enum CHANGE_TYPE
+    {
+        CHANGE_EXP = GlobalDef.RDCT_EXP,
+        CHANGE_UNLEVEL = GlobalDef.RDCT_LEVEL,
+        CHANGE_GOLD = GlobalDef.RDCT_GOLD,
+        CHANGE_HEMOGLOBIN = GlobalDef.RDCT_CRYSTAL,
+        CHANGE_ATTACK = GlobalDef.RDCT_ATTACK,
+        CHANGE_BLOOD = GlobalDef.RDCT_BLOOD,
+        CHANGE_UNNEWMAILCOUNT = GlobalDef.RDCT_MSG,
+        CHANGE_BYSTAGE = GlobalDef.RDCT_STAGE,
+        CHANGE_BYJOB = GlobalDef.RDCT_RACE,
+        CHANGE_SKILLONELEVEL = GlobalDef.RDCT_SKILL1,
+        CHANGE_SKILLTWOLEVEL = GlobalDef.RDCT_SKILL2,
+        CHANGE_SKILLTHREELEVEL = GlobalDef.RDCT_SKILL3,
+        CHANGE_UNPLUNDERCD = GlobalDef.RDCT_PROTECTCD,
+        CHANGE_UNFREEPLUNDERCOUNT = GlobalDef.RDCT_PLUNDERNUM,
+        CHANGE_BYWARTOKENCOUNT = GlobalDef.RDCT_BATTLENUM,
+        CHANGE_UNCHALLENGETOKENCOUNT = GlobalDef.RDCT_COLISEUMNUM,
+        CHANGE_UNRANK = GlobalDef.RDCT_RANKNUM,
+        CHANGE_UNCHALLENGEMARKCOUNT = GlobalDef.RDCT_CHALLENGENUM,
+        CHANGE_UNGOLDTIME = GlobalDef.RDCT_GETGOLDTIME,
+        CHANGE_UNNEWACTIVITYCOUNT = GlobalDef.RDCT_ACTIVITYNUM,
+        CHANGE_UNNEWSOCIALCOUNT = GlobalDef.RDCT_SOCIALNUM,
+        CHANGE_UNNEWSTAGECOUNT = GlobalDef.RDCT_STAGENUM,
+        CHANGE_TALK_COUNT = GlobalDef.RDCT_CHATTIME,
+    }
     public SRoleDataChange m_stRoleDataChange;
     public CMsg_GTC_ChangeRoleData() : base(EPacketType.PT_GTC_ROLEDATACHANGE)
     {

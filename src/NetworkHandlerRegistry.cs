@@ -7,7 +7,7 @@ using UnityEngine;
 /// only the type it was registered for, and registering or removing it on one kind leaves every
 /// other kind untouched.
 /// </summary>
-public class NetworkHandlerRegistry
+public partial class NetworkHandlerRegistry
 {
     private static NetworkHandlerRegistry instance = null;
 

@@ -1,7 +1,7 @@
 public class NetworkNomarl
 {
 
-    public static string createRolePath = "203.0.113.10";
+    public static string createRolePath = System.Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "203.0.113.10";
     public static string InitPath = createRolePath;
     public static int InitPort = 3366;
 	public static string url = "demo";

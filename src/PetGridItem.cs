@@ -1,4 +1,3 @@
-using pbg;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,4 @@
-using pbg;
 using System.Collections.Generic;
-using SPet;
 using UnityEngine;
 
 

@@ -64,6 +64,6 @@ public class PetHelpPlaneManager : MonoBehaviour
     /// <param name="obj"></param>
     private void OnCloseClick(IUIObject obj)
     {
-        this.gameObject.GetComponent<ShowBoxActions>().CloseBox();
+        this.gameObject.GetComponent<ShowBoxActions>().CloseBox(gameObject);
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SPet;
 using UnityEngine;
 
 public class PetInfoItemsMgr : MonoBehaviour

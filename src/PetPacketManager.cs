@@ -923,7 +923,7 @@ public class PetPacketManager: MonoBehaviour {
 					oblationList.Add(oblation);
 				}
 			} else {
-				List<SEquip> equipList = PlayerDataCtrl.Instance.allEquips;
+				List<SEquipItem> equipList = PlayerDataCtrl.Instance.allEquips;
 				int equipCount = equipList.Count;
 				for(int j=0; j<equipCount; j++){
 					if(equipList[j].m_unItemID == pmt.ID){

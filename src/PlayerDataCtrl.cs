@@ -134,6 +134,7 @@ public class PlayerDataCtrl : MonoBehaviour
     public DestroyLimitChatWin DelDestroyLimitChatWin;
     #endregion
 
+    public enum GuiderState { MainMenu = 1, Pet, Plunder, Advance, LevelSir, Vip, Challenge, Trial, Skill, WorldBoss }
     public enum StoreState
     {
         /// <summary>
@@ -1345,9 +1346,9 @@ public class PlayerDataCtrl : MonoBehaviour
                     NetworkShowCtrl.instance.petLevelUp.gameObject.SetActive(true);
                     NetworkShowCtrl.instance.petLevelUp.SetData(
                         message.m_sPet.m_unPetID,
-                        (int) message.m_sPet.m_uLevel,
-                        (int) message.m_sPet.m_unAttack,
-                        (int) message.m_sPet.m_unBlood,
+                        message.m_sPet.m_uLevel,
+                        message.m_sPet.m_unAttack,
+                        message.m_sPet.m_unBlood,
                         message.m_sPet.m_szPetName);
                     LockUICtrl.Instance.LockUI();
                 }

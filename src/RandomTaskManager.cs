@@ -1,5 +1,4 @@
 using UnityEngine;
-using SPacket;
 
 /// <summary>
 /// Tracks the optional bonus task the server assigns for a level: its target value, the progress

@@ -1,6 +1,4 @@
 using UnityEngine;
-using JetFabricClient.NetworkImpl;
-using Mogo.GameData;
 
 /// <summary>
 /// Panel shown after a floor is cleared mid-run: reports the win, shows the reward for the floor

@@ -1,6 +1,4 @@
 using UnityEngine;
-using JetFabricClient.NetworkImpl;
-using Mogo.GameData;
 
 /// <summary>
 /// End-of-run screen: asks for the run summary and reports the final result as a loss (result 0).

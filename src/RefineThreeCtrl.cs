@@ -1,6 +1,4 @@
 using UnityEngine;
-using JetFabricClient.NetworkImpl;
-using Mogo.GameData;
 
 /// <summary>
 /// Panel for continuing a trial run from the levels screen, using the carried-over EX bonuses and

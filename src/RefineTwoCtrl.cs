@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using JetFabricClient.NetworkImpl;
-using Mogo.GameData;
 
 /// <summary>
 /// First-entry panel for the trial: claim a bonus, then start the trial directly.

@@ -88,7 +88,7 @@ public class ResultLook : MWGUIPageMobile
 		CMsg_CTG_PlunderReq message = new CMsg_CTG_PlunderReq();
 		message.m_unRoleID = (uint)this.m_uID;
 		// Type 1 is the only raid type this page sends.
-		message.m_uType = 1u;
+		message.m_uType = 1;
 		NetworkMaster.Instance.SendMsg(message);
 	}
 
@@ -104,7 +104,7 @@ public class ResultLook : MWGUIPageMobile
 		sBoxingRoleMsg.m_unRoleID = this.m_info.m_unRoleID;
 		sBoxingRoleMsg.m_ubLevel = this.m_info.m_unRoleLevel;
 		sBoxingRoleMsg.m_ubStage = this.m_info.m_ubStage;
-		sBoxingRoleMsg.m_unRace = (uint)this.m_info.m_byRace;
+		sBoxingRoleMsg.m_unRace = (int)this.m_info.m_byRace;
 		sBoxingRoleMsg.m_unAttack = this.m_info.m_unAttack;
 		sBoxingRoleMsg.m_unBlood = this.m_info.m_unBlood;
 		sBoxingRoleMsg.m_ubSkillOneLevel = this.m_info.m_ubSkillOneLevel;

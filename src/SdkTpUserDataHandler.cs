@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Debuger;
-using DataTable;
 
 public class SdkTpUserDataHandler:MonoBehaviour
 {  

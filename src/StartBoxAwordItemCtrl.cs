@@ -2,11 +2,9 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using Holoville.HOTween;
 
 using Debuger;
 
-using Mogo.Util;
 
 
 

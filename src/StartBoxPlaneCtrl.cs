@@ -2,11 +2,9 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using Holoville.HOTween;
 
 using Debuger;
 
-using Mogo.Util;
 
 /// <summary>
 /// Chest reward popup: up to 3 items, then up to 10 equipment rewards, shown in order in the item

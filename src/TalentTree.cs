@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DataConfigNS;
-using DataTable;
 
 public class TalentTree : MonoBehaviour
 {

@@ -27,6 +27,7 @@ public class TextManager : MonoBehaviour
         }
     }
 
+    public enum BaseColor { White = 1, Green, Blue, Violet, Orange }
     public List<string> chinese = new List<string>();
     public List<string> english = new List<string>();
     #endregion

@@ -136,7 +136,7 @@ public class TransJobPre : MWGUIPageMobile
 					PlayerDataCtrl.Instance.fashions.Insert(i, value);
 				}
 			}
-			PlayerDataCtrl.Instance.curFashion = 0L;
+			PlayerDataCtrl.Instance.curFashion = 0;
 			SetColor();
 		});
 		m_btnCancel.SetValueChangedDelegate(delegate

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Debuger;
-using DataTable;
 
 public class UI_Advance : MWGUIPageMobile
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using logic;
 using System.Collections.Generic;
 
 /// <summary>

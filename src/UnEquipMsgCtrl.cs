@@ -151,7 +151,7 @@ public class UnEquipMsgCtrl : MonoBehaviour
         CMsg_CTG_EquipWearReq msg = new CMsg_CTG_EquipWearReq();
         msg.m_uDoType = (byte)2;
         // DoType 2 means take off and names the slot by type instead of by item ID.
-        msg.m_uEquipIndex = (ulong)equipType;
+        msg.m_uEquipIndex = (byte)equipType;
         NetworkMaster.Instance.SendMsg(msg);
     }
 

@@ -1,0 +1,120 @@
+// The start of the program: does what the Unity player would do around the game's scripts.
+// It loads the first scene, runs frames, prints every text that changes on screen, and reads
+// typed commands from standard input (see README.md, "Playing").
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+
+public static class Program
+{
+	static readonly BlockingCollection<string> input = new BlockingCollection<string>();
+	static readonly Dictionary<string, string> shown = new Dictionary<string, string>();
+
+	public static int Main(string[] args)
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+		string scene = args.Length > 0 ? args[0] : "Splash";
+		new Thread(() =>
+		{
+			string line;
+			while ((line = Console.ReadLine()) != null) input.Add(line);
+			input.CompleteAdding();
+		}) { IsBackground = true }.Start();
+
+		Host.Start(scene);
+		float waitUntil = 0f;
+		while (true)
+		{
+			Host.Frame();
+			PrintChangedTexts();
+			if (Time.realtimeSinceStartup < waitUntil) continue;
+			string command;
+			if (input.TryTake(out command))
+			{
+				waitUntil = Run(command.Trim());
+				if (waitUntil < 0f) return 0;
+			}
+			else if (input.IsCompleted) return 0;
+		}
+	}
+
+	// Runs one typed command; returns the time until which frames run before the next command,
+	// or -1 to quit.
+	static float Run(string command)
+	{
+		string verb = command.Split(' ')[0];
+		string rest = command.Length > verb.Length ? command.Substring(verb.Length + 1).Trim() : string.Empty;
+		float now = Time.realtimeSinceStartup;
+		switch (verb)
+		{
+			case "": return now;
+			case "quit": return -1f;
+			case "wait":
+				return now + float.Parse(rest, CultureInfo.InvariantCulture);
+			case "texts":
+				shown.Clear();
+				PrintChangedTexts();
+				return now;
+			case "tree":
+				foreach (GameObject go in Host.Objects())
+					if (go.activeInHierarchy && (rest == string.Empty || Host.PathOf(go).StartsWith(rest)))
+						Console.WriteLine("  " + Host.PathOf(go) + Components(go));
+				return now;
+			case "click":
+				GameObject target = Locate(rest);
+				if (target != null)
+				{
+					AutoSpriteControlBase control = target.GetComponent<AutoSpriteControlBase>();
+					if (control != null) control.SimulateClick();
+					else Host.Send(target, "OnClick");
+				}
+				return now + 0.1f;
+			case "type":
+				Host.Type(rest);
+				return now + 0.1f;
+			default:
+				Console.WriteLine("? commands: click PATH, type TEXT, texts, tree [PATH], wait SECONDS, quit");
+				return now;
+		}
+	}
+
+	// A path names an object from its root ("login_Platform(Clone)/LoginPlane/startGame"); a
+	// bare name is accepted when one active object carries it.
+	static GameObject Locate(string path)
+	{
+		GameObject go = Host.Find(path);
+		if (go == null)
+		{
+			List<GameObject> named = Host.Objects().Where(o => o.activeInHierarchy
+				&& (Host.PathOf(o) == path || Host.PathOf(o).EndsWith("/" + path))).ToList();
+			go = named.Count == 1 ? named[0] : null;
+			if (named.Count > 1) Console.WriteLine("? more than one object: " + path);
+		}
+		if (go == null) Console.WriteLine("? no object: " + path);
+		return go;
+	}
+
+	static string Components(GameObject go)
+	{
+		string names = string.Join(", ", go.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => c.GetType().Name));
+		return names.Length > 0 ? "  [" + names + "]" : string.Empty;
+	}
+
+	static void PrintChangedTexts()
+	{
+		foreach (KeyValuePair<string, string> text in Host.Texts())
+		{
+			string old;
+			if (!shown.TryGetValue(text.Key, out old) || old != text.Value)
+			{
+				shown[text.Key] = text.Value;
+				Console.WriteLine(text.Key + ": " + text.Value);
+			}
+		}
+	}
+}

@@ -1,0 +1,13 @@
+#!/bin/bash
+# The start command: builds, starts the stand-in server on 127.0.0.1 and runs the game under
+# Mono. Type commands into it (README.md, "Playing"); extra arguments go to the player.
+set -e
+cd "$(dirname "$0")/../.."
+dotnet build stubs/GameServer/GameServer.csproj -v q -nologo >/dev/null
+dotnet build examples/Player/Player.csproj -v q -nologo >/dev/null
+export GAME_SERVER_HOST=127.0.0.1 SERVER_LIST_HOST=127.0.0.1 MONO_IOMAP=all
+tail -f /dev/null | dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll --assets Assets > server.log 2>&1 &
+server=$!
+trap 'kill $server 2>/dev/null' EXIT
+until grep -q "server ready" server.log 2>/dev/null; do sleep 0.2; kill -0 $server || exit 1; done
+mono examples/Player/bin/Debug/net472/Player.exe "$@"

@@ -1,0 +1,167 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// The enhance and compose screen (prefab "EquipExAndCompose"). curState, set before the screen is
+/// opened, picks the tab; initEquipData, when set, is the piece chosen first. The enhance tab shows
+/// the chosen piece with the rate and bonus of its next enhance level; the compose tab hands the
+/// piece to EquipComposeCtrl. Both replies put the changed piece back into the player's lists.
+/// </summary>
+public class EquipExAndCompose : MonoBehaviour
+{
+    public enum State
+    {
+        EquipEX,
+        EquipCompose,
+    }
+
+    public static State curState = State.EquipEX;
+    public static SEquipItem initEquipData;
+
+    public CurrEquipContainer curEquipContainer;
+    public EquipComposeCtrl equipComposeCtrl;
+    public GameObject exPanel;
+    public Equip1Ctrl exEquip;
+    public TextMesh exRate;
+    public TextMesh exLevelNum;
+    public TextMesh wishNum;
+    public UIButton btnEX;
+    public UIButton btnCompose;
+    public UIButton btnEnhance;
+    public UIButton btnBack;
+    public FastBuyAdvance fastBuyPre;
+    public Transform planePos;
+
+    private SEquipItem curEquip;
+    private bool chooseInit;
+
+    void Start()
+    {
+        NetworkHandlerRegistry.Instance.RegistHandler(new NetworkHandlerRegistry.Handler<CMsg_GTC_EqiupEnhanceRelt>(CMsg_GTC_EqiupEnhanceReltCallBack));
+        NetworkHandlerRegistry.Instance.RegistHandler(new NetworkHandlerRegistry.Handler<CMsg_GTC_EquipComposeRelt>(CMsg_GTC_EquipComposeReltCallBack));
+        btnEX.SetValueChangedDelegate(delegate { ShowState(State.EquipEX); });
+        btnCompose.SetValueChangedDelegate(delegate { ShowState(State.EquipCompose); });
+        btnEnhance.SetValueChangedDelegate(BtnEnhanceClick);
+        btnBack.SetValueChangedDelegate(delegate
+        {
+            MusicCtrl1.Instance.PlayButtonSound();
+            GameMaster.Instance.GetFSM().ChangeState(Game_BagState.Instance());
+        });
+        ShowState(curState);
+        // Chosen on the first Update, after the slot container has preselected a worn piece.
+        chooseInit = initEquipData.m_uID != 0;
+    }
+
+    void Update()
+    {
+        if (chooseInit)
+        {
+            chooseInit = false;
+            ChooseEquip(initEquipData);
+            initEquipData = new SEquipItem();
+        }
+    }
+
+    void OnDestroy()
+    {
+        NetworkHandlerRegistry.Instance.UnregistHandler(new NetworkHandlerRegistry.Handler<CMsg_GTC_EqiupEnhanceRelt>(CMsg_GTC_EqiupEnhanceReltCallBack));
+        NetworkHandlerRegistry.Instance.UnregistHandler(new NetworkHandlerRegistry.Handler<CMsg_GTC_EquipComposeRelt>(CMsg_GTC_EquipComposeReltCallBack));
+    }
+
+    void ShowState(State state)
+    {
+        curState = state;
+        exPanel.SetActive(state == State.EquipEX);
+        equipComposeCtrl.gameObject.SetActive(state == State.EquipCompose);
+        if (curEquip.m_uID != 0)
+        {
+            ChooseEquip(curEquip);
+        }
+    }
+
+    public void ChooseEquip(SEquipItem equipData)
+    {
+        curEquip = equipData;
+        if (curState == State.EquipCompose)
+        {
+            equipComposeCtrl.ChooseEquip(equipData);
+            return;
+        }
+        exEquip.ShowEquipData(equipData);
+        exEquip.SetQuality(equipData.m_uQuality);
+        EquipInhanceTemplate next = DataManager.GetEquipEnhanceData((byte)(equipData.m_ItemLevelEx + 1));
+        // Without a next row the piece is fully enhanced.
+        btnEnhance.controlIsEnabled = next != null;
+        exRate.text = next != null ? next.itemRate + "%" : string.Empty;
+        exLevelNum.text = next != null ? "+" + (int)((next.levelNum - 1f) * 100f) + "%" : string.Empty;
+    }
+
+    /// <summary>
+    /// Opens the quick buy for the items (and gold) a compose lacks.
+    /// </summary>
+    public void ShowFastBuy(int itemID, int price, int lackItem, int lackGold)
+    {
+        FastBuyAdvance fastBuy = MelreriaTools.IR(fastBuyPre.gameObject, transform, planePos.position).GetComponent<FastBuyAdvance>();
+        fastBuy.SetData(itemID, price, lackItem, lackGold);
+    }
+
+    void BtnEnhanceClick(IUIObject obj)
+    {
+        MusicCtrl1.Instance.PlayButtonSound();
+        if (curEquip.m_uID == 0)
+        {
+            return;
+        }
+        CMsg_CTG_EqiupEnhanceReq req = new CMsg_CTG_EqiupEnhanceReq();
+        req.m_unUID = curEquip.m_uID;
+        NetworkMaster.Instance.SendMsg(req);
+    }
+
+    void CMsg_GTC_EqiupEnhanceReltCallBack(string peerID, CMsg_GTC_EqiupEnhanceRelt message)
+    {
+        wishNum.text = message.m_uWishNum.ToString();
+        ApplyResult(message.m_uResult, message.m_sEquip);
+    }
+
+    void CMsg_GTC_EquipComposeReltCallBack(string peerID, CMsg_GTC_EquipComposeRelt message)
+    {
+        ApplyResult(message.m_uResult, message.m_sEquip);
+    }
+
+    /// <summary>
+    /// Result 1 is success: the piece with the same UID is replaced in every list and worn slot,
+    /// the slots are redrawn and the piece is shown again. Other results show the failure text.
+    /// </summary>
+    void ApplyResult(byte result, SEquipItem equip)
+    {
+        if (result != 1)
+        {
+            MelreriaTools.ShowPw(579);
+            return;
+        }
+        MelreriaTools.ShowPw(578);
+        PlayerDataCtrl data = PlayerDataCtrl.Instance;
+        Replace(data.weapons, equip);
+        Replace(data.clothes, equip);
+        Replace(data.accessories, equip);
+        Replace(data.allEquips, equip);
+        if (data.curWeapon.m_uID == equip.m_uID) data.curWeapon = equip;
+        if (data.curClothes.m_uID == equip.m_uID) data.curClothes = equip;
+        if (data.curAccessories.m_uID == equip.m_uID) data.curAccessories = equip;
+        curEquipContainer.curWeapon.ShowCurrentEquip(data.curWeapon);
+        curEquipContainer.curClothes.ShowCurrentEquip(data.curClothes);
+        curEquipContainer.curAccessories.ShowCurrentEquip(data.curAccessories);
+        ChooseEquip(equip);
+    }
+
+    static void Replace(List<SEquipItem> list, SEquipItem equip)
+    {
+        for (int i = 0; i < list.Count; i++)
+        {
+            if (list[i].m_uID == equip.m_uID)
+            {
+                list[i] = equip;
+            }
+        }
+    }
+}

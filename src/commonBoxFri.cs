@@ -1,0 +1,71 @@
+using UnityEngine;
+
+/// <summary>
+/// Confirmation box for deleting a friend, opened from FriendGuide. OK sends the delete request;
+/// on success the guide closes with it and the friend list is asked for again.
+/// </summary>
+public class commonBoxFri : MWGUIPageMobile
+{
+    public UIButton m_btnOK;
+    public UIButton m_btnCancel;
+
+    public FriendGuide m_FriendGuider;
+
+    uint m_uID;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        NetworkHandlerRegistry.Instance.RegistHandler<CMsg_GTC_DeleteFriendRelt>(CMsg_GTC_DeleteFriendReltCallBack);
+    }
+
+    public void SetData(uint uID)
+    {
+        m_uID = uID;
+    }
+
+    private void CMsg_GTC_DeleteFriendReltCallBack(string peerID, CMsg_GTC_DeleteFriendRelt message)
+    {
+        if (message.m_byResult == 1)
+        {
+            GlobalTextMaster.Instance.ShowText(TextManager.Instance.GetString(578), true);
+            FriendsMsgs.Instance.SendCTGMsg();
+            // This box is a child of the guide, so closing the guide removes both.
+            if (m_FriendGuider != null)
+            {
+                m_FriendGuider.GetComponent<ShowBoxActions>().CloseBox(m_FriendGuider.gameObject);
+                return;
+            }
+        }
+        else
+        {
+            GlobalTextMaster.Instance.ShowText(TextManager.Instance.GetString(579), true);
+        }
+        GetComponent<ShowBoxActions>().CloseBox(gameObject);
+    }
+
+    protected override void Start()
+    {
+        base.Start();
+
+        m_btnOK.SetValueChangedDelegate(delegate(IUIObject io)
+        {
+            MusicCtrl1.Instance.PlayButtonSound();
+            CMsg_CTG_DeleteFriendReq msg = new CMsg_CTG_DeleteFriendReq();
+            msg.m_unUid = m_uID;
+            NetworkMaster.Instance.SendMsg(msg);
+        });
+
+        m_btnCancel.SetValueChangedDelegate(delegate(IUIObject io)
+        {
+            MusicCtrl1.Instance.PlayButtonSound();
+            GetComponent<ShowBoxActions>().CloseBox(gameObject);
+        });
+    }
+
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        NetworkHandlerRegistry.Instance.UnregistHandler<CMsg_GTC_DeleteFriendRelt>(CMsg_GTC_DeleteFriendReltCallBack);
+    }
+}

@@ -1,0 +1,30 @@
+// Stand-in for the UI plug-in: a radio button; setting it on clears the radio buttons beside it (same parent).
+using UnityEngine;
+
+public class UIRadioBtn : AutoSpriteControlBase
+{
+	bool m_value;
+
+	public bool Value
+	{
+		get { return m_value; }
+		set
+		{
+			m_value = value;
+			Transform parent = transform.parent;
+			if (!value || parent == null)
+				return;
+			for (int i = 0; i < parent.childCount; i++)
+			{
+				UIRadioBtn other = parent.GetChild(i).GetComponent<UIRadioBtn>();
+				if (other != null && other != this)
+					other.m_value = false;
+			}
+		}
+	}
+
+	protected override void OnTap()
+	{
+		Value = true;
+	}
+}

@@ -1,0 +1,153 @@
+// Stand-in for the game's servers: the php pages over HTTP (notice, server state, server list, data bundle).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.Json;
+using System.Threading;
+using System.Web;
+using System.Xml.Linq;
+
+namespace GameServer
+{
+    public static class Server
+    {
+        static readonly object gate = new object();
+        static HttpListener http;
+        static string assets;
+
+        /// Serves http://{host}:{httpPort}/ from assetsDir (null: the Assets folder above the current directory). A second call does nothing.
+        public static void Start(string assetsDir, string host = "127.0.0.1", int httpPort = 80)
+        {
+            lock (gate)
+            {
+                if (http != null) return;
+                assets = Path.GetFullPath(assetsDir ?? FindAssets());
+                var listener = new HttpListener();
+                listener.Prefixes.Add($"http://{host}:{httpPort}/");
+                listener.Start();
+                http = listener;
+                new Thread(() => Serve(listener)) { IsBackground = true, Name = "http" }.Start();
+            }
+        }
+
+        public static void Stop()
+        {
+            lock (gate)
+            {
+                http?.Close();
+                http = null;
+            }
+        }
+
+        static string FindAssets()
+        {
+            for (var d = new DirectoryInfo(Directory.GetCurrentDirectory()); d != null; d = d.Parent)
+                if (Directory.Exists(Path.Combine(d.FullName, "Assets"))) return Path.Combine(d.FullName, "Assets");
+            return "Assets";
+        }
+
+        static void Serve(HttpListener listener)
+        {
+            while (true)
+            {
+                HttpListenerContext ctx;
+                try { ctx = listener.GetContext(); }
+                catch (Exception) { return; } // closed by Stop
+                ThreadPool.QueueUserWorkItem(_ => Handle(ctx));
+            }
+        }
+
+        static void Handle(HttpListenerContext ctx)
+        {
+            var req = ctx.Request;
+            string path = req.Url.AbsolutePath;
+            string[] seg = path.Trim('/').Split('/');
+            int status = 200;
+            byte[] body;
+            try
+            {
+                var form = HttpUtility.ParseQueryString(new StreamReader(req.InputStream).ReadToEnd());
+                if (path == "/php/demo/gameNotice.php") body = Text(Notice());
+                else if (path == "/php/Game/xml/XML_ANDROID_ChineseMainland.unity3d") body = DataBundle();
+                else if (seg.Length == 3 && seg[0] == "php" && seg[2] == "serverState.php") body = Text(ServerState(form["serverID"], form["version"]));
+                else if (seg.Length == 3 && seg[0] == "php" && seg[2] == "serverlist.php") body = Text(ServerList());
+                else { status = 404; body = Text("not found"); }
+            }
+            catch (Exception e) { status = 500; body = Text(e.Message); }
+            Console.WriteLine($"http {req.HttpMethod} {path} -> {status}, {body.Length} bytes");
+            try
+            {
+                ctx.Response.StatusCode = status;
+                ctx.Response.ContentLength64 = body.Length;
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            }
+            catch (Exception) { } // client went away
+        }
+
+        static byte[] Text(string s) => Encoding.UTF8.GetBytes(s);
+
+        /// gameNotice.php: Server/notice.txt as it stands ("<n>" new line, "<space>" indent); "null" = no notice.
+        static string Notice()
+        {
+            string file = Path.Combine(assets, "Server", "notice.txt");
+            return File.Exists(file) ? File.ReadAllText(file).TrimEnd() : "null";
+        }
+
+        /// The data bundle: every Data/*.xml as one zip, entry name = file name.
+        static byte[] DataBundle()
+        {
+            var ms = new MemoryStream();
+            using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
+                foreach (string f in Directory.GetFiles(Path.Combine(assets, "Data"), "*.xml").OrderBy(f => f, StringComparer.Ordinal))
+                    zip.CreateEntryFromFile(f, Path.GetFileName(f));
+            return ms.ToArray();
+        }
+
+        /// serverState.php: "4" = the posted version is not Server/settings' version (no version posted or set: not checked);
+        /// else by the server's ServerList row (id below 1 means 1, as the client does): state 3 -> "3" maintenance,
+        /// state 4 -> "2" full, other states (1 new, 2 hot) -> "1" open; an unknown server -> "3".
+        static string ServerState(string serverID, string version)
+        {
+            string current = Setting("version");
+            if (!string.IsNullOrEmpty(version) && !string.IsNullOrEmpty(current) && version != current) return "4";
+            int.TryParse(serverID, out int id);
+            var row = Rows().FirstOrDefault(r => r["ID"] == Math.Max(id, 1).ToString());
+            if (row == null) return "3";
+            return row["state"] == "3" ? "3" : row["state"] == "4" ? "2" : "1";
+        }
+
+        /// serverlist.php: {"serverID<id>","serverIP<id>","serverPort<id>","serverName<id>","serverState<id>"} for every ServerList row, all strings.
+        static string ServerList()
+        {
+            var json = new Dictionary<string, string>();
+            foreach (var r in Rows())
+            {
+                string id = r["ID"];
+                json["serverID" + id] = id;
+                json["serverIP" + id] = r["ip"];
+                json["serverPort" + id] = r["port"];
+                json["serverName" + id] = r["name"];
+                json["serverState" + id] = r["state"];
+            }
+            return JsonSerializer.Serialize(json);
+        }
+
+        static IEnumerable<Dictionary<string, string>> Rows() =>
+            XDocument.Load(Path.Combine(assets, "Data", "ServerListTemplate_Data.xml")).Descendants("entry")
+                .Select(e => e.Elements().ToDictionary(x => x.Name.LocalName, x => x.Value.Trim()));
+
+        /// Server/settings: "key=value" lines.
+        static string Setting(string key)
+        {
+            string file = Path.Combine(assets, "Server", "settings");
+            if (!File.Exists(file)) return null;
+            return File.ReadAllLines(file).Select(l => l.Split('=', 2)).Where(p => p.Length == 2 && p[0].Trim() == key)
+                .Select(p => p[1].Trim()).FirstOrDefault();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for Unity's Application: scene switching through the Host, paths under Host.DataPath.
+using System.IO;
+namespace UnityEngine
+{
+	public static class Application
+	{
+		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+		public static SystemLanguage systemLanguage { get { return SystemLanguage.ChineseSimplified; } }
+		public static bool runInBackground { get; set; }
+		public static int targetFrameRate { get; set; } = -1;
+		public static string loadedLevelName { get; internal set; } = "";
+		public static string dataPath { get { return persistentDataPath; } }
+		public static string persistentDataPath { get { Directory.CreateDirectory(Host.DataPath); return Host.DataPath; } }
+
+		// The switch happens at the end of the frame.
+		public static void LoadLevel(string name) { Host.RequestScene(name, null); }
+		public static AsyncOperation LoadLevelAsync(string levelName)
+		{
+			var op = new AsyncOperation();
+			Host.RequestScene(levelName, op);
+			return op;
+		}
+		public static void OpenURL(string url) { Host.Log("OpenURL: " + url); }
+		public static void Quit() { Host.Log("Application.Quit"); }
+	}
+}
