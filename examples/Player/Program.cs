@@ -26,12 +26,12 @@ public static class Program
 			input.CompleteAdding();
 		}) { IsBackground = true }.Start();
 
+		Host.Drawn = PrintChangedTexts;
 		Host.Start(scene);
 		float waitUntil = 0f;
 		while (true)
 		{
 			Host.Frame();
-			PrintChangedTexts();
 			if (Time.realtimeSinceStartup < waitUntil) continue;
 			string command;
 			if (input.TryTake(out command))

@@ -37,6 +37,8 @@ namespace UnityEngine
 		public static bool RealTime { get; set; } = true;
 		public static Action<string> Log { get; set; } = Console.WriteLine;
 		public static TouchScreenKeyboard Keyboard { get; internal set; }
+		// Runs after LateUpdate, before the frame's destroys and scene switch: what is on screen now.
+		public static Action Drawn { get; set; }
 
 		static string FindAssets()
 		{
@@ -87,6 +89,7 @@ namespace UnityEngine
 			RunCoroutines();
 			RunInvokes();
 			foreach (MonoBehaviour mb in Running()) if (mb.on) CallMethod(mb, "LateUpdate", false);
+			if (Drawn != null) Drawn();
 			EndOfFrame();
 		}
 
