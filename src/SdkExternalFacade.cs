@@ -9,7 +9,7 @@ internal class SdkExternalFacade: MonoBehaviour {
     private SdkType currentSdkTypeID = SdkType.Qihu360;//设置当前平台，默认的为360闪光充值  
  
     public bool IsEnableSDK { get { return isEnableSDK; } set { isEnableSDK = value; } }  
-    bool isEnableSDK = true;
+    bool isEnableSDK = System.Environment.GetEnvironmentVariable("GAME_SDK") != "off";
     
     SdkHandler curSdk;  
 

@@ -11,6 +11,16 @@ using Xunit;
 // Boots the program as the player does: first scene, frames, the stand-in server on 127.0.0.1.
 public class StartTests
 {
+	// Before any test touches the game's classes: the address the code names points at this
+	// machine, and the account jobs run without the vendor SDK.
+	[ModuleInitializer]
+	internal static void Settings()
+	{
+		Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1");
+		Environment.SetEnvironmentVariable("SERVER_LIST_HOST", "127.0.0.1");
+		Environment.SetEnvironmentVariable("GAME_SDK", "off");
+	}
+
 	public static string Assets { get { return Path.GetFullPath(Path.Combine(SourceDir(), "..", "Assets")); } }
 
 	static string SourceDir([CallerFilePath] string file = "") { return Path.GetDirectoryName(file); }
@@ -18,7 +28,6 @@ public class StartTests
 	[Fact]
 	public void BootsFromSplashToLoginScreenWithDefaultServerName()
 	{
-		Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1");
 		GameServer.Server.Start(Assets);
 		Host.Reset();
 		Host.RealTime = false;

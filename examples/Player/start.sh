@@ -5,7 +5,7 @@ set -e
 cd "$(dirname "$0")/../.."
 dotnet build stubs/GameServer/GameServer.csproj -v q -nologo >/dev/null
 dotnet build examples/Player/Player.csproj -v q -nologo >/dev/null
-export GAME_SERVER_HOST=127.0.0.1 SERVER_LIST_HOST=127.0.0.1 MONO_IOMAP=all
+export GAME_SERVER_HOST=127.0.0.1 SERVER_LIST_HOST=127.0.0.1 GAME_SDK=off MONO_IOMAP=all
 tail -f /dev/null | dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll --assets Assets > server.log 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
