@@ -18,11 +18,13 @@ public class StateMachine<T>
     }
 
     /// <summary>
-    /// Sets the first state without calling its Enter.
+    /// Starts the machine in its first state: the owner enters it (GameMaster enters the login
+    /// state this way), with no state to exit.
     /// </summary>
     public void SetCurrentState(State<T> s)
     {
         m_pCurrentState = s;
+        m_pCurrentState.Enter(m_pOwner);
     }
 
     public void SetGlobalStateState(State<T> s)

@@ -18,7 +18,7 @@ public class TestConnect : MonoBehaviour
 		}
 		CTG_TestMessage message = new CTG_TestMessage();
 		message.m_par = 10;
-		NetworkMaster.Instance.SendMsg(message);
+		NetworkManager.GetInstanceGS().SendMsg(message, true);
 	}
 	public void GTC_TestMessageCallBack(string peerId, GTC_TestMessage message)
 	{

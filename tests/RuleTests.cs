@@ -36,7 +36,7 @@ public class RuleTests
 		fsm.ChangeState(menu);
 		fsm.SMUpdate();
 
-		Assert.Equal(new[] { "global.Execute", "login.Execute", "login.Exit", "menu.Enter", "global.Execute", "menu.Execute" }, log);
+		Assert.Equal(new[] { "login.Enter", "global.Execute", "login.Execute", "login.Exit", "menu.Enter", "global.Execute", "menu.Execute" }, log);
 		Assert.Same(login, fsm.PreviousState());
 	}
 
@@ -53,6 +53,7 @@ public class RuleTests
 		entity.fsm.SetCurrentState(new Recorder("current", log));
 		entity.fsm.SetGlobalStateState(new Recorder("global", log, true));
 		EntityManager.Instance().RegisterEntity(entity);
+		log.Clear();
 
 		MessageDispatcher.Instance().DispatchMessage(0f, 1, 77, 5, null);
 		Assert.Equal(new[] { "current.OnMessage 5", "global.OnMessage 5" }, log);

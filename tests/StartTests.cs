@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Xml;
 using UnityEngine;
@@ -25,29 +26,59 @@ public class StartTests
 
 	static string SourceDir([CallerFilePath] string file = "") { return Path.GetDirectoryName(file); }
 
-	[Fact]
-	public void BootsFromSplashToLoginScreenWithDefaultServerName()
+	// Boots the program from its first scene to the login screen, as the player does. StartGame
+	// starts the state machine once per process (a static flag); a new boot clears it, as a new
+	// process would. playerData keeps the PlayerPrefs of an earlier start.
+	public static void Boot(string playerData = null)
 	{
+		typeof(StartGame).GetField("isStart", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		GameServer.Server.Start(Assets);
 		Host.Reset();
 		Host.RealTime = false;
 		Host.AssetsPath = Assets;
-		Host.DataPath = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		Host.DataPath = playerData ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		Host.Start("Splash");
-		bool shown = Host.RunUntil(() =>
-		{
-			GameObject name = Host.Find("login_Platform(Clone)/defaultServerName");
-			return name != null && !string.IsNullOrEmpty(name.GetComponent<TextMesh>().text);
-		}, 60f);
+		Assert.True(Host.RunUntil(() => Text("login_Platform(Clone)/defaultServerName") != "", 60f));
+		Run(1f);
+	}
 
-		Assert.True(shown);
+	public static void Run(float seconds) { Host.RunUntil(() => false, seconds); }
+
+	// The text shown at path, or "" when nothing is shown there.
+	public static string Text(string path)
+	{
+		GameObject go = Host.Find(path);
+		TextMesh mesh = go == null || !go.activeInHierarchy ? null : go.GetComponent<TextMesh>();
+		return mesh == null ? "" : mesh.text ?? "";
+	}
+
+	// A tap on a button of the login screen.
+	public static void Click(string path)
+	{
+		Assert.True(Host.Find("login_Platform(Clone)/" + path).GetComponent<AutoSpriteControlBase>().SimulateClick(), path);
+		Run(0.2f);
+	}
+
+	// A tap on a text field opens the keyboard; the typed text goes in when it closes.
+	public static void Type(string field, string text)
+	{
+		Host.Send(Host.Find("login_Platform(Clone)/" + field), "OnClick");
+		Host.Type(text);
+		Run(0.1f);
+	}
+
+	[Fact]
+	public void BootsFromSplashToLoginScreenWithDefaultServerName()
+	{
+		Boot();
+
 		// The default server is the table's last row.
 		XmlDocument table = new XmlDocument();
 		table.Load(Path.Combine(Assets, "Data", "ServerListTemplate_Data.xml"));
 		XmlNodeList rows = table.GetElementsByTagName("entry");
-		string lastName = rows[rows.Count - 1]["name"].InnerText;
-		Assert.Equal(lastName, Host.Find("login_Platform(Clone)/defaultServerName").GetComponent<TextMesh>().text);
+		Assert.Equal(rows[rows.Count - 1]["name"].InnerText, Text("login_Platform(Clone)/defaultServerName"));
 		// Splash leaves for level1 only once its counter reached 100.
 		Assert.Equal("level1", Application.loadedLevelName);
+		Assert.Equal("Please enter your account.", Text("login_Platform(Clone)/LoginPlane/account/prompt"));
 	}
 }

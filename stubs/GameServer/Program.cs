@@ -6,21 +6,31 @@ namespace GameServer
 {
     public static class Program
     {
+        /// --assets DIR --host IP --http-port N --game-port N --chat-port N. Typed lines: "drop" closes the game
+        /// clients' connections. Stops on end of input or Ctrl-C.
         public static void Main(string[] args)
         {
             string assets = null, host = "127.0.0.1";
-            int port = 80;
+            int port = 80, gamePort = 3366, chatPort = 3367;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--assets") assets = args[i + 1];
                 else if (args[i] == "--host") host = args[i + 1];
                 else if (args[i] == "--http-port") port = int.Parse(args[i + 1]);
+                else if (args[i] == "--game-port") gamePort = int.Parse(args[i + 1]);
+                else if (args[i] == "--chat-port") chatPort = int.Parse(args[i + 1]);
             }
-            Server.Start(assets, host, port);
+            Server.Start(assets, host, port, gamePort, chatPort);
             Console.WriteLine("server ready");
             var done = new ManualResetEventSlim();
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; done.Set(); };
-            new Thread(() => { while (Console.In.ReadLine() != null) { } done.Set(); }) { IsBackground = true }.Start();
+            new Thread(() =>
+            {
+                string line;
+                while ((line = Console.In.ReadLine()) != null)
+                    if (line.Trim() == "drop") Server.DropClients();
+                done.Set();
+            }) { IsBackground = true }.Start();
             done.Wait();
             Server.Stop();
         }

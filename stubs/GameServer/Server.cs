@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the php pages over HTTP (notice, server state, server list, data bundle).
+// Stand-in for the game's servers: start and stop, and the php pages over HTTP (notice, server state, server list, accounts, data bundle).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,14 +13,15 @@ using System.Xml.Linq;
 
 namespace GameServer
 {
-    public static class Server
+    public static partial class Server
     {
         static readonly object gate = new object();
         static HttpListener http;
         static string assets;
 
-        /// Serves http://{host}:{httpPort}/ from assetsDir (null: the Assets folder above the current directory). A second call does nothing.
-        public static void Start(string assetsDir, string host = "127.0.0.1", int httpPort = 80)
+        /// Serves http://{host}:{httpPort}/ from assetsDir (null: the Assets folder above the current directory), the game
+        /// server on gamePort and the chat server on chatPort. A second call does nothing.
+        public static void Start(string assetsDir, string host = "127.0.0.1", int httpPort = 80, int gamePort = 3366, int chatPort = 3367)
         {
             lock (gate)
             {
@@ -31,15 +32,18 @@ namespace GameServer
                 listener.Start();
                 http = listener;
                 new Thread(() => Serve(listener)) { IsBackground = true, Name = "http" }.Start();
+                StartSockets(host, gamePort, chatPort);
             }
         }
 
+        /// Closes the listeners and every connection and forgets the accounts, so Start begins afresh.
         public static void Stop()
         {
             lock (gate)
             {
                 http?.Close();
                 http = null;
+                StopSockets();
             }
         }
 
@@ -75,10 +79,13 @@ namespace GameServer
                 else if (path == "/php/Game/xml/XML_ANDROID_ChineseMainland.unity3d") body = DataBundle();
                 else if (seg.Length == 3 && seg[0] == "php" && seg[2] == "serverState.php") body = Text(ServerState(form["serverID"], form["version"]));
                 else if (seg.Length == 3 && seg[0] == "php" && seg[2] == "serverlist.php") body = Text(ServerList());
+                else if (seg.Length == 3 && seg[0] == "php" && seg[2] == "registerUser.php") body = Text(Register(form));
+                else if (seg.Length == 3 && seg[0] == "php" && seg[2] == "changePwd.php") body = Text(ChangePassword(form));
+                else if (seg.Length == 3 && seg[0] == "php" && seg[2] == "login.php") body = Text(Login(form));
                 else { status = 404; body = Text("not found"); }
             }
             catch (Exception e) { status = 500; body = Text(e.Message); }
-            Console.WriteLine($"http {req.HttpMethod} {path} -> {status}, {body.Length} bytes");
+            Console.WriteLine($"http {req.HttpMethod} {path} -> {status}, " + (body.Length < 8 ? $"\"{Encoding.UTF8.GetString(body)}\"" : $"{body.Length} bytes"));
             try
             {
                 ctx.Response.StatusCode = status;
@@ -137,8 +144,11 @@ namespace GameServer
             return JsonSerializer.Serialize(json);
         }
 
-        static IEnumerable<Dictionary<string, string>> Rows() =>
-            XDocument.Load(Path.Combine(assets, "Data", "ServerListTemplate_Data.xml")).Descendants("entry")
+        static IEnumerable<Dictionary<string, string>> Rows() => Table("ServerListTemplate");
+
+        /// The rows of the data table Data/{name}_Data.xml, field name -> text.
+        static IEnumerable<Dictionary<string, string>> Table(string name) =>
+            XDocument.Load(Path.Combine(assets, "Data", name + "_Data.xml")).Descendants("entry")
                 .Select(e => e.Elements().ToDictionary(x => x.Name.LocalName, x => x.Value.Trim()));
 
         /// Server/settings: "key=value" lines.

@@ -41,8 +41,11 @@ namespace UnityEngine
 			var b = new Build { scene = true, live = true };
 			string file;
 			if (name == null || !scenes.TryGetValue(name.ToLowerInvariant(), out file)) { Host.Log("No scene manifest for \"" + name + "\""); return b.roots; }
-			foreach (XElement e in XDocument.Load(file).Root.Elements("object")) b.roots.Add(Make(e, null, b, null));
+			XElement[] objects = XDocument.Load(file).Root.Elements("object").ToArray();
+			foreach (XElement e in objects) if (e.Attribute("prefab") == null) b.roots.Add(Make(e, null, b, null));
 			Wire(b);
+			// <object prefab="path"/>: an instance of a prefab placed in the scene.
+			foreach (XElement e in objects) if (e.Attribute("prefab") != null) Object.Instantiate(Resources.Load((string)e.Attribute("prefab")));
 			return b.roots;
 		}
 
