@@ -33,6 +33,14 @@ public class JobTests
 
 	static bool InMainMenu() { return GameMaster.Instance.currentState == GameMaster.CurState.MainMenu; }
 
+	// Frames until done, giving the game server real time to answer (HTTP is awaited by the
+	// frames themselves, TCP is not).
+	static bool Await(Func<bool> done)
+	{
+		for (int i = 0; i < 2000 && !done(); i++) { Host.Frame(); System.Threading.Thread.Sleep(2); }
+		return done();
+	}
+
 	[Fact]
 	public void RegisteringFillsTheLoginScreenAndASecondRegistrationOfTheNameIsRefused()
 	{
@@ -67,7 +75,7 @@ public class JobTests
 		Run(0.5f);
 		Assert.True(Host.Find("login_Platform(Clone)/LoginPlane").activeSelf);
 		LogIn(name, "new1");
-		Assert.True(Host.RunUntil(InMainMenu, 10f));
+		Assert.True(Await(InMainMenu));
 	}
 
 	[Fact]
@@ -84,7 +92,7 @@ public class JobTests
 		Assert.Equal(TextManager.Instance.GetString(505), Text("login_Platform(Clone)/LoginPlane/passwordWrongMsg"));
 
 		LogIn(name, "pw1");
-		Assert.True(Host.RunUntil(InMainMenu, 10f));
+		Assert.True(Await(InMainMenu));
 		Assert.Equal(name, PlayerDataCtrl.Instance.m_strName);
 		Assert.Equal(name, PlayerPrefs.GetString("NetAccount"));
 	}
@@ -101,7 +109,7 @@ public class JobTests
 		Assert.Equal("Server 1", Text("login_Platform(Clone)/defaultServerName"));
 
 		LogIn(name, "pw1");
-		Assert.True(Host.RunUntil(InMainMenu, 10f));
+		Assert.True(Await(InMainMenu));
 		Assert.Equal(1, PlayerPrefs.GetInt("DServerID"));
 		Boot(Host.DataPath);
 		Assert.Equal("Server 1", Text("login_Platform(Clone)/defaultServerName"));
@@ -134,19 +142,24 @@ public class JobTests
 		Boot();
 		string name = NewName("net");
 		Register(name, "pw1");
+		bool chatting = false;
+		NetworkHandlerRegistry.Handler<CMsg_CHTC_EnterChatSvrRelt> chat = (peer, msg) => chatting = true;
+		NetworkHandlerRegistry.Instance.RegistHandler(chat);
 		Click("LoginPlane/startGame");
-		Assert.True(Host.RunUntil(InMainMenu, 10f));
+		// Entered once the chat server answered too: any message that arrives hides the panels.
+		Assert.True(Await(() => InMainMenu() && chatting));
+		NetworkHandlerRegistry.Instance.UnregistHandler(chat);
 		uint served = 0;
 		NetworkHandlerRegistry.Handler<CMsg_GTC_ServersTimeRelt> handler = (peer, msg) => served = msg.m_unServersTime;
 		NetworkHandlerRegistry.Instance.RegistHandler(handler);
 
 		GameServer.Server.DropClients();
-		Run(0.2f);
+		Await(() => !NetworkManager.GetInstanceGS().IsConnected());
 		NetworkMaster.Instance.SendMsg(new CMsg_CTG_ServersTimeReq());
 		Run(0.2f);
 		Assert.True(NetworkShowCtrl.instance.IsShowOnePlane());
 		Assert.True(Host.Find("networkMsg(Clone)/onePlane/reConnectBtn").GetComponent<UIButton>().SimulateClick());
-		bool answered = Host.RunUntil(() => served != 0, 10f);
+		bool answered = Await(() => served != 0);
 		NetworkHandlerRegistry.Instance.UnregistHandler(handler);
 
 		Assert.True(answered);
@@ -165,7 +178,7 @@ public class JobTests
 		NetworkHandlerRegistry.Handler<GTC_TestMessage> handler = (peer, msg) => answer = msg.m_par;
 		NetworkHandlerRegistry.Instance.RegistHandler(handler);
 		Host.Start("TestConnect");
-		bool answered = Host.RunUntil(() => answer != 0, 10f);
+		bool answered = Await(() => answer != 0);
 		NetworkHandlerRegistry.Instance.UnregistHandler(handler);
 
 		Assert.True(answered);
