@@ -11,6 +11,11 @@ public class commonBoxEne : MWGUIPageMobile
 
     public EnemyGuide m_EnemyGuider;
 
+    /// <summary>
+    /// The page this box is a child of, closed with it on success.
+    /// </summary>
+    protected virtual MonoBehaviour Owner { get { return m_EnemyGuider; } }
+
     uint m_uID;
 
     protected override void Awake()
@@ -30,10 +35,10 @@ public class commonBoxEne : MWGUIPageMobile
         {
             GlobalTextMaster.Instance.ShowText(TextManager.Instance.GetString(578), true);
             NetworkMaster.Instance.SendMsg(new CMsg_CTG_EnemyListReq());
-            // This box is a child of the guide, so closing the guide removes both.
-            if (m_EnemyGuider != null)
+            // This box is a child of its page, so closing the page removes both.
+            if (Owner != null)
             {
-                m_EnemyGuider.GetComponent<ShowBoxActions>().CloseBox(m_EnemyGuider.gameObject);
+                Owner.GetComponent<ShowBoxActions>().CloseBox(Owner.gameObject);
                 return;
             }
         }

@@ -11,6 +11,11 @@ public class commonBoxFri : MWGUIPageMobile
 
     public FriendGuide m_FriendGuider;
 
+    /// <summary>
+    /// The page this box is a child of, closed with it on success.
+    /// </summary>
+    protected virtual MonoBehaviour Owner { get { return m_FriendGuider; } }
+
     uint m_uID;
 
     protected override void Awake()
@@ -30,10 +35,10 @@ public class commonBoxFri : MWGUIPageMobile
         {
             GlobalTextMaster.Instance.ShowText(TextManager.Instance.GetString(578), true);
             FriendsMsgs.Instance.SendCTGMsg();
-            // This box is a child of the guide, so closing the guide removes both.
-            if (m_FriendGuider != null)
+            // This box is a child of its page, so closing the page removes both.
+            if (Owner != null)
             {
-                m_FriendGuider.GetComponent<ShowBoxActions>().CloseBox(m_FriendGuider.gameObject);
+                Owner.GetComponent<ShowBoxActions>().CloseBox(Owner.gameObject);
                 return;
             }
         }

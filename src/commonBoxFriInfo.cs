@@ -1,71 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Confirmation box for deleting a friend, opened from the FriendInfo page. OK sends the delete request;
-/// on success the page closes with it and the friend list is asked for again.
+/// The same confirmation box for deleting a friend, opened from the FriendInfo page, which
+/// it closes with it on success.
 /// </summary>
-public class commonBoxFriInfo : MWGUIPageMobile
+public class commonBoxFriInfo : commonBoxFri
 {
-    public UIButton m_btnOK;
-    public UIButton m_btnCancel;
-
     public FriendInfo m_FriendInfo;
 
-    uint m_uID;
-
-    protected override void Awake()
-    {
-        base.Awake();
-        NetworkHandlerRegistry.Instance.RegistHandler<CMsg_GTC_DeleteFriendRelt>(CMsg_GTC_DeleteFriendReltCallBack);
-    }
-
-    public void SetData(uint uID)
-    {
-        m_uID = uID;
-    }
-
-    private void CMsg_GTC_DeleteFriendReltCallBack(string peerID, CMsg_GTC_DeleteFriendRelt message)
-    {
-        if (message.m_byResult == 1)
-        {
-            GlobalTextMaster.Instance.ShowText(TextManager.Instance.GetString(578), true);
-            FriendsMsgs.Instance.SendCTGMsg();
-            // This box is a child of the page, so closing the page removes both.
-            if (m_FriendInfo != null)
-            {
-                m_FriendInfo.GetComponent<ShowBoxActions>().CloseBox(m_FriendInfo.gameObject);
-                return;
-            }
-        }
-        else
-        {
-            GlobalTextMaster.Instance.ShowText(TextManager.Instance.GetString(579), true);
-        }
-        GetComponent<ShowBoxActions>().CloseBox(gameObject);
-    }
-
-    protected override void Start()
-    {
-        base.Start();
-
-        m_btnOK.SetValueChangedDelegate(delegate(IUIObject io)
-        {
-            MusicCtrl1.Instance.PlayButtonSound();
-            CMsg_CTG_DeleteFriendReq msg = new CMsg_CTG_DeleteFriendReq();
-            msg.m_unUid = m_uID;
-            NetworkMaster.Instance.SendMsg(msg);
-        });
-
-        m_btnCancel.SetValueChangedDelegate(delegate(IUIObject io)
-        {
-            MusicCtrl1.Instance.PlayButtonSound();
-            GetComponent<ShowBoxActions>().CloseBox(gameObject);
-        });
-    }
-
-    protected override void OnDestroy()
-    {
-        base.OnDestroy();
-        NetworkHandlerRegistry.Instance.UnregistHandler<CMsg_GTC_DeleteFriendRelt>(CMsg_GTC_DeleteFriendReltCallBack);
-    }
+    protected override MonoBehaviour Owner { get { return m_FriendInfo; } }
 }
