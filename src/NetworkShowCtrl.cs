@@ -106,6 +106,16 @@ public class NetworkShowCtrl : MonoBehaviour
         urlPlane.SetActive(false);
     }
 
+    /// <summary>
+    /// Opens the rating (index 1) or like (index 2) page: status 1 asks to go to the link, 2 offers
+    /// its award.
+    /// </summary>
+    public void ShowUrl(uint index, int status)
+    {
+        urlPlane.SetActive(true);
+        urlPlane.GetComponent<OpenUrlControll>().SetData(index, status);
+    }
+
     public void ShowAwardsPlane()
     {
         awardCtrl.gameObject.SetActive(true);

@@ -1583,16 +1583,19 @@ public class PlayerDataCtrl : MonoBehaviour
     private void CMsg_GTC_NoticePingZanReltCallBack(string peerID, CMsg_GTC_NoticePingZanRelt message)
     {
         Debuger.Deb.Log("显示評赞窗口");
+        NetworkShowCtrl.instance.ShowUrl(message.m_uType, 1);
     }
 
     private void CMsg_GTC_NoticePingZanAwardReltCallBack(string peerID, CMsg_GTC_NoticePingZanAwardRelt message)
     {
         Debuger.Deb.Log("显示評赞奖励窗口1");
+        NetworkShowCtrl.instance.ShowUrl(message.m_uType, 2);
     }
 
     private void CMsg_GTC_PingZanReltCallBack(string peerID, CMsg_GTC_PingZanRelt message)
     {
         Debuger.Deb.Log("显示評赞奖励窗口2");
+        NetworkShowCtrl.instance.ShowUrl(message.m_uType, 2);
     }
 
     private void CMsg_GTC_PingZanAwardReltCallBack(string peerID, CMsg_GTC_PingZanAwardRelt message)

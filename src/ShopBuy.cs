@@ -81,7 +81,7 @@ public class ShopBuy : MonoBehaviour
         int total = m_buyCount * m_price;
         if (m_saleType == 1 && PlayerDataCtrl.Instance.m_unGold < total)
         {
-            MelreriaTools.ShowPw(57);
+            MelreriaTools.ShowPw(2212);
             return;
         }
         if (m_saleType == 2 && PlayerDataCtrl.Instance.m_unStone < total)

@@ -70,30 +70,43 @@ public static class Program
 				if (target != null)
 				{
 					AutoSpriteControlBase control = target.GetComponent<AutoSpriteControlBase>();
-					if (control != null) control.SimulateClick();
+					if (control != null) { if (!control.SimulateClick()) Console.WriteLine("? not enabled: " + rest); }
 					else Host.Send(target, "OnClick");
 				}
 				return now + 0.1f;
 			case "type":
 				Host.Type(rest);
 				return now + 0.1f;
+			case "key":
+				KeyCode key;
+				if (Enum.TryParse(rest, true, out key)) Host.Press(key);
+				else Console.WriteLine("? no key: " + rest);
+				return now + 0.1f;
+			case "send":
+				string[] words = rest.Split(new[] { ' ' }, 3);
+				GameObject receiver = words.Length >= 2 ? Locate(words[0]) : null;
+				if (receiver != null) Host.Send(receiver, words[1], words.Length > 2 ? words[2] : null);
+				return now + 0.1f;
 			default:
-				Console.WriteLine("? commands: click PATH, type TEXT, texts, tree [PATH], wait SECONDS, quit");
+				Console.WriteLine("? commands: click PATH, type TEXT, key NAME, send PATH METHOD [ARG], texts, tree [PATH], wait SECONDS, quit");
 				return now;
 		}
 	}
 
 	// A path names an object from its root ("login_Platform(Clone)/LoginPlane/startGame"); a
 	// bare name is accepted when one active object carries it.
+	// "PATH#N" picks the Nth of several that fit (the rows of a list).
 	static GameObject Locate(string path)
 	{
-		GameObject go = Host.Find(path);
+		int hash = path.LastIndexOf('#'), nth = 0;
+		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out nth)) path = path.Substring(0, hash);
+		GameObject go = nth == 0 ? Host.Find(path) : null;
 		if (go == null)
 		{
 			List<GameObject> named = Host.Objects().Where(o => o.activeInHierarchy
 				&& (Host.PathOf(o) == path || Host.PathOf(o).EndsWith("/" + path))).ToList();
-			go = named.Count == 1 ? named[0] : null;
-			if (named.Count > 1) Console.WriteLine("? more than one object: " + path);
+			go = nth > 0 ? named.ElementAtOrDefault(nth - 1) : named.Count == 1 ? named[0] : null;
+			if (nth == 0 && named.Count > 1) Console.WriteLine("? more than one object (" + named.Count + "), add #N: " + path);
 		}
 		if (go == null) Console.WriteLine("? no object: " + path);
 		return go;

@@ -9,7 +9,7 @@ dotnet build examples/Player/Player.csproj -v q -nologo >/dev/null
 export GAME_SERVER_HOST=127.0.0.1 SERVER_LIST_HOST=127.0.0.1 GAME_SDK=off MONO_IOMAP=all
 rm -f server.in && mkfifo server.in
 exec 3<>server.in   # held open, so the server never reads an end of input
-dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll --assets Assets <&3 > server.log 2>&1 &
+dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll --assets Assets ${START_LEVEL:+--level $START_LEVEL} <&3 > server.log 2>&1 &
 server=$!
 trap 'kill $server $shown 2>/dev/null; rm -f server.in' EXIT
 until grep -q "server ready" server.log 2>/dev/null; do sleep 0.2; kill -0 $server || exit 1; done

@@ -44,11 +44,14 @@ namespace GameServer
         public string Name, Password;
         public bool Guest;              // made by a login with autoreg=1; a registration with autoreg=1 may claim it
         public SRoleInfo Role;
-        public SItemInfo[] Items;
+        public List<SItemInfo> Items;
         public SEquipItem[] Worn, Bag;
         public STalentInfo[] Talents;
         public SFashionInfo[] Fashions;
         public SPetInfo[] Pets;
+        public Dictionary<byte, byte> PingZan = new Dictionary<byte, byte>();   // AppraiseTemplate ID (1 rate, 2 like) -> 1 done, 2 award taken
+        public uint MonthCardTime;      // when the month card's reward is next due (server time); 0: no month card
+        public SItemInfo PetFind;       // what the fighting pet found and the client has not been told; nothing finds any here
     }
 
     class Conn
@@ -77,6 +80,21 @@ namespace GameServer
 
         /// Open game-server connections.
         public static int GameClients { get { lock (gate) return conns.Count(c => !c.Chat); } }
+
+        /// Pushes a system message (3056) to every logged-in game client; SystemMsgCtrl scrolls it once.
+        public static void Broadcast(string text)
+        {
+            while (Encoding.UTF8.GetByteCount(text) > GlobalDef.SYSTEM_MSG_SIZE) text = text.Substring(0, text.Length - 1);
+            List<Conn> all;
+            lock (gate) all = conns.Where(c => !c.Chat && c.Account != null).ToList();
+            foreach (var c in all)
+            {
+                var m = Body.Out(ProtocolDef.GTC_SystemMsg);
+                m.WriteData((byte)0); m.WriteData((byte)1); m.WriteData(text, GlobalDef.SYSTEM_MSG_SIZE);   // type (nothing reads it), times to scroll
+                Send(c, m);
+            }
+            Console.WriteLine($"game: said \"{text}\" to {all.Count} clients");
+        }
 
         /// Closes every game-server connection (the client's reconnect job); accounts and chat stay.
         public static void DropClients()
@@ -239,6 +257,16 @@ namespace GameServer
                         chat.WriteData((ushort)chatPortNo); chat.WriteData(chatHost, GlobalDef.MAX_CHAT_IP_ADDR); chat.WriteData(Check(a), GlobalDef.MAX_CHECK_STR);
                         Send(c, chat);
                         foreach (int id in new[] { 3057, 3210, 3211, 3260, 3270, 3280 }) Send(c, Role(a, id));
+                        foreach (var r in Table("AppraiseTemplate"))
+                        {   // the rating/liking page (one page: the first row that applies): its award while not taken (3313),
+                            // else the page itself once the role has the row's level (3312)
+                            byte type = byte.Parse(r["ID"]), done = a.PingZan.GetValueOrDefault(type);
+                            if (done == 2 || done == 0 && a.Role.m_ubRoleLevel < int.Parse(r["Level"])) continue;
+                            var m = Body.Out(done == 0 ? ProtocolDef.GTC_NoticePingZanRelt : ProtocolDef.GTC_NoticePingZanAwardRelt);
+                            m.WriteData(type);
+                            Send(c, m);
+                            break;
+                        }
                         return;
                     }
                 case ProtocolDef.CTG_EnterColiseumReq when len == 4:   // NetworkNomarl.CTG_TestMessage_ID, TestConnect
@@ -253,7 +281,7 @@ namespace GameServer
                 case ProtocolDef.CTG_ServersTimeReq:
                     {
                         var m = Body.Out(ProtocolDef.GTC_ServersTimeRelt);
-                        m.WriteData((uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+                        m.WriteData(Now());
                         Send(c, m);
                         return;
                     }
@@ -264,6 +292,103 @@ namespace GameServer
                         if (a != null) a.Role.m_unLeaderState = state;
                         var m = Body.Out(3157);
                         m.WriteData(state);
+                        Send(c, m);
+                        return;
+                    }
+                case ProtocolDef.CTG_BringGoldReq when a != null:
+                    {   // once the claim time (m_unGoldTime) has come: the level's RoleGoldTemplate gold for every whole GoldInterval
+                        // since the last claim, and the next claim time; before it, 0 gold
+                        uint now = Now(), gold = now < a.Role.m_unGoldTime ? 0 : (1 + (now - a.Role.m_unGoldTime) / GoldInterval) * LevelGold(a.Role.m_ubRoleLevel);
+                        if (gold > 0)
+                        {
+                            a.Role.m_unGold += gold;
+                            a.Role.m_unGoldTime = now + GoldInterval;
+                            Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold);
+                            Push(c, GlobalDef.RDCT_GETGOLDTIME, a.Role.m_unGoldTime);
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_BringGoldRelt);
+                        m.WriteData(gold);
+                        Send(c, m);
+                        return;
+                    }
+                case ProtocolDef.CTG_UseItemReq when a != null:
+                    {   // an avoid-war item: one fewer, and protection (m_unPlunderCD) its hours longer, from now if none is running.
+                        // 1 used, 2 the account has none; other items are not handled here (0)
+                        uint id = 0;
+                        req.ReadData(ref id);
+                        byte result = 0;
+                        if (ProtectHours.TryGetValue(id, out uint hours))
+                        {
+                            result = Take(c, a, id) ? (byte)1 : (byte)2;
+                            if (result == 1)
+                            {
+                                a.Role.m_unPlunderCD = Math.Max(a.Role.m_unPlunderCD, Now()) + hours * 3600;
+                                Push(c, GlobalDef.RDCT_PROTECTCD, a.Role.m_unPlunderCD);
+                            }
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_UseItemRelt);
+                        m.WriteData(id); m.WriteData(result);
+                        Send(c, m);
+                        return;
+                    }
+                case ProtocolDef.CTG_BuyItemReq when a != null:
+                    {   // ItemTemplate Price times the count, SaleType 1 in gold, 2 in crystal: 1 bought (money taken, items added),
+                        // 0 not for sale or not enough money, nothing changed
+                        uint id = 0, n = 0;
+                        req.ReadData(ref id); req.ReadData(ref n);
+                        var row = Table("ItemTemplate").FirstOrDefault(r => r["ItemId"] == id.ToString());
+                        string sale = row?["SaleType"];
+                        ulong cost = row == null ? 0 : ulong.Parse(row["Price"]) * n;
+                        bool ok = n > 0 && (sale == "1" && cost <= a.Role.m_unGold || sale == "2" && cost <= a.Role.m_unCrystal);
+                        if (ok && sale == "1") { a.Role.m_unGold -= (uint)cost; Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold); }
+                        if (ok && sale == "2") { a.Role.m_unCrystal -= (uint)cost; Push(c, GlobalDef.RDCT_CRYSTAL, a.Role.m_unCrystal); }
+                        if (ok) Give(c, a, id, n);
+                        var m = Body.Out(ProtocolDef.GTC_BuyItemRelt);
+                        m.WriteData((byte)(ok ? 1 : 0));
+                        Send(c, m);
+                        return;
+                    }
+                case ProtocolDef.CTG_PingZanReq when a != null:
+                    {   // rated (1) or liked (2) the game: 1 marked done, 0 already done or no such AppraiseTemplate row
+                        byte type = 0;
+                        req.ReadData(ref type);
+                        bool ok = Appraise(type) != null && a.PingZan.TryAdd(type, 1);
+                        var m = Body.Out(ProtocolDef.GTC_PingZanRelt);
+                        m.WriteData(type); m.WriteData((byte)(ok ? 1 : 0));
+                        Send(c, m);
+                        return;
+                    }
+                case ProtocolDef.CTG_PingZanAwardReq when a != null:
+                    {   // the AppraiseTemplate row's items, once, after the rating or liking: 1 given, 0 not done yet or already taken
+                        byte type = 0;
+                        req.ReadData(ref type);
+                        var row = Appraise(type);
+                        bool ok = row != null && a.PingZan.GetValueOrDefault(type) == 1;
+                        if (ok)
+                        {
+                            a.PingZan[type] = 2;
+                            for (int i = 1; i <= 3; i++)
+                                if (row["ItemID" + i] != "0") Give(c, a, uint.Parse(row["ItemID" + i]), uint.Parse(row["ItemNum" + i]));
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_PingZanAwardRelt);
+                        m.WriteData(type); m.WriteData((byte)(ok ? 1 : 0));
+                        Send(c, m);
+                        return;
+                    }
+                case ProtocolDef.CTG_MonthCardReq when a != null:
+                    {   // days 0, the month card's reward time (0: no card; the main menu lights its award once the time has passed), state 0
+                        var m = Body.Out(ProtocolDef.GTC_MonthCardRelt);
+                        m.WriteData((byte)0); m.WriteData(a.MonthCardTime); m.WriteData((byte)0);
+                        Send(c, m);
+                        return;
+                    }
+                case ProtocolDef.CTG_PetFindItemReq when a != null:
+                    {   // what the fighting pet found, handed over (added and pushed); item 0: nothing, as for a new account
+                        var found = a.PetFind;
+                        a.PetFind = default;
+                        if (found.m_unItemID != 0) Give(c, a, found.m_unItemID, found.m_unItemNum);
+                        var m = Body.Out(ProtocolDef.GTC_PetFindItemRelt);
+                        found.WriteData(m);
                         Send(c, m);
                         return;
                     }
@@ -281,7 +406,7 @@ namespace GameServer
             switch (id)
             {
                 case 3070: a.Role.WriteData(m); break;
-                case 3057: m.WriteData((byte)a.Items.Length); foreach (var x in a.Items) x.WriteData(m); break;
+                case 3057: m.WriteData((byte)a.Items.Count); foreach (var x in a.Items) x.WriteData(m); break;
                 case 3210: foreach (var x in a.Worn) x.WriteData(m); break;
                 case 3211: m.WriteData((byte)a.Bag.Length); foreach (var x in a.Bag) x.WriteData(m); break;
                 case 3260: m.WriteData(10u); foreach (var x in a.Talents) x.WriteData(m); break;   // dragon stones, 8 talents
@@ -290,6 +415,56 @@ namespace GameServer
                 default: return null;
             }
             return m;
+        }
+
+        /// Seconds between gold claims: no table holds it.
+        const uint GoldInterval = 3600;
+
+        /// The avoid-war items and their hours, as FastPayCtrl.UseClick shows them.
+        static readonly Dictionary<uint, uint> ProtectHours = new Dictionary<uint, uint> { [7001] = 4, [7002] = 12, [7003] = 24, [7004] = 168, [7005] = 720 };
+
+        /// Server time, unix seconds (the ServersTime reply and the role's times).
+        static uint Now() => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
+        /// RoleGoldTemplate's gold for the level (the highest row not above it).
+        static uint LevelGold(byte level) => Table("RoleGoldTemplate").Where(r => int.Parse(r["m_nLevel"]) <= level)
+            .OrderBy(r => int.Parse(r["m_nLevel"])).Select(r => uint.Parse(r["m_nGold"])).LastOrDefault();
+
+        /// The AppraiseTemplate row of a rating (1) or liking (2); null for another type.
+        static Dictionary<string, string> Appraise(byte type) => Table("AppraiseTemplate").FirstOrDefault(r => r["ID"] == type.ToString());
+
+        /// Pushes one changed role value (3054) with its GlobalDef.RDCT_* code.
+        static void Push(Conn c, int type, uint value)
+        {
+            var m = Body.Out(ProtocolDef.GTC_ChangeRoleData);
+            new SRoleDataChange { m_eChangeType = (byte)type, m_unValue = value }.WriteData(m);
+            Send(c, m);
+        }
+
+        /// Adds n of an item and pushes it (3058, the count added); 8001 and 8002 are gold and crystal, pushed as 3054.
+        static void Give(Conn c, Account a, uint id, uint n)
+        {
+            if (id == 8001) { a.Role.m_unGold += n; Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold); return; }
+            if (id == 8002) { a.Role.m_unCrystal += n; Push(c, GlobalDef.RDCT_CRYSTAL, a.Role.m_unCrystal); return; }
+            int i = a.Items.FindIndex(x => x.m_unItemID == id);
+            if (i < 0) a.Items.Add(new SItemInfo { m_unItemID = id, m_unItemNum = n });
+            else a.Items[i] = new SItemInfo { m_unItemID = id, m_unItemNum = a.Items[i].m_unItemNum + n };
+            var m = Body.Out(ProtocolDef.GTC_RoleAddItemRelt);
+            m.WriteData(n); m.WriteData(id);
+            Send(c, m);
+        }
+
+        /// Takes one of an item and pushes it (3059, the count taken); false when the account has none.
+        static bool Take(Conn c, Account a, uint id)
+        {
+            int i = a.Items.FindIndex(x => x.m_unItemID == id && x.m_unItemNum > 0);
+            if (i < 0) return false;
+            if (a.Items[i].m_unItemNum == 1) a.Items.RemoveAt(i);
+            else a.Items[i] = new SItemInfo { m_unItemID = id, m_unItemNum = a.Items[i].m_unItemNum - 1 };
+            var m = Body.Out(ProtocolDef.GTC_RoleDelItemRelt);
+            m.WriteData((byte)1); m.WriteData(id);
+            Send(c, m);
+            return true;
         }
 
         /// The check string handed out in 3009 and expected back in 1002.
@@ -446,12 +621,17 @@ namespace GameServer
             }
         }
 
-        /// A new account with its one role at level 1: job from the account id, attack and blood from JobAttributeTemplate,
-        /// the three level-1 equipments worn (and a spare weapon), a few items, the job talent, the job's fashion, one pet.
+        /// A new account with its one role at NewRoleLevel: job from the account id, attack and blood from JobAttributeTemplate
+        /// (that level's row, else level 1's), experience RoleExpTemplate's m_nMaxExp (the total at the level's start), gold
+        /// claimable at once, the three level-1 equipments worn (and a spare weapon), a few items, the job talent, the job's
+        /// fashion, one pet.
         static Account NewAccount(uint accId, string name, string password, bool guest)
         {
             uint job = accId % 5 + 1;
-            var attr = Table("JobAttributeTemplate").First(r => r["job"] == job.ToString() && r["level"] == "1");
+            string level = NewRoleLevel().ToString();
+            var attrs = Table("JobAttributeTemplate").Where(r => r["job"] == job.ToString()).ToList();
+            var attr = attrs.FirstOrDefault(r => r["level"] == level) ?? attrs.First(r => r["level"] == "1");
+            var exp = Table("RoleExpTemplate").FirstOrDefault(r => r["m_nLevel"] == level);
             var equips = Table("EquipPropertyTemplate").Select((r, i) => new SEquipItem
             {
                 m_uID = (uint)i + 1, m_unItemID = uint.Parse(r["EquipId"]), m_ItemType = byte.Parse(r["ItemType"]), m_uQuality = 1,
@@ -463,18 +643,19 @@ namespace GameServer
             float petAttack = F(pet["attackNum"]), petBlood = F(pet["bloodNum"]);
             var talents = new STalentInfo[GlobalDef.MAX_TALENT_SIZE];
             talents[0] = new STalentInfo { m_unTalentID = 901, m_unTalentLevel = 1 };
-            Console.WriteLine($"account {accId} '{name}' made, role {lastRoleId + 1} job {job}");
+            Console.WriteLine($"account {accId} '{name}' made, role {lastRoleId + 1} job {job} level {level}");
             return new Account
             {
                 Name = name, Password = password, Guest = guest,
                 Role = new SRoleInfo
                 {
-                    m_unAccID = accId, m_unRoleID = ++lastRoleId, m_unTpltID = job, m_szRoleName = name, m_ubRoleLevel = 1,
+                    m_unAccID = accId, m_unRoleID = ++lastRoleId, m_unTpltID = job, m_szRoleName = name, m_ubRoleLevel = byte.Parse(level),
+                    m_unRoleExp = exp == null ? 0 : uint.Parse(exp["m_nMaxExp"]), m_unGoldTime = Now(),
                     m_unGold = 5000, m_unCrystal = 100, m_ubSkillOneLevel = 1, m_ubSkillTwoLevel = 1, m_ubSkillThreeLevel = 1,
                     m_unRoleBlood = uint.Parse(attr["blood"]), m_unAttack = uint.Parse(attr["attack"]), m_unFreePlunderCount = 5,
                     m_unChallengeNum = 5, m_unLeaderState = 1, m_ubOpenCopyGroup = 1, m_ubOpenCopyNum = 1, m_uRaceSkill = 901,
                 },
-                Items = new[] { new SItemInfo { m_unItemID = 1001, m_unItemNum = 5 }, new SItemInfo { m_unItemID = 9002, m_unItemNum = 3 },
+                Items = new List<SItemInfo> { new SItemInfo { m_unItemID = 1001, m_unItemNum = 5 }, new SItemInfo { m_unItemID = 9002, m_unItemNum = 3 },
                     new SItemInfo { m_unItemID = 40001, m_unItemNum = 3 } },
                 Worn = equips,
                 Bag = new[] { spare },

@@ -6,8 +6,8 @@ namespace GameServer
 {
     public static class Program
     {
-        /// --assets DIR --host IP --http-port N --game-port N --chat-port N. Typed lines: "drop" closes the game
-        /// clients' connections. Stops on end of input or Ctrl-C.
+        /// --assets DIR --host IP --http-port N --game-port N --chat-port N --level N (new roles' level). Typed lines: "drop"
+        /// closes the game clients' connections, "say TEXT" sends TEXT as a system message. Stops on end of input or Ctrl-C.
         public static void Main(string[] args)
         {
             string assets = null, host = "127.0.0.1";
@@ -19,6 +19,7 @@ namespace GameServer
                 else if (args[i] == "--http-port") port = int.Parse(args[i + 1]);
                 else if (args[i] == "--game-port") gamePort = int.Parse(args[i + 1]);
                 else if (args[i] == "--chat-port") chatPort = int.Parse(args[i + 1]);
+                else if (args[i] == "--level") Server.StartLevel = int.Parse(args[i + 1]);
             }
             Server.Start(assets, host, port, gamePort, chatPort);
             Console.WriteLine("server ready");
@@ -29,6 +30,7 @@ namespace GameServer
                 string line;
                 while ((line = Console.In.ReadLine()) != null)
                     if (line.Trim() == "drop") Server.DropClients();
+                    else if (line.TrimStart().StartsWith("say ")) Server.Broadcast(line.TrimStart().Substring(4));
                 done.Set();
             }) { IsBackground = true }.Start();
             done.Wait();

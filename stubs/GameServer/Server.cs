@@ -19,6 +19,9 @@ namespace GameServer
         static HttpListener http;
         static string assets;
 
+        /// The level new roles start at; null: Server/settings' level (1 unless set).
+        public static int? StartLevel { get; set; }
+
         /// Serves http://{host}:{httpPort}/ from assetsDir (null: the Assets folder above the current directory), the game
         /// server on gamePort and the chat server on chatPort. A second call does nothing.
         public static void Start(string assetsDir, string host = "127.0.0.1", int httpPort = 80, int gamePort = 3366, int chatPort = 3367)
@@ -150,6 +153,9 @@ namespace GameServer
         static IEnumerable<Dictionary<string, string>> Table(string name) =>
             XDocument.Load(Path.Combine(assets, "Data", name + "_Data.xml")).Descendants("entry")
                 .Select(e => e.Elements().ToDictionary(x => x.Name.LocalName, x => x.Value.Trim()));
+
+        /// StartLevel, else Server/settings' level, else 1; kept within a role level's byte.
+        static int NewRoleLevel() => Math.Clamp(StartLevel ?? (int.TryParse(Setting("level"), out int n) ? n : 1), 1, 255);
 
         /// Server/settings: "key=value" lines.
         static string Setting(string key)

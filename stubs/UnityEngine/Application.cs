@@ -4,7 +4,7 @@ namespace UnityEngine
 {
 	public static class Application
 	{
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }   // the game is played as its Android build
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.ChineseSimplified; } }
 		public static bool runInBackground { get; set; }
 		public static int targetFrameRate { get; set; } = -1;

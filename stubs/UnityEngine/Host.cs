@@ -164,12 +164,25 @@ namespace UnityEngine
 			Keyboard.active = false;
 		}
 
-		// Like SendMessage: the named method on every MonoBehaviour of the object that has it.
-		public static void Send(GameObject go, string method)
+		// Like SendMessage: the named method on every MonoBehaviour of the object that has it, with the
+		// argument when one is given (as a device plug-in calls a script: one string).
+		public static void Send(GameObject go, string method, string arg = null)
 		{
 			foreach (Component c in go.comps.ToArray())
-				if (c is MonoBehaviour mb && FindMethod(mb.GetType(), method) != null) CallMethod(mb, method, false);
+			{
+				if (!(c is MonoBehaviour mb)) continue;
+				if (arg == null) { if (FindMethod(mb.GetType(), method) != null) CallMethod(mb, method, false); continue; }
+				MethodInfo m = null;
+				for (System.Type t = mb.GetType(); m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+					m = t.GetMethod(method, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(string) }, null);
+				if (m == null) continue;
+				try { m.Invoke(mb, new object[] { arg }); }
+				catch (TargetInvocationException e) { Report(mb.GetType().Name + "." + method, e.InnerException); }
+			}
 		}
+
+		// A key press, as the device reports it: down (and held) on the next frame, up on the one after.
+		public static void Press(KeyCode key) { Input.Press(key); }
 
 		// ---- lifecycle ----
 		internal static Component NewComponent(GameObject go, System.Type type)
