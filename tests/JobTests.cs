@@ -6,9 +6,9 @@ using static StartTests;
 // The account jobs and entering the game, played on the login screen against the stand-in server.
 public class JobTests
 {
-	static string NewName(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
+	internal static string NewName(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
-	static void Register(string name, string password)
+	internal static void Register(string name, string password)
 	{
 		Click("LoginPlane/registBtn");
 		if (Host.Find("login_Platform(Clone)/RegistPlane/agreement").activeSelf)
@@ -31,11 +31,11 @@ public class JobTests
 		Click("LoginPlane/startGame");
 	}
 
-	static bool InMainMenu() { return GameMaster.Instance.currentState == GameMaster.CurState.MainMenu; }
+	internal static bool InMainMenu() { return GameMaster.Instance.currentState == GameMaster.CurState.MainMenu; }
 
 	// Frames until done, giving the game server real time to answer (HTTP is awaited by the
 	// frames themselves, TCP is not).
-	static bool Await(Func<bool> done)
+	internal static bool Await(Func<bool> done)
 	{
 		for (int i = 0; i < 2000 && !done(); i++) { Host.Frame(); System.Threading.Thread.Sleep(2); }
 		return done();

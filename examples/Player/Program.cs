@@ -118,16 +118,28 @@ public static class Program
 		return names.Length > 0 ? "  [" + names + "]" : string.Empty;
 	}
 
+	// Several objects on one path (a list's rows) are told apart as PATH#N, as Locate takes them.
 	static void PrintChangedTexts()
 	{
-		foreach (KeyValuePair<string, string> text in Host.Texts())
+		List<KeyValuePair<string, string>> texts = Host.Texts().ToList();
+		var seen = new Dictionary<string, int>();
+		foreach (KeyValuePair<string, string> t in texts)
 		{
-			string old;
-			if (!shown.TryGetValue(text.Key, out old) || old != text.Value)
-			{
-				shown[text.Key] = text.Value;
-				Console.WriteLine(text.Key + ": " + text.Value);
-			}
+			int n;
+			seen.TryGetValue(t.Key, out n);
+			seen[t.Key] = n + 1;
+			if (n > 0 || texts.Count(o => o.Key == t.Key) > 1) Show(t.Key + "#" + (n + 1), t.Value);
+			else Show(t.Key, t.Value);
+		}
+	}
+
+	static void Show(string key, string value)
+	{
+		string old;
+		if (!shown.TryGetValue(key, out old) || old != value)
+		{
+			shown[key] = value;
+			Console.WriteLine(key + ": " + value);
 		}
 	}
 }
