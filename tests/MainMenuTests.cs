@@ -101,8 +101,9 @@ public class MainMenuTests
 		int gold = Player.m_unGold;
 		Tap("btnLingqu");
 		Tap("awardCtrl/getGoldBtn");
-		Assert.True(Await(() => Player.m_unGold > gold));
-		Assert.Contains(Host.Objects(), o => o.name == "coinEffect(Clone)");
+		// The reply (after the pushed gold) sends the coins flying.
+		Assert.True(Await(() => Host.Objects().Any(o => o.name == "coinEffect(Clone)")));
+		Assert.True(Player.m_unGold > gold);
 		Run(0.1f);
 		Assert.Equal(Player.m_unGold.ToString(), Text("Frame/gold"));
 		Assert.True(Player.m_unGoldTime > 0);

@@ -100,10 +100,11 @@ namespace UnityEngine
 			return done();
 		}
 
-		// Forget everything (no callbacks), so a test can boot again in the same process.
+		// Forget everything, so a test can boot again in the same process: the objects go as at a quit (OnDisable,
+		// OnDestroy), so that the scripts drop what they registered.
 		public static void Reset()
 		{
-			foreach (GameObject go in roots.ToArray()) Kill(go, false);
+			foreach (GameObject go in roots.ToArray()) Kill(go, true);
 			roots.Clear(); invokes.Clear(); coroutines.Clear(); starts.Clear(); doomed.Clear(); later.Clear(); sceneOps.Clear();
 			nextScene = null; fixedClock = 0f;
 			Manifest.Clear(); PlayerPrefs.Unload();
