@@ -122,14 +122,15 @@ public static class Program
 	static void PrintChangedTexts()
 	{
 		List<KeyValuePair<string, string>> texts = Host.Texts().ToList();
+		Dictionary<string, int> total = texts.GroupBy(t => t.Key).ToDictionary(g => g.Key, g => g.Count());
 		var seen = new Dictionary<string, int>();
 		foreach (KeyValuePair<string, string> t in texts)
 		{
+			if (total[t.Key] == 1) { Show(t.Key, t.Value); continue; }
 			int n;
 			seen.TryGetValue(t.Key, out n);
-			seen[t.Key] = n + 1;
-			if (n > 0 || texts.Count(o => o.Key == t.Key) > 1) Show(t.Key + "#" + (n + 1), t.Value);
-			else Show(t.Key, t.Value);
+			seen[t.Key] = ++n;
+			Show(t.Key + "#" + n, t.Value);
 		}
 	}
 

@@ -170,16 +170,7 @@ namespace UnityEngine
 		public static void Send(GameObject go, string method, string arg = null)
 		{
 			foreach (Component c in go.comps.ToArray())
-			{
-				if (!(c is MonoBehaviour mb)) continue;
-				if (arg == null) { if (FindMethod(mb.GetType(), method) != null) CallMethod(mb, method, false); continue; }
-				MethodInfo m = null;
-				for (System.Type t = mb.GetType(); m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-					m = t.GetMethod(method, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(string) }, null);
-				if (m == null) continue;
-				try { m.Invoke(mb, new object[] { arg }); }
-				catch (TargetInvocationException e) { Report(mb.GetType().Name + "." + method, e.InnerException); }
-			}
+				if (c is MonoBehaviour mb && FindMethod(mb.GetType(), method, arg != null) != null) CallMethod(mb, method, false, arg);
 		}
 
 		// A key press, as the device reports it: down (and held) on the next frame, up on the one after.
@@ -246,27 +237,29 @@ namespace UnityEngine
 			}
 		}
 
-		internal static MethodInfo FindMethod(System.Type type, string name)
+		// The method without parameters, or with one string (what SendMessage hands on).
+		internal static MethodInfo FindMethod(System.Type type, string name, bool takesString = false)
 		{
-			var key = new KeyValuePair<System.Type, string>(type, name);
+			var key = new KeyValuePair<System.Type, string>(type, takesString ? name + "(string)" : name);
 			MethodInfo m;
 			if (methods.TryGetValue(key, out m)) return m;
 			const BindingFlags all = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			System.Type[] parameters = takesString ? new[] { typeof(string) } : System.Type.EmptyTypes;
 			for (System.Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-				m = t.GetMethod(name, all, null, System.Type.EmptyTypes, null);
+				m = t.GetMethod(name, all, null, parameters, null);
 			return methods[key] = m;
 		}
 
-		// Calls a parameterless method by name; script exceptions are logged, as Unity does.
-		internal static object CallMethod(MonoBehaviour mb, string name, bool complain)
+		// Calls a method by name, parameterless or with the string arg; script exceptions are logged, as Unity does.
+		internal static object CallMethod(MonoBehaviour mb, string name, bool complain, string arg = null)
 		{
-			MethodInfo m = FindMethod(mb.GetType(), name);
+			MethodInfo m = FindMethod(mb.GetType(), name, arg != null);
 			if (m == null)
 			{
 				if (complain) Log("Method " + mb.GetType().Name + "." + name + " not found");
 				return null;
 			}
-			try { return m.Invoke(mb, null); }
+			try { return m.Invoke(mb, arg == null ? null : new object[] { arg }); }
 			catch (TargetInvocationException e) { Report(mb.GetType().Name + "." + name, e.InnerException); return null; }
 		}
 
