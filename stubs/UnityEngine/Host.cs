@@ -109,7 +109,7 @@ namespace UnityEngine
 			nextScene = null; fixedClock = 0f;
 			Manifest.Clear(); PlayerPrefs.Unload();
 			Time.Reset();
-			Keyboard = null;
+			Keyboard = null; Input.Press(KeyCode.None);
 			Application.loadedLevelName = "";
 			nextFrameAt = clock.Elapsed.TotalSeconds;
 		}
