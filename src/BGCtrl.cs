@@ -35,6 +35,12 @@ public class BGCtrl : MonoBehaviour
 	
 	void Start()
 	{
+		// Each copy's button is named by its copy id.
+		foreach (UIButton btn in btnPoints)
+		{
+			int btnID = int.Parse(btn.name);
+			btn.SetValueChangedDelegate(delegate { ButtonClick(btnID); });
+		}
 	}
 
     private void HeadNormalMove()

@@ -16,6 +16,9 @@ public class CopyPlaneCtrl : MonoBehaviour
     public UIButton closeBtn;
 
     private int copyID;
+    // The copy's background and its waves' monsters (two a wave, 0 = none), for the fight.
+    private uint bgID;
+    private uint[] waves = new uint[0];
 
     void Start()
     {
@@ -39,17 +42,17 @@ public class CopyPlaneCtrl : MonoBehaviour
         if (diffStateID == 2)
         {
             CopyDifficultTemplate t = DataManager.GetCopyDifficult((uint)id);
-            if (t != null) { nameID = t.NameID; desID = t.description; level = t.NeedLevel; copyExp = t.copyexp; copyGold = t.copygold; }
+            if (t != null) { nameID = t.NameID; desID = t.description; level = t.NeedLevel; copyExp = t.copyexp; copyGold = t.copygold; bgID = t.sceneassetID; waves = new uint[] { t.ID1_1, t.ID1_2, t.ID2_1, t.ID2_2, t.ID3_1, t.ID3_2, t.ID4_1, t.ID4_2, t.ID5_1, t.ID5_2 }; }
         }
         else if (diffStateID == 3)
         {
             CopyNightmareTemplate t = DataManager.GetCopyNightmare((uint)id);
-            if (t != null) { nameID = t.NameID; desID = t.description; level = t.NeedLevel; copyExp = t.copyexp; copyGold = t.copygold; }
+            if (t != null) { nameID = t.NameID; desID = t.description; level = t.NeedLevel; copyExp = t.copyexp; copyGold = t.copygold; bgID = t.sceneassetID; waves = new uint[] { t.ID1_1, t.ID1_2, t.ID2_1, t.ID2_2, t.ID3_1, t.ID3_2, t.ID4_1, t.ID4_2, t.ID5_1, t.ID5_2 }; }
         }
         else
         {
             CopyTemplate t = DataManager.GetLevelsData((uint)id);
-            if (t != null) { nameID = t.NameID; desID = t.description; level = t.NeedLevel; copyExp = t.copyexp; copyGold = t.copygold; }
+            if (t != null) { nameID = t.NameID; desID = t.description; level = t.NeedLevel; copyExp = t.copyexp; copyGold = t.copygold; bgID = t.sceneassetID; waves = new uint[] { t.ID1_1, t.ID1_2, t.ID2_1, t.ID2_2, t.ID3_1, t.ID3_2, t.ID4_1, t.ID4_2, t.ID5_1, t.ID5_2 }; }
         }
         copyName.text = TextManager.Instance.GetString((int)nameID);
         description.text = TextManager.Instance.GetString((int)desID);
@@ -66,6 +69,12 @@ public class CopyPlaneCtrl : MonoBehaviour
         mapsCtrl.copyID = copyID;
         BoxingDataSeting.Instance.CopyID = copyID;
         BoxingDataSeting.Instance.currentType = BoxingDataSeting.BoxingType.Copy;
+        BoxingDataSeting.Instance.bgID = (int)bgID;
+        BoxingDataSeting.Instance.enemyMessageList.Clear();
+        foreach (uint monster in waves)
+        {
+            BoxingDataSeting.Instance.enemyMessageList.Add(monster == 0 ? null : DataManager.GetEnemyData(monster));
+        }
         Close();
         mapsCtrl.EnterCopy();
     }

@@ -14,7 +14,7 @@ public class MainMenuTests
 
 	// Boots, registers a new account whose role starts at level, logs in and waits for the main
 	// menu's own requests to be answered.
-	static void Enter(int level)
+	internal static void Enter(int level)
 	{
 		GameServer.Server.StartLevel = level;
 		try
@@ -29,7 +29,7 @@ public class MainMenuTests
 	}
 
 	// Frames with real time between them, for the server's answers to what they sent.
-	static void Settle()
+	internal static void Settle()
 	{
 		for (int i = 0; i < 100; i++) { Host.Frame(); System.Threading.Thread.Sleep(2); }
 	}
@@ -43,7 +43,7 @@ public class MainMenuTests
 		return found[0];
 	}
 
-	static bool Tap(string path)
+	internal static bool Tap(string path)
 	{
 		bool done = Find(path).GetComponent<AutoSpriteControlBase>().SimulateClick();
 		Run(0.3f);

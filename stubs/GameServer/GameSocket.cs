@@ -52,6 +52,13 @@ namespace GameServer
         public Dictionary<byte, byte> PingZan = new Dictionary<byte, byte>();   // AppraiseTemplate ID (1 rate, 2 like) -> 1 done, 2 award taken
         public uint MonthCardTime;      // when the month card's reward is next due (server time); 0: no month card
         public SItemInfo PetFind;       // what the fighting pet found and the client has not been told; nothing finds any here
+        public uint CurCopy = 100;      // the furthest copy open (MapsCtrl's first copy at the start); winning it opens its `next`
+        public Dictionary<uint, uint> Stars = new Dictionary<uint, uint>();   // copy won -> best stars
+        public HashSet<uint> Chests = new HashSet<uint>();        // chests (CopyTemplate BoxID) whose award was taken
+        public HashSet<uint> GradeAwards = new HashSet<uint>();   // copies whose grade award (CopyServerTemplate awadid) was taken
+        public uint FightCopy;          // the copy last entered (CopyVessel); a retry fights it again
+        public uint TaskCopy;           // the copy whose fight was handed a random task (GetCopyTask), 0: none
+        public SAwardInfo[] TaskAwards; // that task's awards, given when the fight's result says it was done
     }
 
     class Conn
@@ -223,6 +230,7 @@ namespace GameServer
         static void Game(Conn c, Body req, int len)
         {
             Account a = c.Account;
+            if (Copies(c, req, len)) return;   // the copies (PvE levels) and their fights: Copies.cs
             switch (req.usMsgID)
             {
                 case ProtocolDef.CTG_LoginReq:
@@ -653,7 +661,7 @@ namespace GameServer
                     m_unRoleExp = exp == null ? 0 : uint.Parse(exp["m_nMaxExp"]), m_unGoldTime = Now(),
                     m_unGold = 5000, m_unCrystal = 100, m_ubSkillOneLevel = 1, m_ubSkillTwoLevel = 1, m_ubSkillThreeLevel = 1,
                     m_unRoleBlood = uint.Parse(attr["blood"]), m_unAttack = uint.Parse(attr["attack"]), m_unFreePlunderCount = 5,
-                    m_unChallengeNum = 5, m_unLeaderState = 1, m_ubOpenCopyGroup = 1, m_ubOpenCopyNum = 1, m_uRaceSkill = 901,
+                    m_unChallengeNum = 5, m_unLeaderState = 1, m_ubOpenCopyGroup = 1, m_ubOpenCopyNum = 1, m_uRaceSkill = 901, m_uPos = 1, m_uCopyState = 1,
                 },
                 Items = new List<SItemInfo> { new SItemInfo { m_unItemID = 1001, m_unItemNum = 5 }, new SItemInfo { m_unItemID = 9002, m_unItemNum = 3 },
                     new SItemInfo { m_unItemID = 40001, m_unItemNum = 3 } },

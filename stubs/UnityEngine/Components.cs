@@ -1,4 +1,4 @@
-// Stand-in for Unity's inert components (rendering, physics, audio, animation, camera, text): they store values and do nothing else.
+// Stand-in for Unity's components: rendering, audio, animation, camera and text are inert stores; colliders and bodies are moved by Physics.
 using System.Collections.Generic;
 namespace UnityEngine
 {
@@ -29,30 +29,61 @@ namespace UnityEngine
 		public int fontSize { get; set; }
 	}
 
+	// Colliders and bodies: Physics.Step moves the bodies and reports contacts (see Physics.cs).
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+		// The stand-in's place for Unity's PhysicMaterial: 0 stops the motion into a surface, 1 bounces it back whole.
+		public float bounciness { get; set; }
+		// The world box around the shape.
+		public Bounds bounds { get { return WorldBounds(); } }
+		internal virtual Bounds WorldBounds() { return new Bounds(transform.position, Vector3.zero); }
+		internal static Vector3 Abs(Vector3 v) { return new Vector3(System.Math.Abs(v.x), System.Math.Abs(v.y), System.Math.Abs(v.z)); }
+		internal static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 	}
+	// An axis-aligned box: rotation is ignored.
 	public class BoxCollider : Collider
 	{
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
+		internal override Bounds WorldBounds()
+		{
+			Vector3 s = transform.lossyScale;
+			return new Bounds(transform.position + Scale(center, s), Abs(Scale(size, s)));
+		}
+	}
+	public class SphereCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public float radius { get; set; } = 0.5f;
+		internal Vector3 WorldCenter { get { return transform.position + Scale(center, transform.lossyScale); } }
+		// Scaled by the largest scale axis, as in Unity.
+		internal float WorldRadius
+		{
+			get { Vector3 s = Abs(transform.lossyScale); return System.Math.Abs(radius) * System.Math.Max(s.x, System.Math.Max(s.y, s.z)); }
+		}
+		internal override Bounds WorldBounds() { float r = WorldRadius; return new Bounds(WorldCenter, new Vector3(r, r, r) * 2f); }
 	}
 
 	public class Rigidbody : Component
 	{
+		internal Vector3 force;   // added since the last step
 		public Vector3 velocity { get; set; }
 		public bool useGravity { get; set; } = true;
 		public bool isKinematic { get; set; }
-		public void AddForce(Vector3 force) { velocity += force; }
+		public float mass { get; set; } = 1f;
+		public float drag { get; set; }
+		// ForceMode.Force: the next step adds force / mass * fixedDeltaTime to the velocity.
+		public void AddForce(Vector3 force) { this.force += force; }
 	}
 
+	// One side's view of a contact: collider, gameObject, transform and rigidbody are the other side's.
 	public class Collision
 	{
 		public Collider collider { get; internal set; }
 		public Vector3 relativeVelocity { get; internal set; }
+		public Rigidbody rigidbody { get { return collider != null ? collider.GetComponent<Rigidbody>() : null; } }
 		public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}

@@ -1,6 +1,7 @@
 // Stand-in engine side (not Unity API): the registry of live objects, the frame loop and lifecycle,
 // scenes, and what a player program or a test uses to drive and observe the game.
 using System;
+using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -82,6 +83,7 @@ namespace UnityEngine
 				fixedClock -= Time.fixedDeltaTime;
 				Time.deltaTime = Time.fixedDeltaTime;
 				foreach (MonoBehaviour mb in Running()) if (mb.on) CallMethod(mb, "FixedUpdate", false);
+				Physics.Step(Time.fixedDeltaTime);
 			}
 			fixedClock %= Time.fixedDeltaTime;
 			Time.deltaTime = dt;
@@ -107,7 +109,7 @@ namespace UnityEngine
 			foreach (GameObject go in roots.ToArray()) Kill(go, true);
 			roots.Clear(); invokes.Clear(); coroutines.Clear(); starts.Clear(); doomed.Clear(); later.Clear(); sceneOps.Clear();
 			nextScene = null; fixedClock = 0f;
-			Manifest.Clear(); PlayerPrefs.Unload();
+			Manifest.Clear(); PlayerPrefs.Unload(); Physics.Reset();
 			Time.Reset();
 			Keyboard = null; Input.Press(KeyCode.None);
 			Application.loadedLevelName = "";
@@ -240,11 +242,16 @@ namespace UnityEngine
 		// The method without parameters, or with one string (what SendMessage hands on).
 		internal static MethodInfo FindMethod(System.Type type, string name, bool takesString = false)
 		{
-			var key = new KeyValuePair<System.Type, string>(type, takesString ? name + "(string)" : name);
+			return FindMethod(type, name, takesString ? typeof(string) : null);
+		}
+		// The method without parameters (parameter null) or with one of that type.
+		static MethodInfo FindMethod(System.Type type, string name, System.Type parameter)
+		{
+			var key = new KeyValuePair<System.Type, string>(type, parameter != null ? name + "(" + parameter.FullName + ")" : name);
 			MethodInfo m;
 			if (methods.TryGetValue(key, out m)) return m;
 			const BindingFlags all = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-			System.Type[] parameters = takesString ? new[] { typeof(string) } : System.Type.EmptyTypes;
+			System.Type[] parameters = parameter != null ? new[] { parameter } : System.Type.EmptyTypes;
 			for (System.Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 				m = t.GetMethod(name, all, null, parameters, null);
 			return methods[key] = m;
@@ -263,11 +270,23 @@ namespace UnityEngine
 			catch (TargetInvocationException e) { Report(mb.GetType().Name + "." + name, e.InnerException); return null; }
 		}
 
+		// A physics message (OnCollisionEnter, OnTriggerEnter): the method taking the argument's type, else the one without
+		// parameters, as Unity accepts either.
+		internal static void CallMessage(MonoBehaviour mb, string name, System.Type type, object arg)
+		{
+			MethodInfo m = FindMethod(mb.GetType(), name, type);
+			object[] args = m != null ? new[] { arg } : null;
+			if (m == null && (m = FindMethod(mb.GetType(), name, null)) == null) return;
+			try { m.Invoke(mb, args); }
+			catch (TargetInvocationException e) { Report(mb.GetType().Name + "." + name, e.InnerException); }
+		}
+
 		internal static void Report(string where, Exception e)
 		{
-			string trace = e.StackTrace ?? "";
-			int nl = trace.IndexOf('\n');
-			Log(e.GetType().Name + ": " + e.Message + " (in " + where + ")\n" + (nl < 0 ? trace : trace.Substring(0, nl)).TrimEnd());
+			// The first frame outside the framework's own code: where the game went wrong.
+			string[] trace = (e.StackTrace ?? "").Split('\n');
+			string at = trace.FirstOrDefault(l => !l.TrimStart().StartsWith("at System.")) ?? trace[0];
+			Log(e.GetType().Name + ": " + e.Message + " (in " + where + ")\n" + at.TrimEnd());
 		}
 
 		// ---- coroutines and invokes ----

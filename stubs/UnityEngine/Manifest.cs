@@ -41,7 +41,10 @@ namespace UnityEngine
 			var b = new Build { scene = true, live = true };
 			string file;
 			if (name == null || !scenes.TryGetValue(name.ToLowerInvariant(), out file)) { Host.Log("No scene manifest for \"" + name + "\""); return b.roots; }
-			XElement[] objects = XDocument.Load(file).Root.Elements("object").ToArray();
+			XElement root = XDocument.Load(file).Root;
+			// gravity="x,y,z": the scene's physics gravity, as the project settings would give it; kept until another scene sets it.
+			if (root.Attribute("gravity") != null) Physics.gravity = V3((string)root.Attribute("gravity"));
+			XElement[] objects = root.Elements("object").ToArray();
 			foreach (XElement e in objects) if (e.Attribute("prefab") == null) b.roots.Add(Make(e, null, b, null));
 			Wire(b);
 			// <object prefab="path"/>: an instance of a prefab placed in the scene.
@@ -56,7 +59,12 @@ namespace UnityEngine
 			string file;
 			if (!prefabs.TryGetValue(path.Replace('\\', '/').ToLowerInvariant(), out file)) return null;
 			var b = new Build();
-			b.roots.Add(Make(XDocument.Load(file).Root, null, b, Path.GetFileNameWithoutExtension(file)));
+			XElement root = XDocument.Load(file).Root;
+			// <object prefab="path"/> as a whole prefab: built as that prefab, under this one's name (a model like another).
+			string like = (string)root.Attribute("prefab"), name = Path.GetFileNameWithoutExtension(file);
+			if (like != null && prefabs.TryGetValue(like.ToLowerInvariant(), out file)) root = XDocument.Load(file).Root;
+			b.roots.Add(Make(root, null, b, name));
+			if (like != null) b.roots[0].name = name;
 			Wire(b);
 			return b.roots[0];
 		}
@@ -175,6 +183,8 @@ namespace UnityEngine
 		static object Parse(string s, Type t)
 		{
 			if (t == typeof(string)) return s;
+			// A list or array of values: "a; b; c".
+			if (Cloner.ElementType(t) != null) return Cloner.MakeList(t, s.Split(';').Select(x => Parse(x.Trim(), Cloner.ElementType(t))).ToList());
 			if (t.IsEnum) return Enum.Parse(t, s, true);
 			if (t == typeof(bool)) return s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase);
 			if (t == typeof(Vector3)) return V3(s);

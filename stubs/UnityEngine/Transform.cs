@@ -10,13 +10,15 @@ namespace UnityEngine
 		internal Vector3 lp, ls = Vector3.one;
 		internal Quaternion lr = Quaternion.identity;
 
-		// Reparenting keeps the local values (a stand-in simplification).
+		// Reparenting keeps the world position, as in Unity (rotation and scale stay local: a stand-in simplification).
 		public Transform parent { get { return parentT; } set { SetParent(value); } }
 		public void SetParent(Transform p)
 		{
 			if (ReferenceEquals(p, parentT)) return;
 			for (Transform t = p; !ReferenceEquals(t, null); t = t.parentT) if (ReferenceEquals(t, this)) return;
+			Vector3 world = position;
 			Attach(p);
+			position = world;
 			if (go.live) Host.Sync(go);
 		}
 		internal void Attach(Transform p)
