@@ -47,4 +47,42 @@ public class FightTests
 		// The ball falls through the pegs into a card lane and leaves the board.
 		Assert.True(Await(() => One<BallManager>().curBallNum == 0));
 	}
+
+	// Drops balls until the fight ends with its result panel.
+	static GameObject PlayToTheEnd()
+	{
+		GameObject end = null;
+		for (int i = 0; i < 120 && end == null; i++)
+		{
+			GameObject big = Host.Objects().FirstOrDefault(o => o.name == "bigButton" && o.activeInHierarchy);
+			if (big != null) big.GetComponent<UIButton>().SimulateClick();
+			Run(0.5f);
+			end = Host.Objects().FirstOrDefault(o => (o.name == "PlaneWin(Clone)" || o.name == "PlaneLose(Clone)") && o.activeInHierarchy);
+		}
+		Assert.True(end != null, "no result: " + One<NewGameRunTimeCtrl>().gameRunTimeState + ", balls " + One<BallManager>().curBallNum
+			+ ", rage " + One<AngerCtrl>().isAnger + ", effects " + One<CardsMaster>().effectFlag + ", " + One<HPCtrl>().enemy1HPText.text);
+		return end;
+	}
+
+	[Fact]
+	public void AWonCopyShowsItsResultKeepsItsStarsAndOpensTheNextCopy()
+	{
+		EnterFirstCopy();
+		Assert.Equal("PlaneWin(Clone)", PlayToTheEnd().name);
+		// The result (BattleResult) brings the copy's experience and the gold the fight won and spent
+		Assert.True(Await(() => Text("PlaneWin(Clone)/num1") == "20"));
+		int won = int.Parse(Text("PlaneWin(Clone)/getGoldNum")), spent = int.Parse(Text("PlaneWin(Clone)/loseGoldNum"));
+		Assert.True(won > 0 && spent > 0);
+		// (and a random task's gold award, when the fight drew one and did it)
+		Assert.True(Player.m_unGold >= 5000 + won - spent);
+		Assert.Contains(Host.Objects(), o => o.name.StartsWith("star") && o.activeInHierarchy && Host.PathOf(o).StartsWith("PlaneWin"));
+
+		Host.Find("PlaneWin(Clone)/quitButton").GetComponent<UIButton>().SimulateClick();
+		Assert.True(Await(() => Application.loadedLevelName == "level1" && GameMaster.Instance.currentState == GameMaster.CurState.Levels));
+		MainMenuTests.Settle();
+		Assert.Equal(101, Player.OpenCopyNum);
+		Assert.Equal(UIButton.CONTROL_STATE.NORMAL, Host.Find("BG2/Levels(Clone)/Maps/677/101").GetComponent<UIButton>().controlState);
+		Assert.Equal(UIButton.CONTROL_STATE.DISABLED, Host.Find("BG2/Levels(Clone)/Maps/677/102").GetComponent<UIButton>().controlState);
+		Assert.NotNull(Host.Find("BG2/Levels(Clone)/Maps/677/Copylevels(Clone)"));
+	}
 }

@@ -99,11 +99,25 @@ namespace UnityEngine
 	{
 		// The animations asked for, in order (nothing is animated).
 		internal readonly List<string> played = new List<string>();
+		// The clip's events, "seconds Method" each (set in a manifest): a play calls each method on this object's
+		// scripts at its time, as a clip's animation events do.
+		public List<string> events = new List<string>();
 		public AnimationClip clip { get; set; }
 		public bool isPlaying { get { return false; } }
 		public bool IsPlaying(string name) { return false; }
-		public bool Play() { played.Add(clip != null ? clip.name : null); return true; }
-		public bool Play(string animation) { played.Add(animation); return true; }
+		public bool Play() { return Play(clip != null ? clip.name : null); }
+		public bool Play(string animation)
+		{
+			played.Add(animation);
+			foreach (string e in events)
+			{
+				string[] part = e.Split(' ');
+				foreach (MonoBehaviour mb in GetComponents<MonoBehaviour>())
+					if (Host.FindMethod(mb.GetType(), part[1]) != null)
+						Host.AddInvoke(mb, part[1], float.Parse(part[0], System.Globalization.CultureInfo.InvariantCulture), 0f);
+			}
+			return true;
+		}
 		public void Stop() { }
 	}
 
