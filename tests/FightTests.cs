@@ -9,14 +9,14 @@ public class FightTests
 {
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }
 
-	static T One<T>() where T : Component
+	internal static T One<T>() where T : Component
 	{
 		return Host.Objects().Select(o => o.GetComponent<T>()).First(c => c != null);
 	}
 
 	// From the map to the fight: the first copy's popup, going alone, the fighters' places, the
 	// fight scene with the player, the pet and the copy's monster come in.
-	static void EnterFirstCopy()
+	internal static void EnterFirstCopy()
 	{
 		MainMenuTests.Enter(12);
 		MainMenuTests.Tap("Frame/levelsBtn");
@@ -49,7 +49,7 @@ public class FightTests
 	}
 
 	// Drops balls until the fight ends with its result panel.
-	static GameObject PlayToTheEnd()
+	internal static GameObject PlayToTheEnd()
 	{
 		GameObject end = null;
 		for (int i = 0; i < 120 && end == null; i++)
