@@ -490,9 +490,9 @@ public class FrameCtrl : MonoBehaviour
 			{
 				if (GameMaster.Instance.currentState != GameMaster.CurState.Levels)
 				{
-					// Only the first-time player at level 1 gets the guider reset before entering
-					// levels.
-					if (PlayerDataCtrl.Instance.m_curGuiderState == 0 && PlayerDataCtrl.Instance.m_unLevel == 1)
+					// Only the first-time player at level 1, whose guider Start made, gets it reset
+					// before entering levels.
+					if (PlayerDataCtrl.Instance.m_curGuiderState == (byte)PlayerDataCtrl.GuiderState.MainMenu && PlayerDataCtrl.Instance.m_unLevel == 1)
 					{
 						m_mainMenuGuider.Init(0);
 					}

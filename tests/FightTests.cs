@@ -11,7 +11,7 @@ public class FightTests
 
 	internal static T One<T>() where T : Component
 	{
-		return Host.Objects().Select(o => o.GetComponent<T>()).First(c => c != null);
+		return Host.Objects().Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
 	}
 
 	// From the map to the fight: the first copy's popup, going alone, the fighters' places, the
@@ -33,16 +33,19 @@ public class FightTests
 	}
 
 	[Fact]
-	public void ACopyIsEnteredFromTheMapAndItsBallsCostGoldAndLandInTheCards()
+	public void ACopyIsEnteredFromTheMapAndItsSkillsBallsCostGoldAndLandInTheCards()
 	{
 		EnterFirstCopy();
 		CombatDataManager fighters = One<CombatDataManager>();
 		Assert.True(fighters.player1.isCome && fighters.enemy1.isCome);
 		Assert.Equal("300/300", One<HPCtrl>().enemy1HPText.text);
+		// The second skill turns the waiting ball purple; its drop costs that skill's gold.
+		Assert.True(MainMenuTests.Tap("btnSkill2"));
+		Assert.Contains(Host.Objects(), o => o.name == "Purple(Clone)" && o.activeInHierarchy);
 		GoldCtrl gold = One<GoldCtrl>();
 		int before = int.Parse(gold.goldNum.text);
 		Host.Objects().First(o => o.name == "bigButton" && o.activeInHierarchy).GetComponent<UIButton>().SimulateClick();
-		Assert.Equal(before - gold.goldSkills[0], int.Parse(gold.goldNum.text));
+		Assert.Equal(before - gold.goldSkills[1], int.Parse(gold.goldNum.text));
 		Assert.Equal(1, One<BallManager>().curBallNum);
 		// The ball falls through the pegs into a card lane and leaves the board.
 		Assert.True(Await(() => One<BallManager>().curBallNum == 0));
@@ -84,5 +87,62 @@ public class FightTests
 		Assert.Equal(UIButton.CONTROL_STATE.NORMAL, Host.Find("BG2/Levels(Clone)/Maps/677/101").GetComponent<UIButton>().controlState);
 		Assert.Equal(UIButton.CONTROL_STATE.DISABLED, Host.Find("BG2/Levels(Clone)/Maps/677/102").GetComponent<UIButton>().controlState);
 		Assert.NotNull(Host.Find("BG2/Levels(Clone)/Maps/677/Copylevels(Clone)"));
+	}
+
+	[Fact]
+	public void AWonCopysChestGivesItsEquipmentOnce()
+	{
+		EnterFirstCopy();
+		PlayToTheEnd();
+		Host.Find("PlaneWin(Clone)/quitButton").GetComponent<UIButton>().SimulateClick();
+		Assert.True(Await(() => Application.loadedLevelName == "level1" && GameMaster.Instance.currentState == GameMaster.CurState.Levels));
+		MainMenuTests.Settle();
+		int bag = Player.allEquips.Count;
+		Assert.True(MainMenuTests.Tap("Maps/677/1001"));
+		Assert.True(Await(() => Host.Find("BG2/Levels(Clone)/boxAward").activeSelf));
+		Assert.Equal(bag + 1, Player.allEquips.Count);
+		Assert.NotEqual("", Text("BG2/Levels(Clone)/boxAward/equip1/name"));
+		// Opened, the chest takes no more taps.
+		Assert.Equal(UIButton.CONTROL_STATE.DISABLED, Host.Find("BG2/Levels(Clone)/Maps/677/1001").GetComponent<UIButton>().controlState);
+	}
+
+	[Fact]
+	public void AWonCopyCanBeFoughtAgain()
+	{
+		EnterFirstCopy();
+		PlayToTheEnd();
+		NewGameRunTimeCtrl first = One<NewGameRunTimeCtrl>();
+		Host.Find("PlaneWin(Clone)/button2").GetComponent<UIButton>().SimulateClick();
+		Assert.True(Await(() => first == null && One<NewGameRunTimeCtrl>() != null && One<CombatDataManager>().enemy1 != null && One<CombatDataManager>().enemy1.isCome));
+		Assert.Equal(GameMaster.CurState.Fight, GameMaster.Instance.currentState);
+		Assert.Equal("300/300", One<HPCtrl>().enemy1HPText.text);
+	}
+
+	[Fact]
+	public void ANewRolesFirstLoginPlaysTheTutorialFightThenTheMainMenusGuide()
+	{
+		GameServer.Server.StartLevel = 1;
+		string name = NewName("tut");
+		try
+		{
+			Boot();
+			Register(name, "pw1");
+		}
+		finally { GameServer.Server.StartLevel = null; }
+		StartTests.Click("LoginPlane/startGame");
+		Assert.True(Await(() => Application.loadedLevelName == "level2" && One<UI_FightGuiderNew>() != null));
+		Assert.Equal(BoxingDataSeting.BoxingType.Guider, BoxingDataSeting.Instance.currentType);
+		Assert.Equal(1, One<UI_FightGuiderNew>().m_iCurSel);
+		PlayToTheEnd();
+		Host.Find("PlaneWin(Clone)/quitButton").GetComponent<UIButton>().SimulateClick();
+		Assert.True(Await(() => Application.loadedLevelName == "level1" && InMainMenu()));
+		MainMenuTests.Settle();
+		Assert.Equal((int)PlayerDataCtrl.GuiderState.MainMenu, Player.m_curGuiderState);
+		Assert.NotNull(One<UI_MainMenuGuider>());
+		// The guide points at the levels, and goes once they open.
+		Assert.True(MainMenuTests.Tap("Frame/levelsBtn"));
+		MainMenuTests.Settle();
+		Assert.Equal(GameMaster.CurState.Levels, GameMaster.Instance.currentState);
+		Assert.Null(One<UI_MainMenuGuider>());
 	}
 }

@@ -97,7 +97,7 @@ public class MainMenuTests
 	[Fact]
 	public void TimedGoldIsCollectedOnceAndThenWaitsForItsTime()
 	{
-		Enter(1);
+		Enter(2);
 		int gold = Player.m_unGold;
 		Tap("btnLingqu");
 		Tap("awardCtrl/getGoldBtn");
@@ -159,7 +159,7 @@ public class MainMenuTests
 	[Fact]
 	public void SettingsSwitchTheSoundAndOpenAboutTermsAndNotice()
 	{
-		Enter(1);
+		Enter(2);
 		Tap("btnSettings");
 		Tap("container/sound");
 		Assert.Equal(0f, AudioListener.volume);
@@ -203,7 +203,7 @@ public class MainMenuTests
 	[Fact]
 	public void AServerBroadcastScrollsAcrossTheTopBar()
 	{
-		Enter(1);
+		Enter(2);
 		GameServer.Server.Broadcast("Maintenance at noon");
 		Assert.True(Await(() => Text("Frame/systemMsg/text") == "Maintenance at noon"));
 		Assert.True(Host.Find("Frame/systemMsg/bg").activeSelf);

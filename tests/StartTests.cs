@@ -28,11 +28,13 @@ public class StartTests
 
 	// Boots the program from its first scene to the login screen, as the player does. StartGame
 	// starts the state machine once per process (a static flag); a new boot clears it, as a new
-	// process would. playerData keeps the PlayerPrefs of an earlier start.
+	// process would. playerData keeps the PlayerPrefs of an earlier start. New roles start at level 2,
+	// past the tutorial fight of a level-1 role, unless the test set their level.
 	public static void Boot(string playerData = null)
 	{
 		typeof(StartGame).GetField("isStart", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		GameServer.Server.Start(Assets);
+		if (GameServer.Server.StartLevel == null) GameServer.Server.StartLevel = 2;
 		Host.Reset();
 		Host.RealTime = false;
 		Host.AssetsPath = Assets;

@@ -245,7 +245,7 @@ namespace GameServer
         /// (items 3058, equipment 3220; the first two shown after the experience); the random task's awards when the request says
         /// it was done; the next copy (CopyServerTemplate next) opens. Win or loss, the fight's gold settles: + gold collected
         /// (request's m_unGetGold) - gold spent on balls; the helper's gold goes to the helper. Everything is pushed before the
-        /// answer, which WinPlaneCtrl reads against the role's new level. A loss gets nothing else (no penalty: lose gold 0).
+        /// answer, which WinPlaneCtrl reads against the role's new level. A loss gets nothing else (no penalty: lose gold 0). A won tutorial fight moves the role's guide on to the main menu's (1).
         static bool BattleResult(Conn c, Account a, Body req)
         {
             byte type = 0, result = 0, taskState = 0;
@@ -284,6 +284,13 @@ namespace GameServer
             {
                 a.Role.m_unGold = (uint)gold;
                 Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold);
+            }
+            if (won && type == (byte)BoxingDataSeting.BoxingType.Guider && a.Role.m_unLeaderState == 0)
+            {   // the tutorial fight is done: the main menu's guide is next (GuiderState.MainMenu), pushed as 3157
+                a.Role.m_unLeaderState = 1;
+                var guide = Body.Out(3157);
+                guide.WriteData((byte)1);
+                Send(c, guide);
             }
             if (won)
             {
@@ -377,12 +384,12 @@ namespace GameServer
             };
         }
 
-        /// Adds a new piece of equipment to the bag (the next free uid) and pushes it (3220).
+        /// Adds a new piece of equipment to the bag (a uid no piece had before) and pushes it (3220).
         static void AddEquip(Conn c, Account a, uint id, byte quality)
         {
-            uint uid = a.Worn.Concat(a.Bag).Select(e => e.m_uID).DefaultIfEmpty(0u).Max() + 1;
+            uint uid = a.LastEquip = Math.Max(a.LastEquip, a.Worn.Concat(a.Bag).Select(e => e.m_uID).DefaultIfEmpty(0u).Max()) + 1;
             var equip = NewEquip(id, quality, uid);
-            a.Bag = a.Bag.Append(equip).ToArray();
+            a.Bag.Add(equip);
             var m = Body.Out(ProtocolDef.GTC_EquipAddRelt);
             equip.WriteData(m);
             Send(c, m);

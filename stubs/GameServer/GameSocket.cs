@@ -45,7 +45,9 @@ namespace GameServer
         public bool Guest;              // made by a login with autoreg=1; a registration with autoreg=1 may claim it
         public SRoleInfo Role;
         public List<SItemInfo> Items;
-        public SEquipItem[] Worn, Bag;
+        public SEquipItem[] Worn;       // the three slots by SEquipItem.m_ItemType - 1 (weapon, clothes, accessories); uid 0: empty
+        public List<SEquipItem> Bag;
+        public uint LastEquip;          // the last uid given to a new piece, so a piece broken down leaves its uid unused
         public STalentInfo[] Talents;
         public SFashionInfo[] Fashions;
         public SPetInfo[] Pets;
@@ -231,6 +233,7 @@ namespace GameServer
         {
             Account a = c.Account;
             if (Copies(c, req, len)) return;   // the copies (PvE levels) and their fights: Copies.cs
+            if (Equips(c, req, len)) return;   // wearing and breaking down equipment: Equips.cs
             switch (req.usMsgID)
             {
                 case ProtocolDef.CTG_LoginReq:
@@ -416,7 +419,7 @@ namespace GameServer
                 case 3070: a.Role.WriteData(m); break;
                 case 3057: m.WriteData((byte)a.Items.Count); foreach (var x in a.Items) x.WriteData(m); break;
                 case 3210: foreach (var x in a.Worn) x.WriteData(m); break;
-                case 3211: m.WriteData((byte)a.Bag.Length); foreach (var x in a.Bag) x.WriteData(m); break;
+                case 3211: m.WriteData((byte)a.Bag.Count); foreach (var x in a.Bag) x.WriteData(m); break;
                 case 3260: m.WriteData(10u); foreach (var x in a.Talents) x.WriteData(m); break;   // dragon stones, 8 talents
                 case 3270: m.WriteData((byte)a.Fashions.Length); foreach (var x in a.Fashions) x.WriteData(m); break;
                 case 3280: m.WriteData((byte)20); m.WriteData((byte)a.Pets.Length); foreach (var x in a.Pets) x.WriteData(m); break; // pet grid size, pets
@@ -630,9 +633,10 @@ namespace GameServer
         }
 
         /// A new account with its one role at NewRoleLevel: job from the account id, attack and blood from JobAttributeTemplate
-        /// (that level's row, else level 1's), experience RoleExpTemplate's m_nMaxExp (the total at the level's start), gold
-        /// claimable at once, the three level-1 equipments worn (and a spare weapon), a few items, the job talent, the job's
-        /// fashion, one pet.
+        /// (that level's row, else level 1's) plus the worn pieces' (Total), experience RoleExpTemplate's m_nMaxExp (the total at
+        /// the level's start), gold claimable at once, the three level-1 equipments worn (FirstWorn, and a spare weapon in the
+        /// bag), a few items, the job talent, the job's
+        /// fashion, one pet; a level-1 role has not played the tutorial fight yet (guide state 0), a higher one is past it.
         static Account NewAccount(uint accId, string name, string password, bool guest)
         {
             uint job = accId % 5 + 1;
@@ -640,11 +644,7 @@ namespace GameServer
             var attrs = Table("JobAttributeTemplate").Where(r => r["job"] == job.ToString()).ToList();
             var attr = attrs.FirstOrDefault(r => r["level"] == level) ?? attrs.First(r => r["level"] == "1");
             var exp = Table("RoleExpTemplate").FirstOrDefault(r => r["m_nLevel"] == level);
-            var equips = Table("EquipPropertyTemplate").Select((r, i) => new SEquipItem
-            {
-                m_uID = (uint)i + 1, m_unItemID = uint.Parse(r["EquipId"]), m_ItemType = byte.Parse(r["ItemType"]), m_uQuality = 1,
-                m_ItemLevel = byte.Parse(r["Equiplevel"]), m_ItemAttack = F(r["Attack"]), m_ItemBlood = F(r["Blood"]),
-            }).ToArray();
+            var equips = FirstWorn();
             var spare = equips.First(e => e.m_ItemType == 1);
             spare.m_uID = (uint)equips.Length + 1;
             var pet = Table("PetPropertyTemplate").First();
@@ -660,13 +660,15 @@ namespace GameServer
                     m_unAccID = accId, m_unRoleID = ++lastRoleId, m_unTpltID = job, m_szRoleName = name, m_ubRoleLevel = byte.Parse(level),
                     m_unRoleExp = exp == null ? 0 : uint.Parse(exp["m_nMaxExp"]), m_unGoldTime = Now(),
                     m_unGold = 5000, m_unCrystal = 100, m_ubSkillOneLevel = 1, m_ubSkillTwoLevel = 1, m_ubSkillThreeLevel = 1,
-                    m_unRoleBlood = uint.Parse(attr["blood"]), m_unAttack = uint.Parse(attr["attack"]), m_unFreePlunderCount = 5,
-                    m_unChallengeNum = 5, m_unLeaderState = 1, m_ubOpenCopyGroup = 1, m_ubOpenCopyNum = 1, m_uRaceSkill = 901, m_uPos = 1, m_uCopyState = 1,
+                    m_unRoleBlood = uint.Parse(attr["blood"]) + (uint)equips.Sum(e => Total(e.m_ItemBlood, e.m_ItemLevelEx)),
+                    m_unAttack = uint.Parse(attr["attack"]) + (uint)equips.Sum(e => Total(e.m_ItemAttack, e.m_ItemLevelEx)), m_unFreePlunderCount = 5,
+                    m_unChallengeNum = 5, m_unLeaderState = level == "1" ? 0u : 1u, m_ubOpenCopyGroup = 1, m_ubOpenCopyNum = 1, m_uRaceSkill = 901, m_uPos = 1, m_uCopyState = 1,
                 },
                 Items = new List<SItemInfo> { new SItemInfo { m_unItemID = 1001, m_unItemNum = 5 }, new SItemInfo { m_unItemID = 9002, m_unItemNum = 3 },
                     new SItemInfo { m_unItemID = 40001, m_unItemNum = 3 } },
                 Worn = equips,
-                Bag = new[] { spare },
+                Bag = new List<SEquipItem> { spare },
+                LastEquip = spare.m_uID,
                 Talents = talents,
                 Fashions = new[] { new SFashionInfo { m_unFashionID = 100 + job } },
                 Pets = new[] { new SPetInfo
