@@ -36,6 +36,8 @@ public class NetworkShowCtrl : MonoBehaviour
     void Awake()
     {
         instance = this;
+        // StartGame makes it once a process: it stays over every scene, the fight's too.
+        DontDestroyOnLoad(gameObject);
         InitPlane();
     }
 

@@ -118,8 +118,8 @@ public class FightPanelTests : IDisposable
 
 		// The quick buy of gold (8001): Parameter9 gold a crystal.
 		MainMenuTests.Tap("BuyGold(Clone)/btnBuy");
-		Assert.Equal(lack.ToString(), Text("FastBuyCommon(Clone)/needCount"));
-		Assert.Equal("1", Text("FastBuyCommon(Clone)/crystalCount"));
+		Assert.Equal(lack.ToString(), Text("networkMsg(Clone)/FastBuyCommon(Clone)/needCount"));
+		Assert.Equal("1", Text("networkMsg(Clone)/FastBuyCommon(Clone)/crystalCount"));
 		int crystals = Player.m_unStone, stored = Player.m_unGold;
 		MainMenuTests.Tap("FastBuyCommon(Clone)/btnBuy");
 		Assert.True(Await(() => Host.Find("BuyGold(Clone)") == null));
@@ -160,8 +160,8 @@ public class FightPanelTests : IDisposable
 		// None left: the quick buy of one, for its crystal price, and the bought one is used at once.
 		Assert.True(anger.angerMedicine.SimulateClick());
 		Run(0.2f);
-		Assert.Equal("1", Text("FastBuyCommon(Clone)/needCount"));
-		Assert.Equal(Price(40001).ToString(), Text("FastBuyCommon(Clone)/crystalCount"));
+		Assert.Equal("1", Text("networkMsg(Clone)/FastBuyCommon(Clone)/needCount"));
+		Assert.Equal(Price(40001).ToString(), Text("networkMsg(Clone)/FastBuyCommon(Clone)/crystalCount"));
 		int crystals = Player.m_unStone;
 		MainMenuTests.Tap("FastBuyCommon(Clone)/btnBuy");
 		Assert.True(Await(() => !anger.angerMedicine.gameObject.activeInHierarchy));

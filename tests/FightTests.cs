@@ -57,13 +57,17 @@ public class FightTests
 		GameObject end = null;
 		for (int i = 0; i < 120 && end == null; i++)
 		{
+			// A copy's talk before and after its fight goes on with its next button.
+			GameObject talk = Host.Objects().FirstOrDefault(o => o.name == "Dialogue(Clone)" && o.activeInHierarchy);
 			GameObject big = Host.Objects().FirstOrDefault(o => o.name == "bigButton" && o.activeInHierarchy);
-			if (big != null) big.GetComponent<UIButton>().SimulateClick();
+			if (talk != null) talk.GetComponent<DialogueCtrl>().nextBtn.SimulateClick();
+			else if (big != null) big.GetComponent<UIButton>().SimulateClick();
 			Run(0.5f);
 			end = Host.Objects().FirstOrDefault(o => (o.name == "PlaneWin(Clone)" || o.name == "PlaneLose(Clone)") && o.activeInHierarchy);
 		}
 		Assert.True(end != null, "no result: " + One<NewGameRunTimeCtrl>().gameRunTimeState + ", balls " + One<BallManager>().curBallNum
 			+ ", rage " + One<AngerCtrl>().isAnger + ", effects " + One<CardsMaster>().effectFlag + ", " + One<HPCtrl>().enemy1HPText.text);
+		Run(0.2f);   // the panel's Start sets its buttons
 		return end;
 	}
 
@@ -144,5 +148,48 @@ public class FightTests
 		MainMenuTests.Settle();
 		Assert.Equal(GameMaster.CurState.Levels, GameMaster.Instance.currentState);
 		Assert.Null(One<UI_MainMenuGuider>());
+	}
+
+	[Fact]
+	public void TheSecondCopyTalksBeforeAndAfterItsFightAndItsExperienceBringsTheNextLevel()
+	{
+		GameServer.Server.StartLevel = 1;
+		try
+		{
+			Boot();
+			Register(NewName("lvl"), "pw1");
+		}
+		finally { GameServer.Server.StartLevel = null; }
+		StartTests.Click("LoginPlane/startGame");
+		Assert.True(Await(() => One<UI_FightGuiderNew>() != null));
+		PlayToTheEnd();
+		Host.Find("PlaneWin(Clone)/quitButton").GetComponent<UIButton>().SimulateClick();
+		Assert.True(Await(() => Application.loadedLevelName == "level1" && InMainMenu()));
+		MainMenuTests.Settle();
+		MainMenuTests.Tap("Frame/levelsBtn");
+		MainMenuTests.Settle();
+		// The head walks from the won copy to the next one, whose popup opens on arrival.
+		Assert.True(MainMenuTests.Tap("Maps/677/101"));
+		Assert.True(Await(() => Host.Find("BG2/Levels(Clone)/copyPlane").activeSelf));
+		Run(0.1f);
+		MainMenuTests.Tap("copyPlane/enterBtn");
+		MainMenuTests.Settle();
+		MainMenuTests.Tap("findFriends/btnAlone");
+		MainMenuTests.Settle();
+		MainMenuTests.Tap("rolePos/startBtn");
+		// The copy's opening talk (TalkScriptTemplate 1011), line by line.
+		Assert.True(Await(() => Host.Objects().Any(o => o.name == "Dialogue(Clone)" && o.activeInHierarchy)));
+		Run(0.1f);
+		Assert.Equal(TextManager.Instance.GetString(2214), One<DialogueCtrl>().talkText.text);
+		One<DialogueCtrl>().nextBtn.SimulateClick();
+		Assert.Equal(TextManager.Instance.GetString(2215), One<DialogueCtrl>().talkText.text);
+		Assert.Equal(1, Player.m_unLevel);
+		PlayToTheEnd();
+		// The tutorial's 20 and this copy's 80 experience make level 2: the popup says so.
+		Assert.True(Await(() => Player.m_unLevel == 2 && Host.Objects().Any(o => o.name == "UI_UpLevel(Clone)" && o.activeInHierarchy)));
+		Assert.Equal(Player.m_unAttack.ToString(), One<UI_UpLevel>().m_att.text);
+		One<UI_UpLevel>().m_btnOK.SimulateClick();
+		Run(1f);
+		Assert.DoesNotContain(Host.Objects(), o => o.name == "UI_UpLevel(Clone)" && o.activeInHierarchy);
 	}
 }

@@ -396,8 +396,8 @@ namespace GameServer
         }
 
         /// Adds experience. While it reaches the end of the level's RoleExpTemplate row (m_nMaxExp + m_nExp) and the next level has a
-        /// row, the level goes up, and attack and blood by the difference of the job's JobAttributeTemplate rows. Pushes the level
-        /// first (3054 type 1: FrameCtrl's level-up popup), then experience, attack and blood.
+        /// row, the level goes up, and attack and blood by the difference of the job's JobAttributeTemplate rows. Pushes the
+        /// experience, attack and blood, then the level (3054 type 1: the level-up popup, which shows the new attack and blood).
         static void AddExp(Conn c, Account a, uint exp)
         {
             if (exp == 0) return;
@@ -406,21 +406,21 @@ namespace GameServer
             int old = a.Role.m_ubRoleLevel, level = old;
             while (level < 255 && rows.TryGetValue(level, out var r) && rows.ContainsKey(level + 1)
                 && a.Role.m_unRoleExp >= uint.Parse(r["m_nMaxExp"]) + uint.Parse(r["m_nExp"])) level++;
-            if (level > old)
-            {
-                a.Role.m_ubRoleLevel = (byte)level;
-                Push(c, GlobalDef.RDCT_LEVEL, (uint)level);
-            }
             Push(c, GlobalDef.RDCT_EXP, a.Role.m_unRoleExp);
             if (level == old) return;
+            // The new attack and blood go first: the level-up popup shows them when the level arrives.
             var attrs = Table("JobAttributeTemplate").Where(r => r["job"] == a.Role.m_unTpltID.ToString()).ToList();
             var before = attrs.FirstOrDefault(r => r["level"] == old.ToString());
             var after = attrs.FirstOrDefault(r => r["level"] == level.ToString());
-            if (before == null || after == null) return;
-            a.Role.m_unAttack = (uint)Math.Max(0L, (long)a.Role.m_unAttack + long.Parse(after["attack"]) - long.Parse(before["attack"]));
-            a.Role.m_unRoleBlood = (uint)Math.Max(0L, (long)a.Role.m_unRoleBlood + long.Parse(after["blood"]) - long.Parse(before["blood"]));
-            Push(c, GlobalDef.RDCT_ATTACK, a.Role.m_unAttack);
-            Push(c, GlobalDef.RDCT_BLOOD, a.Role.m_unRoleBlood);
+            if (before != null && after != null)
+            {
+                a.Role.m_unAttack = (uint)Math.Max(0L, (long)a.Role.m_unAttack + long.Parse(after["attack"]) - long.Parse(before["attack"]));
+                a.Role.m_unRoleBlood = (uint)Math.Max(0L, (long)a.Role.m_unRoleBlood + long.Parse(after["blood"]) - long.Parse(before["blood"]));
+                Push(c, GlobalDef.RDCT_ATTACK, a.Role.m_unAttack);
+                Push(c, GlobalDef.RDCT_BLOOD, a.Role.m_unRoleBlood);
+            }
+            a.Role.m_ubRoleLevel = (byte)level;
+            Push(c, GlobalDef.RDCT_LEVEL, (uint)level);
         }
 
         /// The pet with more experience: its level up while the experience reaches the end of the level's PetExpTemplate row
