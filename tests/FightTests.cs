@@ -14,22 +14,43 @@ public class FightTests
 		return Host.Objects().Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
 	}
 
+	// Taps path and waits for the server's answer to show shown (a path from the root), and for its
+	// scripts to start.
+	internal static void TapUntil(string path, string shown)
+	{
+		Assert.True(MainMenuTests.Tap(path), path);
+		Assert.True(Await(() => Host.Find(shown) != null && Host.Find(shown).activeInHierarchy), shown);
+		Run(0.1f);
+	}
+
+	// The levels screen, once the server said which copies are open.
+	internal static void OpenLevels()
+	{
+		MainMenuTests.Tap("Frame/levelsBtn");
+		Assert.True(Await(() => Player.OpenCopyNum >= 100 && Host.Find("BG2/Levels(Clone)/Maps/677/100") != null
+			&& Host.Find("BG2/Levels(Clone)/Maps/677/100").GetComponent<UIButton>().controlState == UIButton.CONTROL_STATE.NORMAL));
+		MainMenuTests.Settle();
+	}
+
+	// The copy's popup is open: going alone, the fighters' places, the fight.
+	internal static void GoAlone()
+	{
+		TapUntil("copyPlane/enterBtn", "BG2/Levels(Clone)/findFriends");
+		TapUntil("findFriends/btnAlone", "networkMsg(Clone)/rolePos");
+		MainMenuTests.Tap("rolePos/startBtn");
+		Assert.True(Await(() => Application.loadedLevelName == "level2" && Host.Objects().Any(o => o.GetComponent<CombatDataManager>() != null)
+			&& One<CombatDataManager>().enemy1 != null && One<CombatDataManager>().enemy1.isCome && Host.Objects().Any(o => o.name == "bigButton" && o.activeInHierarchy)));
+	}
+
 	// From the map to the fight: the first copy's popup, going alone, the fighters' places, the
 	// fight scene with the player, the pet and the copy's monster come in.
 	internal static void EnterFirstCopy()
 	{
 		MainMenuTests.Enter(12);
-		MainMenuTests.Tap("Frame/levelsBtn");
-		MainMenuTests.Settle();
-		Assert.True(MainMenuTests.Tap("Maps/677/100"));
+		OpenLevels();
+		TapUntil("Maps/677/100", "BG2/Levels(Clone)/copyPlane");
 		Assert.Equal(TextManager.Instance.GetString(2035), Text("BG2/Levels(Clone)/copyPlane/copyName"));
-		MainMenuTests.Tap("copyPlane/enterBtn");
-		MainMenuTests.Settle();
-		MainMenuTests.Tap("findFriends/btnAlone");
-		MainMenuTests.Settle();
-		MainMenuTests.Tap("rolePos/startBtn");
-		Assert.True(Await(() => Application.loadedLevelName == "level2" && Host.Objects().Any(o => o.GetComponent<CombatDataManager>() != null)
-			&& One<CombatDataManager>().enemy1 != null && One<CombatDataManager>().enemy1.isCome && Host.Objects().Any(o => o.name == "bigButton" && o.activeInHierarchy)));
+		GoAlone();
 	}
 
 	[Fact]
@@ -85,8 +106,8 @@ public class FightTests
 		Assert.Contains(Host.Objects(), o => o.name.StartsWith("star") && o.activeInHierarchy && Host.PathOf(o).StartsWith("PlaneWin"));
 
 		Host.Find("PlaneWin(Clone)/quitButton").GetComponent<UIButton>().SimulateClick();
-		Assert.True(Await(() => Application.loadedLevelName == "level1" && GameMaster.Instance.currentState == GameMaster.CurState.Levels));
-		MainMenuTests.Settle();
+		Assert.True(Await(() => Application.loadedLevelName == "level1" && GameMaster.Instance.currentState == GameMaster.CurState.Levels
+			&& Host.Find("BG2/Levels(Clone)/Maps/677/Copylevels(Clone)") != null));
 		Assert.Equal(101, Player.OpenCopyNum);
 		Assert.Equal(UIButton.CONTROL_STATE.NORMAL, Host.Find("BG2/Levels(Clone)/Maps/677/101").GetComponent<UIButton>().controlState);
 		Assert.Equal(UIButton.CONTROL_STATE.DISABLED, Host.Find("BG2/Levels(Clone)/Maps/677/102").GetComponent<UIButton>().controlState);
@@ -94,13 +115,13 @@ public class FightTests
 	}
 
 	[Fact]
-	public void AWonCopysChestGivesItsEquipmentOnce()
+	public void AWonCopysChestGivesItsEquipmentAndItsGradeBadgeItsAward()
 	{
 		EnterFirstCopy();
 		PlayToTheEnd();
 		Host.Find("PlaneWin(Clone)/quitButton").GetComponent<UIButton>().SimulateClick();
-		Assert.True(Await(() => Application.loadedLevelName == "level1" && GameMaster.Instance.currentState == GameMaster.CurState.Levels));
-		MainMenuTests.Settle();
+		Assert.True(Await(() => Application.loadedLevelName == "level1" && GameMaster.Instance.currentState == GameMaster.CurState.Levels
+			&& Host.Find("BG2/Levels(Clone)/Maps/677/Copylevels(Clone)") != null));
 		int bag = Player.allEquips.Count;
 		Assert.True(MainMenuTests.Tap("Maps/677/1001"));
 		Assert.True(Await(() => Host.Find("BG2/Levels(Clone)/boxAward").activeSelf));
@@ -108,6 +129,15 @@ public class FightTests
 		Assert.NotEqual("", Text("BG2/Levels(Clone)/boxAward/equip1/name"));
 		// Opened, the chest takes no more taps.
 		Assert.Equal(UIButton.CONTROL_STATE.DISABLED, Host.Find("BG2/Levels(Clone)/Maps/677/1001").GetComponent<UIButton>().controlState);
+
+		// The won copy's grade badge gives its grade award (GiftAwardTemplate).
+		Host.Find("BG2/Levels(Clone)/boxAward/quitBtn").GetComponent<UIButton>().SimulateClick();
+		Run(1f);
+		int gold = Player.m_unGold;
+		Assert.True(MainMenuTests.Tap("Copylevels(Clone)"));
+		Assert.True(Await(() => Host.Find("BG2/Levels(Clone)/startBox").activeSelf));
+		Assert.Equal(gold + 1000, Player.m_unGold);
+		Assert.True(Host.Find("BG2/Levels(Clone)/startBox/items/0").activeSelf);
 	}
 
 	[Fact]
@@ -116,8 +146,10 @@ public class FightTests
 		EnterFirstCopy();
 		PlayToTheEnd();
 		NewGameRunTimeCtrl first = One<NewGameRunTimeCtrl>();
+		Assert.True(Await(() => Text("PlaneWin(Clone)/num1") != ""));   // the result has come
 		Host.Find("PlaneWin(Clone)/button2").GetComponent<UIButton>().SimulateClick();
-		Assert.True(Await(() => first == null && One<NewGameRunTimeCtrl>() != null && One<CombatDataManager>().enemy1 != null && One<CombatDataManager>().enemy1.isCome));
+		Assert.True(Await(() => first == null && One<NewGameRunTimeCtrl>() != null && One<CombatDataManager>().enemy1 != null && One<CombatDataManager>().enemy1.isCome),
+			"not again: " + Application.loadedLevelName + " " + GameMaster.Instance.currentState + " " + (first == null) + " " + (One<NewGameRunTimeCtrl>() != null));
 		Assert.Equal(GameMaster.CurState.Fight, GameMaster.Instance.currentState);
 		Assert.Equal("300/300", One<HPCtrl>().enemy1HPText.text);
 	}
@@ -166,17 +198,10 @@ public class FightTests
 		Host.Find("PlaneWin(Clone)/quitButton").GetComponent<UIButton>().SimulateClick();
 		Assert.True(Await(() => Application.loadedLevelName == "level1" && InMainMenu()));
 		MainMenuTests.Settle();
-		MainMenuTests.Tap("Frame/levelsBtn");
-		MainMenuTests.Settle();
+		OpenLevels();
 		// The head walks from the won copy to the next one, whose popup opens on arrival.
-		Assert.True(MainMenuTests.Tap("Maps/677/101"));
-		Assert.True(Await(() => Host.Find("BG2/Levels(Clone)/copyPlane").activeSelf));
-		Run(0.1f);
-		MainMenuTests.Tap("copyPlane/enterBtn");
-		MainMenuTests.Settle();
-		MainMenuTests.Tap("findFriends/btnAlone");
-		MainMenuTests.Settle();
-		MainMenuTests.Tap("rolePos/startBtn");
+		TapUntil("Maps/677/101", "BG2/Levels(Clone)/copyPlane");
+		GoAlone();
 		// The copy's opening talk (TalkScriptTemplate 1011), line by line.
 		Assert.True(Await(() => Host.Objects().Any(o => o.name == "Dialogue(Clone)" && o.activeInHierarchy)));
 		Run(0.1f);
@@ -191,5 +216,18 @@ public class FightTests
 		One<UI_UpLevel>().m_btnOK.SimulateClick();
 		Run(1f);
 		Assert.DoesNotContain(Host.Objects(), o => o.name == "UI_UpLevel(Clone)" && o.activeInHierarchy);
+	}
+
+	[Fact]
+	public void AFightAtLevelTenOrMoreDrawsARandomTaskWithItsTargetAndAwards()
+	{
+		EnterFirstCopy();
+		// GetCopyTask 2126 → 3126: the panel names the task with its target and shows its three awards.
+		Assert.True(Await(() => Host.Objects().Any(o => o.name == "RandomTaskPanel(Clone)" && o.activeInHierarchy)));
+		string task = Text("RandomTaskPanel(Clone)/taskDes");
+		Assert.Matches(@"\[\d+\]", task);
+		Assert.Equal(One<RandomTaskManager>().finalValue.ToString(), task.Substring(task.IndexOf('[') + 1, task.IndexOf(']') - task.IndexOf('[') - 1));
+		Assert.All(new[] { 0, 1, 2 }, i => Assert.NotEqual("", Text("RandomTaskPanel(Clone)/award" + i + "/m_count")));
+		Assert.True(BoxingDataSeting.Instance.isTriggerRandomTask);
 	}
 }
