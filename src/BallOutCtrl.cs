@@ -14,8 +14,9 @@ public class BallOutCtrl : MonoBehaviour
         {
             return;
         }
-        // The cannons' fire balls were never counted as dropped.
-        if (!other.transform.FindChild("EffectPos").GetComponent<FireBallCtrl>().isFire)
+        // The cannons' fire balls and a split ball's copy were never counted as dropped.
+        FireBallCtrl ball = other.transform.FindChild("EffectPos").GetComponent<FireBallCtrl>();
+        if (!ball.isFire && !ball.IsFissionBall)
         {
             cardsMaster.gameRunTimeCtrl.ballManager.curBallNum--;
         }

@@ -78,10 +78,13 @@ public class FightTests
 		GameObject end = null;
 		for (int i = 0; i < 120 && end == null; i++)
 		{
-			// A copy's talk before and after its fight goes on with its next button.
+			// A copy's talk before and after its fight goes on with its next button; a fallen player
+			// revives.
 			GameObject talk = Host.Objects().FirstOrDefault(o => o.name == "Dialogue(Clone)" && o.activeInHierarchy);
+			GameObject revive = Host.Objects().FirstOrDefault(o => o.name == "ResurgencePlane(Clone)" && o.activeInHierarchy);
 			GameObject big = Host.Objects().FirstOrDefault(o => o.name == "bigButton" && o.activeInHierarchy);
 			if (talk != null) talk.GetComponent<DialogueCtrl>().nextBtn.SimulateClick();
+			else if (revive != null) revive.transform.Find("use").GetComponent<UIButton>().SimulateClick();
 			else if (big != null) big.GetComponent<UIButton>().SimulateClick();
 			Run(0.5f);
 			end = Host.Objects().FirstOrDefault(o => (o.name == "PlaneWin(Clone)" || o.name == "PlaneLose(Clone)") && o.activeInHierarchy);
@@ -224,9 +227,10 @@ public class FightTests
 		EnterFirstCopy();
 		// GetCopyTask 2126 → 3126: the panel names the task with its target and shows its three awards.
 		Assert.True(Await(() => Host.Objects().Any(o => o.name == "RandomTaskPanel(Clone)" && o.activeInHierarchy)));
-		string task = Text("RandomTaskPanel(Clone)/taskDes");
-		Assert.Matches(@"\[\d+\]", task);
-		Assert.Equal(One<RandomTaskManager>().finalValue.ToString(), task.Substring(task.IndexOf('[') + 1, task.IndexOf(']') - task.IndexOf('[') - 1));
+		// The drawn CopyTaskTemplate row's text, its target (when it has one) between the brackets.
+		string task = DataManager.GetCopyRandomTask(BoxingDataSeting.Instance.currentRandomTaskID).discrip;
+		if (task.Contains("[")) task = task.Insert(task.IndexOf('[') + 1, One<RandomTaskManager>().finalValue.ToString());
+		Assert.Equal(task, Text("RandomTaskPanel(Clone)/taskDes"));
 		Assert.All(new[] { 0, 1, 2 }, i => Assert.NotEqual("", Text("RandomTaskPanel(Clone)/award" + i + "/m_count")));
 		Assert.True(BoxingDataSeting.Instance.isTriggerRandomTask);
 	}
