@@ -90,7 +90,10 @@ public class FightTests
 			end = Host.Objects().FirstOrDefault(o => (o.name == "PlaneWin(Clone)" || o.name == "PlaneLose(Clone)") && o.activeInHierarchy);
 		}
 		Assert.True(end != null, "no result: " + One<NewGameRunTimeCtrl>().gameRunTimeState + ", balls " + One<BallManager>().curBallNum
-			+ ", rage " + One<AngerCtrl>().isAnger + ", effects " + One<CardsMaster>().effectFlag + ", " + One<HPCtrl>().enemy1HPText.text);
+			+ ", rage " + One<AngerCtrl>().isAnger + ", effects " + One<CardsMaster>().effectFlag + ", " + One<HPCtrl>().enemy1HPText.text
+			+ ", round " + One<NewGameRunTimeCtrl>().roundNum + " next " + One<NewGameRunTimeCtrl>().isSetNextRoundEnemys + " cards " + One<CardsMaster>().IsCardsStop()
+			+ " e1 " + (One<CombatDataManager>().enemy1 == null ? "-" : One<CombatDataManager>().enemy1.isDeath + "/" + One<CombatDataManager>().enemy1.isCome)
+			+ " scale " + Time.timeScale + " p1 " + One<CombatDataManager>().player1.isDeath + " atk " + One<CombatDataManager>().player.isAttacking + " balls at " + string.Join(";", Host.Objects().Where(o => o.GetComponent<BallCtrl>() != null && o.activeInHierarchy).Select(o => o.transform.position + "/" + o.rigidbody.velocity)));
 		Run(0.2f);   // the panel's Start sets its buttons
 		return end;
 	}
