@@ -743,7 +743,11 @@ public class NewGameRunTimeCtrl : UnityEngine.MonoBehaviour
 
     public void HideRound()
     {
-        this.gameRunTimeState = NewGameRunTimeCtrl.GameRunTimeState.Start;
+        // The banner's pause ends; a wave that fell while it showed keeps its Win or Lose.
+        if (this.gameRunTimeState == NewGameRunTimeCtrl.GameRunTimeState.Stop)
+        {
+            this.gameRunTimeState = NewGameRunTimeCtrl.GameRunTimeState.Start;
+        }
         this.ballManager.ReStartBall();
         this.roundCtrl.gameObject.SetActive(false);
         base.CancelInvoke("HideRound");
