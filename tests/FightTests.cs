@@ -237,4 +237,21 @@ public class FightTests
 		Assert.All(new[] { 0, 1, 2 }, i => Assert.NotEqual("", Text("RandomTaskPanel(Clone)/award" + i + "/m_count")));
 		Assert.True(BoxingDataSeting.Instance.isTriggerRandomTask);
 	}
+
+	[Fact]
+	public void TheMapMovesToTheNextMapAndBack()
+	{
+		MainMenuTests.Enter(12);
+		OpenLevels();
+		// X and Z stand in for a swipe: the next map slides in, then the first comes back.
+		Host.Press(KeyCode.X);
+		Run(3f);
+		Assert.Equal(678, Player.mapID);
+		Assert.True(Host.Find("BG2/Levels(Clone)/Maps/678").activeSelf);
+		Assert.False(Host.Find("BG2/Levels(Clone)/Maps/677").activeSelf);
+		Host.Press(KeyCode.Z);
+		Run(3f);
+		Assert.Equal(677, Player.mapID);
+		Assert.True(Host.Find("BG2/Levels(Clone)/Maps/677").activeSelf);
+	}
 }
