@@ -232,6 +232,8 @@ namespace GameServer
         static void Game(Conn c, Body req, int len)
         {
             Account a = c.Account;
+            if (Lairs(c, req, len)) return;    // the dragon lairs (and a lair found after a won copy): Lairs.cs
+            if (Refine(c, req, len)) return;   // the trial tower: Refine.cs
             if (Copies(c, req, len)) return;   // the copies (PvE levels) and their fights: Copies.cs
             if (Equips(c, req, len)) return;   // wearing and breaking down equipment: Equips.cs
             switch (req.usMsgID)
