@@ -147,7 +147,9 @@ public class LevelsCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// The world boss fight sets itself up in the fight scene (NewGameRunTimeCtrl.InitBoss).
+    /// The world boss (MonsterTemplate 20000) is the fight's only enemy; its cards come as the
+    /// raids' (copy 9005), whose reply starts the fight, which sets itself up in the fight scene
+    /// (NewGameRunTimeCtrl.InitBoss).
     /// </summary>
     void BossClick(IUIObject obj)
     {
@@ -160,7 +162,11 @@ public class LevelsCtrl : MonoBehaviour
         newPicBoss.SetActive(false);
         MelreriaUIDisplayStateCtrl.Instance(this).isBossShowNew = false;
         BoxingDataSeting.Instance.currentType = BoxingDataSeting.BoxingType.Boss;
-        GameMaster.Instance.GetFSM().ChangeState(Game_FightState.Instance());
+        BoxingDataSeting.Instance.enemyMessageList.Clear();
+        BoxingDataSeting.Instance.enemyMessageList.Add(DataManager.GetEnemyData(20000));
+        CMsg_CTG_CopyVesselReq req = new CMsg_CTG_CopyVesselReq();
+        req.m_unCurCopyId = 9005;
+        NetworkMaster.Instance.SendMsg(req);
     }
     #endregion
 

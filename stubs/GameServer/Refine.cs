@@ -39,7 +39,7 @@ namespace GameServer
         /// The guardian of floor n (1 the first): the MonsterTemplate rows in turn, health and attack times the floor.
         static Dictionary<string, string> Guardian(uint floor)
         {
-            var rows = Table("MonsterTemplate").ToList();
+            var rows = Table("MonsterTemplate").Where(r => r["MonsterID"] != BossId.ToString()).ToList();   // the world boss guards no floor
             return rows[(int)((floor - 1) % (uint)rows.Count)];
         }
 
