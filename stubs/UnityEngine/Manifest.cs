@@ -59,12 +59,22 @@ namespace UnityEngine
 			string file;
 			if (!prefabs.TryGetValue(path.Replace('\\', '/').ToLowerInvariant(), out file)) return null;
 			var b = new Build();
-			XElement root = XDocument.Load(file).Root;
-			// <object prefab="path"/> as a whole prefab: built as that prefab, under this one's name (a model like another).
+			XElement root = XDocument.Load(file).Root, alias = root;
+			// <object prefab="path"/> as a whole prefab: built as that prefab, under this one's name (a model like another);
+			// its <component type> children set fields of the root's components of those types after the prefab's own.
 			string like = (string)root.Attribute("prefab"), name = Path.GetFileNameWithoutExtension(file);
 			if (like != null && prefabs.TryGetValue(like.ToLowerInvariant(), out file)) root = XDocument.Load(file).Root;
 			b.roots.Add(Make(root, null, b, name));
-			if (like != null) b.roots[0].name = name;
+			if (like != null)
+			{
+				b.roots[0].name = name;
+				foreach (XElement x in alias.Elements("component"))
+				{
+					Type t = FindType((string)x.Attribute("type"));
+					Component c = t == null ? null : b.roots[0].GetComponent(t);
+					if (c != null) b.todo.Add(new KeyValuePair<Component, XElement>(c, x));
+				}
+			}
 			Wire(b);
 			return b.roots[0];
 		}
