@@ -10,8 +10,6 @@ public class BossTests
 {
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }
 
-	static GameObject Shown(string name) { return Host.Objects().FirstOrDefault(o => o.name == name && o.activeInHierarchy); }
-
 	[Fact]
 	public void TheBossPanelShowsItsBloodAndRankingAndAHitLowersTheServersBloodAndLeavingBringsTheGold()
 	{
@@ -20,8 +18,7 @@ public class BossTests
 		long gold = Player.m_unGold;
 		// The boss button: the fight as a boss fight, its panel built, the server's blood shown, start offered.
 		MainMenuTests.Tap("BG2/Levels(Clone)/btnBoss");
-		Assert.True(Await(() => Shown("rolePos") != null || Application.loadedLevelName == "level2"));
-		if (Shown("rolePos") != null) MainMenuTests.Tap("rolePos/startBtn");
+		FightScene();
 		Assert.True(Await(() => Application.loadedLevelName == "level2" && Shown("Boss(Clone)") != null && Shown("startGame") != null
 			&& One<CombatDataManager>() != null && One<CombatDataManager>().enemy1 != null),
 			Application.loadedLevelName + " " + (Shown("Boss(Clone)") != null) + " " + (Shown("startGame") != null) + " " + (One<NewGameRunTimeCtrl>() == null ? "" : One<NewGameRunTimeCtrl>().curPart.ToString()));

@@ -33,8 +33,6 @@ public class FightPanelTests : IDisposable
 
 	static string Say(int id) { return TextManager.Instance.GetString(id); }
 
-	static bool Shown(string name) { return Host.Objects().Any(o => o.name == name && o.activeInHierarchy); }
-
 	static bool Drop() { return Host.Objects().First(o => o.name == "bigButton" && o.activeInHierarchy).GetComponent<UIButton>().SimulateClick(); }
 
 	static uint Price(uint item) { return DataManager.GetItemTplt(item).Price; }
@@ -48,7 +46,7 @@ public class FightPanelTests : IDisposable
 		// The player and the pet lose all their blood, as the enemy's blows take it.
 		hp.Player1DelHP(hp.currentPlayer1HP);
 		hp.Player2DelHP(hp.currentPlayer2HP);
-		Assert.True(Await(() => Shown("ResurgencePlane(Clone)")));
+		Assert.True(Await(() => Shown("ResurgencePlane(Clone)") != null));
 		Run(0.1f);
 		Assert.True(One<BallManager>().IsStopBall());
 		Assert.Equal(Say(563), Text("ResurgencePlane(Clone)/texts"));
@@ -60,7 +58,7 @@ public class FightPanelTests : IDisposable
 		Assert.True(Await(() => fighters.player1.isCome && !fighters.player1.isDeath));
 		Assert.Equal(crystals - (int)Price(9001), Player.m_unStone);
 		Assert.Equal(Say(794), Text("GlobalTextMaster/textShower"));
-		Assert.False(Shown("ResurgencePlane(Clone)"));
+		Assert.Null(Shown("ResurgencePlane(Clone)"));
 		Assert.Equal(hp.player1HP, hp.currentPlayer1HP);
 		Assert.Equal(NewGameRunTimeCtrl.GameRunTimeState.Start, One<NewGameRunTimeCtrl>().gameRunTimeState);
 		Assert.Equal("PlaneWin(Clone)", PlayToTheEnd().name);
@@ -75,20 +73,20 @@ public class FightPanelTests : IDisposable
 		Assert.True(One<BallManager>().IsStopBall());
 		// Going on closes the question and the balls start again.
 		MainMenuTests.Tap("QuitPlane(Clone)/falseButton");
-		Assert.True(Await(() => !Shown("QuitPlane(Clone)")));
+		Assert.True(Await(() => Shown("QuitPlane(Clone)") == null));
 		Assert.False(One<BallManager>().IsStopBall());
 
 		int stored = Player.m_unGold;
 		MainMenuTests.Tap("3BallMoudle(Clone)/btnQuit");
 		MainMenuTests.Tap("QuitPlane(Clone)/trueButton");
-		Assert.True(Shown("PlaneLose(Clone)"));
+		Assert.NotNull(Shown("PlaneLose(Clone)"));
 		Assert.Equal(NewGameRunTimeCtrl.GameRunTimeState.End, One<NewGameRunTimeCtrl>().gameRunTimeState);
 		// The lose panel sends the result (BattleResult, lost) and shows the answer: nothing spent, no penalty.
 		Assert.True(Await(() => Text("PlaneLose(Clone)/PunishNum") == "0"));
 		Assert.Equal("0", Text("PlaneLose(Clone)/loseGoldNum"));
 		Assert.Equal(stored, Player.m_unGold);
 		Assert.Equal(Say(977), Text("PlaneLose(Clone)/adviceText/tm").Replace("\n", ""));
-		Assert.False(Shown("QuitPlane(Clone)"));
+		Assert.Null(Shown("QuitPlane(Clone)"));
 		// A copy's enemy is not shown (the look button is for challenges and plunders); fighting again is offered.
 		Assert.False(Host.Find("PlaneLose(Clone)/button1").GetComponent<UIButton>().SimulateClick());
 		Assert.Equal(UIButton.CONTROL_STATE.NORMAL, Host.Find("PlaneLose(Clone)/button2").GetComponent<UIButton>().controlState);

@@ -14,6 +14,30 @@ public class FightTests
 		return Host.Objects().Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
 	}
 
+	// The active object of that name, if any.
+	internal static GameObject Shown(string name)
+	{
+		return Host.Objects().FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+	}
+
+	// Waits for the fight scene to come, through the fighters' places when the player has a pet.
+	internal static void FightScene()
+	{
+		Assert.True(Await(() => Shown("rolePos") != null || Application.loadedLevelName == "level2"));
+		if (Shown("rolePos") != null)
+		{
+			Run(0.1f);   // its Start sets its buttons
+			MainMenuTests.Tap("rolePos/startBtn");
+		}
+	}
+
+	// The fighters have come and the ball waits.
+	internal static bool FightReady()
+	{
+		return Application.loadedLevelName == "level2" && One<CombatDataManager>() != null && One<CombatDataManager>().enemy1 != null
+			&& One<CombatDataManager>().enemy1.isCome && Shown("bigButton") != null;
+	}
+
 	// Taps path and waits for the server's answer to show shown (a path from the root), and for its
 	// scripts to start.
 	internal static void TapUntil(string path, string shown)
@@ -36,10 +60,9 @@ public class FightTests
 	internal static void GoAlone()
 	{
 		TapUntil("copyPlane/enterBtn", "BG2/Levels(Clone)/findFriends");
-		TapUntil("findFriends/btnAlone", "networkMsg(Clone)/rolePos");
-		MainMenuTests.Tap("rolePos/startBtn");
-		Assert.True(Await(() => Application.loadedLevelName == "level2" && Host.Objects().Any(o => o.GetComponent<CombatDataManager>() != null)
-			&& One<CombatDataManager>().enemy1 != null && One<CombatDataManager>().enemy1.isCome && Host.Objects().Any(o => o.name == "bigButton" && o.activeInHierarchy)));
+		MainMenuTests.Tap("findFriends/btnAlone");
+		FightScene();
+		Assert.True(Await(FightReady));
 	}
 
 	// From the map to the fight: the first copy's popup, going alone, the fighters' places, the
@@ -72,22 +95,21 @@ public class FightTests
 		Assert.True(Await(() => One<BallManager>().curBallNum == 0));
 	}
 
-	// Drops balls until the fight ends with its result panel.
-	internal static GameObject PlayToTheEnd()
+	// Drops balls until the fight ends with its result panel (or another panel that ends play).
+	internal static GameObject PlayToTheEnd(params string[] panels)
 	{
+		if (panels.Length == 0) panels = new[] { "PlaneWin(Clone)", "PlaneLose(Clone)" };
 		GameObject end = null;
 		for (int i = 0; i < 120 && end == null; i++)
 		{
 			// A copy's talk before and after its fight goes on with its next button; a fallen player
 			// revives.
-			GameObject talk = Host.Objects().FirstOrDefault(o => o.name == "Dialogue(Clone)" && o.activeInHierarchy);
-			GameObject revive = Host.Objects().FirstOrDefault(o => o.name == "ResurgencePlane(Clone)" && o.activeInHierarchy);
-			GameObject big = Host.Objects().FirstOrDefault(o => o.name == "bigButton" && o.activeInHierarchy);
+			GameObject talk = Shown("Dialogue(Clone)"), revive = Shown("ResurgencePlane(Clone)"), big = Shown("bigButton");
 			if (talk != null) talk.GetComponent<DialogueCtrl>().nextBtn.SimulateClick();
 			else if (revive != null) revive.transform.Find("use").GetComponent<UIButton>().SimulateClick();
 			else if (big != null) big.GetComponent<UIButton>().SimulateClick();
 			Run(0.5f);
-			end = Host.Objects().FirstOrDefault(o => (o.name == "PlaneWin(Clone)" || o.name == "PlaneLose(Clone)") && o.activeInHierarchy);
+			end = panels.Select(Shown).FirstOrDefault(o => o != null);
 		}
 		Assert.True(end != null, "no result: " + One<NewGameRunTimeCtrl>().gameRunTimeState + ", balls " + One<BallManager>().curBallNum
 			+ ", rage " + One<AngerCtrl>().isAnger + ", effects " + One<CardsMaster>().effectFlag + ", " + One<HPCtrl>().enemy1HPText.text
@@ -209,7 +231,7 @@ public class FightTests
 		TapUntil("Maps/677/101", "BG2/Levels(Clone)/copyPlane");
 		GoAlone();
 		// The copy's opening talk (TalkScriptTemplate 1011), line by line.
-		Assert.True(Await(() => Host.Objects().Any(o => o.name == "Dialogue(Clone)" && o.activeInHierarchy)));
+		Assert.True(Await(() => Shown("Dialogue(Clone)") != null));
 		Run(0.1f);
 		Assert.Equal(TextManager.Instance.GetString(2214), One<DialogueCtrl>().talkText.text);
 		One<DialogueCtrl>().nextBtn.SimulateClick();

@@ -11,8 +11,6 @@ public class LairTests
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }
 	const string Screen = "BG2/DragonLair(Clone)";
 
-	static GameObject Active(string name) { return Host.Objects().FirstOrDefault(o => o.name == name && o.activeInHierarchy); }
-
 	static void Click(GameObject o) { o.GetComponent<UIButton>().SimulateClick(); Run(0.3f); }
 
 	// The lair screen from the main menu, once its list (2250) and the server's time have come.
@@ -33,19 +31,16 @@ public class LairTests
 		TapUntil("Maps/677/100", "BG2/Levels(Clone)/copyPlane");
 		GoAlone();
 		Assert.Equal("PlaneWin(Clone)", PlayToTheEnd().name);
-		Assert.True(Await(() => Active("titleBox_DragonLair(Clone)") != null));
+		Assert.True(Await(() => Shown("titleBox_DragonLair(Clone)") != null));
 		Run(0.5f);
-		return Active("titleBox_DragonLair(Clone)");
+		return Shown("titleBox_DragonLair(Clone)");
 	}
 
 	// The lair's fight scene has come (straight, or through the fighters' places with a pet).
 	static void AwaitLairFight()
 	{
-		Assert.True(Await(() => Active("rolePos") != null
-			|| (Application.loadedLevelName == "level2" && One<CombatDataManager>() != null && One<CombatDataManager>().enemy1 != null)));
-		if (Application.loadedLevelName != "level2") MainMenuTests.Tap("rolePos/startBtn");
-		Assert.True(Await(() => Application.loadedLevelName == "level2" && One<CombatDataManager>() != null && One<CombatDataManager>().enemy1 != null
-			&& One<CombatDataManager>().enemy1.isCome && Active("bigButton") != null));
+		FightScene();
+		Assert.True(Await(FightReady));
 		Assert.Equal(BoxingDataSeting.BoxingType.DragonLair, BoxingDataSeting.Instance.currentType);
 	}
 
@@ -108,7 +103,7 @@ public class LairTests
 		Assert.Contains(One<CombatDataManager>().enemy1NameMesh.text, new[] { 2199, 2200, 2201 }.Select(i => TextManager.Instance.GetString(i)));
 		Assert.Equal("PlaneWin(Clone)", PlayToTheEnd().name);
 		// The dragon killed, its finder finds the next lair.
-		Assert.True(Await(() => Active("titleBox_DragonLair(Clone)") != null));
+		Assert.True(Await(() => Shown("titleBox_DragonLair(Clone)") != null));
 	}
 
 	[Fact]
@@ -130,7 +125,7 @@ public class LairTests
 		Click(row.transform.Find("enterDragonLair").gameObject);   // 2251 → 3251
 		AwaitLairFight();
 		Assert.Equal("PlaneWin(Clone)", PlayToTheEnd().name);
-		Assert.True(Await(() => Active("titleBox_DragonLair(Clone)") != null));
+		Assert.True(Await(() => Shown("titleBox_DragonLair(Clone)") != null));
 		Click(Host.Find("PlaneWin(Clone)/quitButton"));
 		// Back to the lairs, whose tries show the one spent; the killed lair's reward waits.
 		Assert.True(Await(() => Application.loadedLevelName == "level1" && GameMaster.Instance.currentState == GameMaster.CurState.DragonLair

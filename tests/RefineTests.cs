@@ -10,23 +10,6 @@ public class RefineTests
 {
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }
 
-	static GameObject Shown(string name) { return Host.Objects().FirstOrDefault(o => o.name == name && o.activeInHierarchy); }
-
-	// Drops balls until the panel named name shows (a fallen player revives).
-	static GameObject PlayUntil(string name)
-	{
-		GameObject end = null;
-		for (int i = 0; i < 120 && (end = Shown(name)) == null; i++)
-		{
-			GameObject revive = Shown("ResurgencePlane(Clone)"), big = Shown("bigButton");
-			if (revive != null) revive.transform.Find("use").GetComponent<UIButton>().SimulateClick();
-			else if (big != null) big.GetComponent<UIButton>().SimulateClick();
-			Run(0.5f);
-		}
-		Assert.True(end != null, name + " not shown: " + One<NewGameRunTimeCtrl>().gameRunTimeState);
-		return end;
-	}
-
 	// The tower's panel from the levels screen, its first bonus, and the first floor's fight.
 	static void EnterTower()
 	{
@@ -38,10 +21,8 @@ public class RefineTests
 		MainMenuTests.Tap("refineTwo/getAword");
 		Assert.True(Await(() => Text("BG2/Levels(Clone)/refineTwo/addDPS") == "5%"));
 		MainMenuTests.Tap("refineTwo/startRefine");
-		Assert.True(Await(() => Shown("rolePos") != null || Application.loadedLevelName == "level2"));
-		if (Shown("rolePos") != null) MainMenuTests.Tap("rolePos/startBtn");
-		Assert.True(Await(() => Application.loadedLevelName == "level2" && One<CombatDataManager>() != null
-			&& One<CombatDataManager>().enemy1 != null && One<CombatDataManager>().enemy1.isCome && Shown("bigButton") != null));
+		FightScene();
+		Assert.True(Await(FightReady));
 		Assert.Equal(BoxingDataSeting.BoxingType.Refine, BoxingDataSeting.Instance.currentType);
 	}
 
@@ -50,7 +31,7 @@ public class RefineTests
 	{
 		EnterTower();
 		Assert.EndsWith("/240", One<HPCtrl>().enemy1HPText.text);
-		PlayUntil("RefineCurrent(Clone)");
+		PlayToTheEnd("RefineCurrent(Clone)");
 		// Floor 1 won: its experience (TryExpTemplate, level 20) and the next guardian; the bonus is claimed once a floor.
 		Assert.True(Await(() => Text("RefineCurrent(Clone)/levelNum") == "1"));
 		uint exp = (uint)DataManager.GetTryExp(20).exp;
@@ -68,7 +49,7 @@ public class RefineTests
 		// Floors 2 and 3; the third guardian drops its equipment (3193), kept for the fight's result and put in the bag.
 		for (int floor = 2; floor <= 3; floor++)
 		{
-			PlayUntil("RefineCurrent(Clone)");
+			PlayToTheEnd("RefineCurrent(Clone)");
 			Assert.True(Await(() => Text("RefineCurrent(Clone)/levelNum") == floor.ToString()));
 			MainMenuTests.Tap("RefineCurrent(Clone)/startRefine");
 			Assert.True(Await(() => Shown("RefineCurrent(Clone)") == null && One<CombatDataManager>().enemy1 != null && One<CombatDataManager>().enemy1.isCome));
