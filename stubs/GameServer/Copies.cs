@@ -388,11 +388,7 @@ namespace GameServer
         static void AddEquip(Conn c, Account a, uint id, byte quality)
         {
             uint uid = a.LastEquip = Math.Max(a.LastEquip, a.Worn.Concat(a.Bag).Select(e => e.m_uID).DefaultIfEmpty(0u).Max()) + 1;
-            var equip = NewEquip(id, quality, uid);
-            a.Bag.Add(equip);
-            var m = Body.Out(ProtocolDef.GTC_EquipAddRelt);
-            equip.WriteData(m);
-            Send(c, m);
+            Added(c, a, NewEquip(id, quality, uid));
         }
 
         /// Adds experience. While it reaches the end of the level's RoleExpTemplate row (m_nMaxExp + m_nExp) and the next level has a

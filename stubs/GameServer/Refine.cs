@@ -34,8 +34,6 @@ namespace GameServer
             }
         }
 
-        static uint TowerParam(string name) => uint.Parse(Table("ParameterTemplate").First()[name]);
-
         /// The guardian of floor n (1 the first): the MonsterTemplate rows in turn, health and attack times the floor.
         static Dictionary<string, string> Guardian(uint floor)
         {
@@ -62,7 +60,7 @@ namespace GameServer
                         lock (gate) rank = towers.Where(x => x.Value.Best > 0).OrderByDescending(x => x.Value.Best)
                             .Select(x => (x.Key.Role.m_szRoleName, x.Value.Best)).Take(10).ToList();
                         var m = Body.Out(ProtocolDef.GTC_TryRankRelt);
-                        m.WriteData((byte)0); m.WriteData(TowerParam("Parameter92") - Math.Min(t.Tries, TowerParam("Parameter92")));
+                        m.WriteData((byte)0); m.WriteData(Param("Parameter92") - Math.Min(t.Tries, Param("Parameter92")));
                         m.WriteData(t.TodayBest); m.WriteData(t.LastRun);
                         m.WriteData((byte)rank.Count);
                         foreach (var r in rank) new STryBattleRankInfo { m_szPlayerName = r.Name, m_unAttackNum = r.Best }.WriteData(m);
@@ -73,7 +71,7 @@ namespace GameServer
                     {   // a run starts when the day has tries left (one is used): 1, else 0
                         var t = TowerOf(a);
                         byte ok = 0;
-                        if (t.Tries < TowerParam("Parameter92"))
+                        if (t.Tries < Param("Parameter92"))
                         {
                             t.Tries++; t.Running = true; t.Fighting = false; t.Floor = 0; t.AwardTaken = false; t.Got = t.Used = t.Won = 0;
                             ok = 1;
@@ -128,7 +126,7 @@ namespace GameServer
                             }
                             else
                             {
-                                uint gold = TowerParam("Parameter3");
+                                uint gold = Param("Parameter3");
                                 t.Won += gold;
                                 a.Role.m_unGold += gold;
                                 Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold);
