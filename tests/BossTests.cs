@@ -48,6 +48,11 @@ public class BossTests
 		uint damage = uint.Parse(Text("Boss(Clone)/myAttackNum"));
 		Assert.True(damage >= full - left);
 		Assert.Equal(GameServer.Server.BossGoldFor(damage).ToString(), Text("Boss(Clone)/myGold"));
+		// A blessing while waiting to come back: paid in crystals, the attack raised by a tenth.
+		int crystal = Player.m_unStone;
+		MainMenuTests.Tap("Boss(Clone)/blessing");
+		Assert.True(Await(() => Player.m_unStone == crystal - GameServer.Server.BlessingPrice && Shown("startGame") != null));
+		Assert.EndsWith("10%", Text("Boss(Clone)/addedAttackNum"));
 		// Leaving again: the gold (the fight's, and the boss's share) and the levels screen.
 		GoldCtrl golds = One<GoldCtrl>();
 		long expected = gold + golds.totalPlayerHitEnemyGold - golds.totalUseGold + GameServer.Server.BossGoldFor(GameServer.Server.BossDamage(Player.m_strName));
@@ -55,5 +60,27 @@ public class BossTests
 		MainMenuTests.Tap("QuitPlane(Clone)/trueButton");
 		Assert.True(Await(() => GameMaster.Instance.currentState == GameMaster.CurState.Levels && Host.Find("BG2/Levels(Clone)/btnBoss") != null));
 		Assert.True(Await(() => Player.m_unGold == expected), Player.m_unGold + " != " + expected);
+
+		// A second player on the same server finds the blood the first left and the first in the ranking, and lowers the same blood.
+		string first = Player.m_strName;
+		uint before = GameServer.Server.BossBlood();
+		MainMenuTests.Enter(20);
+		OpenLevels();
+		MainMenuTests.Tap("BG2/Levels(Clone)/btnBoss");
+		FightScene();
+		Assert.True(Await(() => Shown("startGame") != null && One<HPCtrl>() != null && One<HPCtrl>().enemy1HPText.text.StartsWith(before + "/")));
+		Assert.True(Await(() => Text("Boss(Clone)/rows/row0/name") == first && Text("Boss(Clone)/myRanking") == "0"));
+		Shown("startGame").GetComponent<UIButton>().SimulateClick();
+		for (int i = 0; i < 120 && GameServer.Server.BossBlood() == before; i++)
+		{
+			GameObject big = Shown("bigButton");
+			if (big != null) big.GetComponent<UIButton>().SimulateClick();
+			Run(0.5f);
+		}
+		Assert.Equal(before - GameServer.Server.BossDamage(Player.m_strName), GameServer.Server.BossBlood());
+		Assert.True(Await(() => One<HPCtrl>().enemy1HPText.text.StartsWith(GameServer.Server.BossBlood() + "/")));
+		MainMenuTests.Tap("btnQuit");
+		TapUntil("QuitPlane(Clone)/trueButton", "Boss(Clone)");
+		Assert.True(Await(() => Text("Boss(Clone)/myRanking") != "0" && Host.Find("Boss(Clone)/rows/row1/rank").activeInHierarchy));
 	}
 }
