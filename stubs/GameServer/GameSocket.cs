@@ -292,6 +292,13 @@ namespace GameServer
                         Send(c, m);
                         return;
                     }
+                case ProtocolDef.CTG_PlayerGMReq:
+                    {   // a developer's GM command (TestMsg): logged; no reply is registered
+                        string text = null;
+                        req.ReadData(ref text, 100);
+                        Console.WriteLine($"game: GM command \"{text}\"");
+                        return;
+                    }
                 case ProtocolDef.CTG_ServersTimeReq:
                     {
                         var m = Body.Out(ProtocolDef.GTC_ServersTimeRelt);

@@ -131,18 +131,20 @@ namespace GameServer
             return row["state"] == "3" ? "3" : row["state"] == "4" ? "2" : "1";
         }
 
-        /// serverlist.php: {"serverID<id>","serverIP<id>","serverPort<id>","serverName<id>","serverState<id>"} for every ServerList row, all strings.
+        /// serverlist.php (HttpCtrl): {"serverID<id>","serverIP<id>","serverPort<id>","serverName<id>","serverState<id>"} for every
+        /// ServerTemplate row, all strings; the state is the ServerList row's of that id, else 1 (open).
         static string ServerList()
         {
             var json = new Dictionary<string, string>();
-            foreach (var r in Rows())
+            var states = Rows().ToDictionary(r => r["ID"], r => r["state"]);
+            foreach (var r in Table("ServerTemplate"))
             {
-                string id = r["ID"];
+                string id = r["serverID"];
                 json["serverID" + id] = id;
-                json["serverIP" + id] = r["ip"];
-                json["serverPort" + id] = r["port"];
-                json["serverName" + id] = r["name"];
-                json["serverState" + id] = r["state"];
+                json["serverIP" + id] = r["serverIP"];
+                json["serverPort" + id] = r["serverPort"];
+                json["serverName" + id] = r["serverName"];
+                json["serverState" + id] = states.TryGetValue(id, out string state) ? state : "1";
             }
             return JsonSerializer.Serialize(json);
         }

@@ -61,7 +61,7 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			const float step = 1f / 60f;
+			float step = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
 			if (RealTime)
 			{
 				double now = clock.Elapsed.TotalSeconds;
@@ -91,6 +91,9 @@ namespace UnityEngine
 			RunCoroutines();
 			RunInvokes();
 			foreach (MonoBehaviour mb in Running()) if (mb.on) CallMethod(mb, "LateUpdate", false);
+			labels.Clear();
+			foreach (MonoBehaviour mb in Running()) if (mb.on) { drawing = mb.gameObject; CallMethod(mb, "OnGUI", false); }
+			drawing = null;
 			if (Drawn != null) Drawn();
 			EndOfFrame();
 		}
@@ -147,6 +150,11 @@ namespace UnityEngine
 		}
 
 		// Path -> text of every shown TextMesh with text.
+		// The labels the scripts' OnGUI drew this frame (GUI.Label), under their object's path.
+		static readonly List<KeyValuePair<string, string>> labels = new List<KeyValuePair<string, string>>();
+		static GameObject drawing;
+		internal static void Label(string text) { if (drawing != null) labels.Add(new KeyValuePair<string, string>(PathOf(drawing), text)); }
+
 		public static IEnumerable<KeyValuePair<string, string>> Texts()
 		{
 			var texts = new List<KeyValuePair<string, string>>();
@@ -156,6 +164,7 @@ namespace UnityEngine
 				foreach (Component c in go.comps)
 					if (c is TextMesh tm && !string.IsNullOrEmpty(tm.text)) texts.Add(new KeyValuePair<string, string>(PathOf(go), tm.text));
 			}
+			texts.AddRange(labels);
 			return texts;
 		}
 

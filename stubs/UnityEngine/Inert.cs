@@ -1,4 +1,5 @@
-// Stand-in for Unity's enums, Touch, Screen and the immediate-mode GL/GUI calls (drawing does nothing).
+// Stand-in for Unity's enums, Touch, Screen and the immediate-mode GL/GUI calls (drawing does nothing; GUI.Label's text is shown as
+// its object's text).
 namespace UnityEngine
 {
 	public enum KeyCode
@@ -42,7 +43,7 @@ namespace UnityEngine
 
 	public class GUI
 	{
-		public static void Label(Rect position, string text) { }
+		public static void Label(Rect position, string text) { Host.Label(text); }
 	}
 	public sealed class GUILayoutOption { }
 	public class GUILayout
