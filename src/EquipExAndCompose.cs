@@ -4,8 +4,9 @@ using System.Collections.Generic;
 /// <summary>
 /// The enhance and compose screen (prefab "EquipExAndCompose"). curState, set before the screen is
 /// opened, picks the tab; initEquipData, when set, is the piece chosen first. The enhance tab shows
-/// the chosen piece with the rate and bonus of its next enhance level; the compose tab hands the
-/// piece to EquipComposeCtrl. Both replies put the changed piece back into the player's lists.
+/// the chosen piece with the rate and bonus of its next enhance level, its cost and its wish number
+/// (asked of the server); short of gold or stones, enhancing opens the quick buy. The compose tab
+/// hands the piece to EquipComposeCtrl. Both replies put the changed piece back into the player's lists.
 /// </summary>
 public class EquipExAndCompose : MonoBehaviour
 {
@@ -25,6 +26,8 @@ public class EquipExAndCompose : MonoBehaviour
     public TextMesh exRate;
     public TextMesh exLevelNum;
     public TextMesh wishNum;
+    public TextMesh needGold;
+    public TextMesh needStone;
     public UIButton btnEX;
     public UIButton btnCompose;
     public UIButton btnEnhance;
@@ -34,11 +37,14 @@ public class EquipExAndCompose : MonoBehaviour
 
     private SEquipItem curEquip;
     private bool chooseInit;
+    private EquipComposeTemplate exCost;
+    private int exGold;
 
     void Start()
     {
         NetworkHandlerRegistry.Instance.RegistHandler(new NetworkHandlerRegistry.Handler<CMsg_GTC_EqiupEnhanceRelt>(CMsg_GTC_EqiupEnhanceReltCallBack));
         NetworkHandlerRegistry.Instance.RegistHandler(new NetworkHandlerRegistry.Handler<CMsg_GTC_EquipComposeRelt>(CMsg_GTC_EquipComposeReltCallBack));
+        NetworkHandlerRegistry.Instance.RegistHandler(new NetworkHandlerRegistry.Handler<CMsg_GTC_EqiupWishNumRelt>(CMsg_GTC_EqiupWishNumReltCallBack));
         btnEX.SetValueChangedDelegate(delegate { ShowState(State.EquipEX); });
         btnCompose.SetValueChangedDelegate(delegate { ShowState(State.EquipCompose); });
         btnEnhance.SetValueChangedDelegate(BtnEnhanceClick);
@@ -66,6 +72,7 @@ public class EquipExAndCompose : MonoBehaviour
     {
         NetworkHandlerRegistry.Instance.UnregistHandler(new NetworkHandlerRegistry.Handler<CMsg_GTC_EqiupEnhanceRelt>(CMsg_GTC_EqiupEnhanceReltCallBack));
         NetworkHandlerRegistry.Instance.UnregistHandler(new NetworkHandlerRegistry.Handler<CMsg_GTC_EquipComposeRelt>(CMsg_GTC_EquipComposeReltCallBack));
+        NetworkHandlerRegistry.Instance.UnregistHandler(new NetworkHandlerRegistry.Handler<CMsg_GTC_EqiupWishNumRelt>(CMsg_GTC_EqiupWishNumReltCallBack));
     }
 
     void ShowState(State state)
@@ -94,15 +101,31 @@ public class EquipExAndCompose : MonoBehaviour
         btnEnhance.controlIsEnabled = next != null;
         exRate.text = next != null ? next.itemRate + "%" : string.Empty;
         exLevelNum.text = next != null ? "+" + (int)((next.levelNum - 1f) * 100f) + "%" : string.Empty;
+        // The cost: the gold of the piece's level (its EquipComposeTemplate NeedGold1) times the next
+        // level's goldNum, and needNum1 of its stones.
+        exCost = next != null ? DataManager.GetEquipComposeData(equipData.m_ItemLevel) : null;
+        exGold = exCost != null ? (int)(exCost.NeedGold1 * next.goldNum) : 0;
+        needGold.text = exCost != null ? exGold.ToString() : string.Empty;
+        needStone.text = exCost != null ? PlayerDataCtrl.Instance.GetItemCountByID((int)exCost.needItemID) + "/" + exCost.needNum1 : string.Empty;
+        CMsg_CTG_EqiupWishNumReq req = new CMsg_CTG_EqiupWishNumReq();
+        req.m_unUID = equipData.m_uID;
+        NetworkMaster.Instance.SendMsg(req);
+    }
+
+    void CMsg_GTC_EqiupWishNumReltCallBack(string peerID, CMsg_GTC_EqiupWishNumRelt message)
+    {
+        wishNum.text = message.m_uWishNum.ToString();
     }
 
     /// <summary>
-    /// Opens the quick buy for the items (and gold) a compose lacks.
+    /// Opens the quick buy for the items (and gold) an enhance or a compose lacks; once bought, the
+    /// piece is shown again with the new counts.
     /// </summary>
     public void ShowFastBuy(int itemID, int price, int lackItem, int lackGold)
     {
         FastBuyAdvance fastBuy = MelreriaTools.IR(fastBuyPre.gameObject, transform, planePos.position).GetComponent<FastBuyAdvance>();
         fastBuy.SetData(itemID, price, lackItem, lackGold);
+        fastBuy.FunBuyAfterHandler = delegate { ChooseEquip(curEquip); };
     }
 
     void BtnEnhanceClick(IUIObject obj)
@@ -111,6 +134,16 @@ public class EquipExAndCompose : MonoBehaviour
         if (curEquip.m_uID == 0)
         {
             return;
+        }
+        if (exCost != null)
+        {
+            int lackStone = Mathf.Max(0, (int)exCost.needNum1 - PlayerDataCtrl.Instance.GetItemCountByID((int)exCost.needItemID));
+            int lackGold = Mathf.Max(0, exGold - PlayerDataCtrl.Instance.m_unGold);
+            if (lackStone > 0 || lackGold > 0)
+            {
+                ShowFastBuy((int)exCost.needItemID, (int)DataManager.GetItemTplt(exCost.needItemID).Price, lackStone, lackGold);
+                return;
+            }
         }
         CMsg_CTG_EqiupEnhanceReq req = new CMsg_CTG_EqiupEnhanceReq();
         req.m_unUID = curEquip.m_uID;

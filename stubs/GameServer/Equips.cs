@@ -1,8 +1,10 @@
 // Stand-in game server: the equipment in the bag and on the role: wearing and taking off a piece, breaking one down
-// into shards, and breaking down every piece of a kind up to a quality.
+// into shards, breaking down every piece of a kind up to a quality, enhancing a piece (with its wish number) and
+// composing it to the next quality.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 
 namespace GameServer
 {
@@ -73,8 +75,130 @@ namespace GameServer
                         if (shards > 0) Give(c, a, Shard, shards);
                         return true;
                     }
+                case ProtocolDef.CTG_EqiupWishNumReq:
+                    {   // the wish number of the piece of that uid (0 until an enhance of it fails)
+                        uint uid = 0;
+                        req.ReadData(ref uid);
+                        var m = Body.Out(ProtocolDef.GTC_EqiupWishNumRelt);
+                        m.WriteData(WishOf(a, uid));
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_EqiupEnhanceReq:
+                    {   // the piece (worn or in the bag) of that uid to its next EquipInhanceTemplate level, for EnhanceCost's gold and
+                        // stones, taken whatever the roll (3054, 3059). It rises when a roll under 100 falls below the level's itemRate
+                        // plus the piece's wish number, which then goes back to 0; a failure raises the wish number by 10 (up to 100).
+                        // The answer: the wish number, the piece as it is now, the result (1 risen, 0 failed, 2 refused: no such
+                        // piece, fully enhanced, or too little gold or too few stones). A worn piece's rise changes the role's attack
+                        // and blood (3054)
+                        uint uid = 0;
+                        req.ReadData(ref uid);
+                        var piece = Piece(a, uid);
+                        var next = piece == null ? null : Table("EquipInhanceTemplate").FirstOrDefault(r => r["itemLevel"] == (piece.Value.m_ItemLevelEx + 1).ToString());
+                        var cost = next == null ? default : EnhanceCost(piece.Value, next);
+                        byte result = 2;
+                        var wishes = Wishes.GetOrCreateValue(a);
+                        if (next != null && Pay(c, a, cost.Gold, cost.Stone, cost.Stones))
+                        {
+                            byte wish = WishOf(a, uid);
+                            if (Dice.Next(100) < U(next, "itemRate") + wish)
+                            {
+                                var up = piece.Value;
+                                up.m_ItemLevelEx++;
+                                Replace(c, a, up);
+                                wishes.Remove(uid);
+                                result = 1;
+                            }
+                            else { wishes[uid] = (byte)Math.Min(100, wish + 10); result = 0; }
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_EqiupEnhanceRelt);
+                        m.WriteData(WishOf(a, uid));
+                        (Piece(a, uid) ?? default).WriteData(m);
+                        m.WriteData(result);
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_EquipComposeReq:
+                    {   // the piece (worn or in the bag) of that uid to the next quality, as EquipComposePlane2Ctrl counts it: its level's
+                        // EquipComposeTemplate row, columns by its quality (1 for white, up to 4 for purple): needNum of needItemID
+                        // stones, NeedGold gold, and the request's other bag piece of the same id and quality, used up (3221). Attack
+                        // and blood are scaled as EquipComposePlane1Ctrl shows them: times the new quality's EquipComposeNumTemplate
+                        // Num over the old one's. The answer: the piece as it is now, the result (1 done, 0 refused: no such piece or
+                        // other piece, a gold one, or too little gold or too few stones); a worn piece's change moves the role's attack
+                        // and blood (3054)
+                        uint uid = 0, needUid = 0;
+                        req.ReadData(ref uid); req.ReadData(ref needUid);
+                        var piece = Piece(a, uid);
+                        int q = piece?.m_uQuality ?? 0;
+                        var row = q < 1 || q > 4 ? null : Table("EquipComposeTemplate").FirstOrDefault(r => r["EquipLevel"] == piece.Value.m_ItemLevel.ToString());
+                        int other = a.Bag.FindIndex(e => e.m_uID == needUid && needUid != uid && piece != null && e.m_unItemID == piece.Value.m_unItemID && e.m_uQuality == q);
+                        bool ok = row != null && other >= 0 && Pay(c, a, U(row, "NeedGold" + q), U(row, "needItemID"), U(row, "needNum" + q));
+                        if (ok)
+                        {
+                            a.Bag.RemoveAt(other);
+                            Deleted(c, needUid);
+                            var up = piece.Value;
+                            float scale = ComposeNum(q + 1) / ComposeNum(q);
+                            up.m_uQuality++;
+                            up.m_ItemAttack *= scale;
+                            up.m_ItemBlood *= scale;
+                            Replace(c, a, up);
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_EquipComposeRelt);
+                        (Piece(a, uid) ?? default).WriteData(m);
+                        m.WriteData((byte)(ok ? 1 : 0));
+                        Send(c, m);
+                        return true;
+                    }
             }
             return false;
+        }
+
+        /// Each account's wish numbers by piece uid, for its enhances.
+        static readonly ConditionalWeakTable<Account, Dictionary<uint, byte>> Wishes = new ConditionalWeakTable<Account, Dictionary<uint, byte>>();
+        static readonly Random Dice = new Random();
+
+        static byte WishOf(Account a, uint uid) => Wishes.GetOrCreateValue(a).TryGetValue(uid, out byte w) ? w : (byte)0;
+
+        /// What enhancing a piece to the next EquipInhanceTemplate row costs, as EquipExAndCompose shows it: its level's
+        /// EquipComposeTemplate NeedGold1 times the row's goldNum in gold (truncated), and needNum1 of its needItemID stones.
+        static (uint Gold, uint Stone, uint Stones) EnhanceCost(SEquipItem piece, Dictionary<string, string> next)
+        {
+            var row = Table("EquipComposeTemplate").FirstOrDefault(r => r["EquipLevel"] == piece.m_ItemLevel.ToString());
+            return row == null ? (0u, 0u, 0u) : ((uint)(U(row, "NeedGold1") * F(next["goldNum"])), U(row, "needItemID"), U(row, "needNum1"));
+        }
+
+        /// EquipComposeNumTemplate's Num of a quality (the first row of it).
+        static float ComposeNum(int quality) => F(Table("EquipComposeNumTemplate").First(r => r["quality"] == quality.ToString())["Num"]);
+
+        /// The worn or bag piece of the uid, or null.
+        static SEquipItem? Piece(Account a, uint uid) => uid == 0 ? null : a.Worn.Concat(a.Bag).Where(e => e.m_uID == uid).Cast<SEquipItem?>().FirstOrDefault();
+
+        /// Puts the changed piece in the place of the one of its uid, worn or in the bag; a worn one moves the role's attack
+        /// and blood (3054).
+        static void Replace(Conn c, Account a, SEquipItem piece)
+        {
+            int w = Array.FindIndex(a.Worn, e => e.m_uID == piece.m_uID);
+            if (w < 0) { a.Bag[a.Bag.FindIndex(e => e.m_uID == piece.m_uID)] = piece; return; }
+            var old = a.Worn[w];
+            a.Worn[w] = piece;
+            Strength(c, a, piece, old);
+        }
+
+        /// Takes the gold (3054) and n of the item (3059, one push with the count) when the account has both; false, taking
+        /// nothing, when it has not.
+        static bool Pay(Conn c, Account a, uint gold, uint item, uint n)
+        {
+            int i = a.Items.FindIndex(x => x.m_unItemID == item);
+            if (a.Role.m_unGold < gold || n > 0 && (i < 0 || a.Items[i].m_unItemNum < n)) return false;
+            if (gold > 0) { a.Role.m_unGold -= gold; Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold); }
+            if (n == 0) return true;
+            if (a.Items[i].m_unItemNum == n) a.Items.RemoveAt(i);
+            else a.Items[i] = new SItemInfo { m_unItemID = item, m_unItemNum = a.Items[i].m_unItemNum - n };
+            var m = Body.Out(ProtocolDef.GTC_RoleDelItemRelt);
+            m.WriteData((byte)n); m.WriteData(item);
+            Send(c, m);
+            return true;
         }
 
         /// The item a piece of equipment breaks down into (EquipMsgCtrl and BoxAwardPlaneCtrl show its count).
