@@ -101,7 +101,7 @@ namespace GameServer
                         if (next != null && Pay(c, a, cost.Gold, cost.Stone, cost.Stones))
                         {
                             byte wish = WishOf(a, uid);
-                            if (Dice.Next(100) < U(next, "itemRate") + wish)
+                            if (Random.Shared.Next(100) < U(next, "itemRate") + wish)
                             {
                                 var up = piece.Value;
                                 up.m_ItemLevelEx++;
@@ -156,7 +156,6 @@ namespace GameServer
 
         /// Each account's wish numbers by piece uid, for its enhances.
         static readonly ConditionalWeakTable<Account, Dictionary<uint, byte>> Wishes = new ConditionalWeakTable<Account, Dictionary<uint, byte>>();
-        static readonly Random Dice = new Random();
 
         static byte WishOf(Account a, uint uid) => Wishes.GetOrCreateValue(a).TryGetValue(uid, out byte w) ? w : (byte)0;
 
