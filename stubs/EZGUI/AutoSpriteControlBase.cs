@@ -9,6 +9,7 @@ public abstract class AutoSpriteControlBase : SpriteRoot, IUIObject
 
 	protected bool m_controlIsEnabled = true;
 	EZValueChangedDelegate changeDelegate;
+	bool notified;
 
 	public virtual bool controlIsEnabled
 	{
@@ -31,12 +32,21 @@ public abstract class AutoSpriteControlBase : SpriteRoot, IUIObject
 	{
 		if (!controlIsEnabled || !gameObject.activeInHierarchy)
 			return false;
+		notified = false;
 		OnTap();
 		if (scriptWithMethodToInvoke != null && !string.IsNullOrEmpty(methodToInvoke))
 			scriptWithMethodToInvoke.Invoke(methodToInvoke, 0f);
-		if (changeDelegate != null)
+		if (changeDelegate != null && !notified)
 			changeDelegate(this);
 		return true;
+	}
+
+	// A value the control holds has changed (by a tap or by the code): its delegates run, once a tap.
+	protected void ValueChanged()
+	{
+		notified = true;
+		if (changeDelegate != null)
+			changeDelegate(this);
 	}
 
 	protected virtual void OnTap()

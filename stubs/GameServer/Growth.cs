@@ -1,0 +1,184 @@
+// Stand-in game server: the role's growth. Levelling its job's three skills (SkillTemplate), advancing a stage
+// (AdvanceTemplate) and changing job (a drawn job, then kept), each for the material and gold the tables ask.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+namespace GameServer
+{
+    public static partial class Server
+    {
+        /// A role's side of its growth that SRoleInfo does not hold.
+        class GrowthRole
+        {
+            public byte Drawn;              // the job drawn by the last job change (ChangeLive type 0) and not kept yet; 0: none
+        }
+
+        static readonly ConditionalWeakTable<Account, GrowthRole> growthRoles = new ConditionalWeakTable<Account, GrowthRole>();
+
+        /// The highest skill level (UI_Skill shows no next level from it).
+        const int MaxSkillLevel = 10;
+
+        /// The job change's price and level, as TransJobPre shows them: one item 6001, a million gold, level 30.
+        const uint JobItem = 6001, JobGold = 1000000;
+        const int JobLevel = 30;
+
+        /// Answers the growth requests of a logged-in account; false for any other request (Game answers it).
+        static bool Growth(Conn c, Body req, int len)
+        {
+            Account a = c.Account;
+            if (a == null) return false;
+            switch (req.usMsgID)
+            {
+                case ProtocolDef.CTG_SkillLevelUpReq:
+                    {   // the skill job * 1000 + slot * 100 + level one level up: 1, or 0 when refused (SkillRefusal). Its row's
+                        // material and gold taken and the new level pushed (3054 skill 1-3) before the answer, which redraws it
+                        uint id = 0;
+                        req.ReadData(ref id);
+                        int slot = (int)(id / 100 % 10), level = (int)(id % 100);
+                        var row = SkillRow(id);
+                        bool ok = SkillRefusal(a, id) == null;
+                        if (ok)
+                        {
+                            TakeItems(c, a, U(row, "itemID"), U(row, "itemNum"));
+                            a.Role.m_unGold -= U(row, "gold");
+                            Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold);
+                            SetSkill(a, slot, (byte)(level + 1));
+                            Push(c, GlobalDef.RDCT_SKILL1 + slot - 1, (uint)level + 1);
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_SkillLevelUpRelt);
+                        m.WriteData((byte)(ok ? 1 : 0));
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_ExLevelUpReq:
+                    {   // the next stage: 1, or 0 when refused (AdvanceRefusal). The stage's row's material and gold taken, attack and
+                        // blood up by the job's JobAttributeTemplate values times the rise of levelnum to the next stage, and the stage
+                        // (3054 type 7) pushed before the answer, which redraws the screen from them
+                        var row = Table("AdvanceTemplate").FirstOrDefault(r => r["level"] == a.Role.m_ubStage.ToString());
+                        var next = Table("AdvanceTemplate").FirstOrDefault(r => r["level"] == (a.Role.m_ubStage + 1).ToString());
+                        bool ok = AdvanceRefusal(a) == null;
+                        if (ok)
+                        {
+                            TakeItems(c, a, U(row, "itemID"), U(row, "itemNum"));
+                            a.Role.m_unGold -= U(row, "gold");
+                            Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold);
+                            var attr = JobAttr(a.Role.m_unTpltID, a.Role.m_ubRoleLevel);
+                            float rise = F(next["levelnum"]) - F(row["levelnum"]);
+                            if (attr != null) Strengthen(c, a, (long)(rise * F(attr["attack"])), (long)(rise * F(attr["blood"])));
+                            a.Role.m_ubStage++;
+                            Push(c, GlobalDef.RDCT_STAGE, (uint)a.Role.m_ubStage);
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_ExLevelUpRelt);
+                        m.WriteData((byte)(ok ? 1 : 0));
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_ChangeLiveReq:
+                    {   // type 0 draws another job (1-5, not the role's) for the job change's item and gold, from level 30; type 1
+                        // keeps the drawn job: the job (3054 type 8) and attack and blood by the two jobs' JobAttributeTemplate
+                        // difference pushed, the worn fashion taken off (the client does the same). The answer: the job drawn or
+                        // kept, and 1, or 0 and 0 when refused
+                        byte type = 0;
+                        req.ReadData(ref type);
+                        var g = growthRoles.GetValue(a, _ => new GrowthRole());
+                        byte race = 0;
+                        if (type == 0 && JobChangeRefusal(a) == null)
+                        {
+                            TakeItems(c, a, JobItem, 1);
+                            a.Role.m_unGold -= JobGold;
+                            Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold);
+                            var others = Enumerable.Range(1, 5).Where(j => j != a.Role.m_unTpltID).ToArray();
+                            race = g.Drawn = (byte)others[new Random().Next(others.Length)];
+                        }
+                        else if (type == 1 && g.Drawn != 0)
+                        {
+                            race = g.Drawn;
+                            g.Drawn = 0;
+                            var before = JobAttr(a.Role.m_unTpltID, a.Role.m_ubRoleLevel);
+                            var after = JobAttr(race, a.Role.m_ubRoleLevel);
+                            if (before != null && after != null)
+                                Strengthen(c, a, long.Parse(after["attack"]) - long.Parse(before["attack"]), long.Parse(after["blood"]) - long.Parse(before["blood"]));
+                            a.Role.m_unTpltID = race;
+                            Push(c, GlobalDef.RDCT_RACE, race);
+                            for (int i = 0; i < a.Fashions.Length; i++) a.Fashions[i].m_uState = 0;
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_ChangeLiveRelt);
+                        m.WriteData(race); m.WriteData((byte)(race != 0 ? 1 : 0));
+                        Send(c, m);
+                        return true;
+                    }
+            }
+            return false;
+        }
+
+        static Dictionary<string, string> SkillRow(uint id) => Table("SkillTemplate").FirstOrDefault(r => r["ID"] == id.ToString());
+
+        static Dictionary<string, string> JobAttr(uint job, byte level) =>
+            Table("JobAttributeTemplate").FirstOrDefault(r => r["job"] == job.ToString() && r["level"] == level.ToString());
+
+        static int Skill(Account a, int slot) => slot == 1 ? a.Role.m_ubSkillOneLevel : slot == 2 ? a.Role.m_ubSkillTwoLevel : a.Role.m_ubSkillThreeLevel;
+
+        static void SetSkill(Account a, int slot, byte level)
+        {
+            if (slot == 1) a.Role.m_ubSkillOneLevel = level;
+            else if (slot == 2) a.Role.m_ubSkillTwoLevel = level;
+            else a.Role.m_ubSkillThreeLevel = level;
+        }
+
+        /// Why a skill (job * 1000 + slot * 100 + level) cannot go up a level, null when it can. As UI_Skill shows it: the role's
+        /// own skill at its level, below the highest; the next level's row learnable at the role's level (studylevel); the gating
+        /// skill high enough (slot 1 needs slot 3 at its level, slots 2 and 3 the slot before one level above theirs); and the
+        /// level's row's material (itemID, itemNum) and gold on hand.
+        static string SkillRefusal(Account a, uint id)
+        {
+            int slot = (int)(id / 100 % 10), level = (int)(id % 100);
+            var row = SkillRow(id);
+            var next = SkillRow(id + 1);
+            if (id / 1000 != a.Role.m_unTpltID || slot < 1 || slot > 3 || Skill(a, slot) != level) return "not the role's skill";
+            if (row == null || next == null || level >= MaxSkillLevel) return "highest level";
+            if (a.Role.m_ubRoleLevel < int.Parse(next["studylevel"])) return "role level";
+            if (slot == 1 ? Skill(a, 3) < level : Skill(a, slot - 1) < level + 1) return "gating skill";
+            if (Count(a, U(row, "itemID")) < U(row, "itemNum") || a.Role.m_unGold < U(row, "gold")) return "material or gold";
+            return null;
+        }
+
+        /// Why the role cannot advance a stage, null when it can: its stage's AdvanceTemplate row and the next one exist, the
+        /// role has the row's needlevel, the material (itemID, itemNum) and the gold.
+        static string AdvanceRefusal(Account a)
+        {
+            var row = Table("AdvanceTemplate").FirstOrDefault(r => r["level"] == a.Role.m_ubStage.ToString());
+            if (row == null || !Table("AdvanceTemplate").Any(r => r["level"] == (a.Role.m_ubStage + 1).ToString())) return "highest stage";
+            if (a.Role.m_ubRoleLevel < int.Parse(row["needlevel"])) return "role level";
+            if (Count(a, U(row, "itemID")) < U(row, "itemNum") || a.Role.m_unGold < U(row, "gold")) return "material or gold";
+            return null;
+        }
+
+        /// Why the role cannot draw a new job, null when it can: level 30, the item and the gold.
+        static string JobChangeRefusal(Account a)
+        {
+            if (a.Role.m_ubRoleLevel < JobLevel) return "role level";
+            if (Count(a, JobItem) < 1 || a.Role.m_unGold < JobGold) return "item or gold";
+            return null;
+        }
+
+        /// How many of an item the account holds.
+        static uint Count(Account a, uint id) => (uint)a.Items.Where(x => x.m_unItemID == id).Sum(x => x.m_unItemNum);
+
+        /// Takes n of an item, one push (3059) each; the caller has checked the count.
+        static void TakeItems(Conn c, Account a, uint id, uint n)
+        {
+            for (uint i = 0; i < n; i++) Take(c, a, id);
+        }
+
+        /// Attack and blood changed by the amounts (not below 0) and pushed (3054).
+        static void Strengthen(Conn c, Account a, long attack, long blood)
+        {
+            a.Role.m_unAttack = (uint)Math.Max(0L, a.Role.m_unAttack + attack);
+            a.Role.m_unRoleBlood = (uint)Math.Max(0L, a.Role.m_unRoleBlood + blood);
+            Push(c, GlobalDef.RDCT_ATTACK, a.Role.m_unAttack);
+            Push(c, GlobalDef.RDCT_BLOOD, a.Role.m_unRoleBlood);
+        }
+    }
+}
