@@ -1,5 +1,6 @@
 // Stand-in game server: the role's growth. Levelling its job's three skills (SkillTemplate), advancing a stage
-// (AdvanceTemplate) and changing job (a drawn job, then kept), each for the material and gold the tables ask.
+// (AdvanceTemplate) and changing job (a drawn job, then kept), each for the material and gold the tables ask; buying,
+// wearing and taking off the job's fashion (FashionTemplate).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -106,6 +107,48 @@ namespace GameServer
                         }
                         var m = Body.Out(ProtocolDef.GTC_ChangeLiveRelt);
                         m.WriteData(race); m.WriteData((byte)(race != 0 ? 1 : 0));
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_BuyFashionReq:
+                    {   // the role's job's fashion (FashionTemplate roleId) for its material (itemID1, itemNum1), owned until now plus its
+                        // time (seconds), not worn; refused while one owned has time left. The answer: 1 and the fashion, which the
+                        // client adds to its list, or 0 and nothing
+                        uint id = 0;
+                        req.ReadData(ref id);
+                        var row = Table("FashionTemplate").FirstOrDefault(r => r["FashionID"] == id.ToString());
+                        bool ok = row != null && U(row, "roleId") == a.Role.m_unTpltID && !a.Fashions.Any(f => f.m_unFashionID == id && f.m_unTime > Now())
+                            && Count(a, U(row, "itemID1")) >= U(row, "itemNum1");
+                        var bought = new SFashionInfo();
+                        if (ok)
+                        {
+                            TakeItems(c, a, U(row, "itemID1"), U(row, "itemNum1"));
+                            bought = new SFashionInfo { m_unFashionID = id, m_unTime = Now() + U(row, "time") };
+                            a.Fashions = a.Fashions.Where(f => f.m_unFashionID != id).Append(bought).ToArray();
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_BuyFashionRelt);
+                        m.WriteData((byte)(ok ? 1 : 0));
+                        bought.WriteData(m);
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_FashionUpReq:
+                    {   // do type 1 wears an owned fashion of the role's job with time left (any other worn is taken off), 2 takes the
+                        // worn one off: 1, or 0 when refused; kept for the list pushed at the next login (3270)
+                        byte doType = 0;
+                        uint id = 0;
+                        req.ReadData(ref doType); req.ReadData(ref id);
+                        int i = Array.FindIndex(a.Fashions, f => f.m_unFashionID == id);
+                        var row = Table("FashionTemplate").FirstOrDefault(r => r["FashionID"] == id.ToString());
+                        bool ok = i >= 0 && (doType == 1 ? a.Fashions[i].m_unTime > Now() && U(row, "roleId") == a.Role.m_unTpltID
+                            : doType == 2 && a.Fashions[i].m_uState == 1);
+                        if (ok)
+                        {
+                            for (int k = 0; k < a.Fashions.Length; k++) a.Fashions[k].m_uState = 0;
+                            a.Fashions[i].m_uState = (byte)(doType == 1 ? 1 : 0);
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_FashionUpRelt);
+                        m.WriteData((byte)(ok ? 1 : 0));
                         Send(c, m);
                         return true;
                     }
