@@ -874,7 +874,7 @@ public struct SRoleInfo
 	public byte m_ubOpenCopyNum;
 	public byte m_uCopyState;
 	public byte m_uPos;
-	public uint m_uRaceSkill;		// job talent, a TalentTemplate id (901 = type 9, level 1)
+	public uint m_uRaceSkill;		// job talent, a TalentTemplate id ((106 + job) * 100 + its level)
 	public uint m_unChatTime;
 
 	public bool ReadData(MessageBase message)

@@ -424,7 +424,7 @@ namespace GameServer
                 case 3057: m.WriteData((byte)a.Items.Count); foreach (var x in a.Items) x.WriteData(m); break;
                 case 3210: foreach (var x in a.Worn) x.WriteData(m); break;
                 case 3211: m.WriteData((byte)a.Bag.Count); foreach (var x in a.Bag) x.WriteData(m); break;
-                case 3260: m.WriteData(10u); foreach (var x in a.Talents) x.WriteData(m); break;   // dragon stones, 8 talents
+                case 3260: m.WriteData(LairsOf(a).Souls); foreach (var x in a.Talents) x.WriteData(m); break;   // dragon souls, 8 talents
                 case 3270: m.WriteData((byte)a.Fashions.Length); foreach (var x in a.Fashions) x.WriteData(m); break;
                 case 3280: m.WriteData((byte)20); m.WriteData((byte)a.Pets.Length); foreach (var x in a.Pets) x.WriteData(m); break; // pet grid size, pets
                 default: return null;
@@ -653,8 +653,7 @@ namespace GameServer
             spare.m_uID = (uint)equips.Length + 1;
             var pet = Table("PetPropertyTemplate").First();
             float petAttack = F(pet["attackNum"]), petBlood = F(pet["bloodNum"]);
-            var talents = new STalentInfo[GlobalDef.MAX_TALENT_SIZE];
-            talents[0] = new STalentInfo { m_unTalentID = 901, m_unTalentLevel = 1 };
+            var talents = NewTalents(job);
             Console.WriteLine($"account {accId} '{name}' made, role {lastRoleId + 1} job {job} level {level}");
             return new Account
             {
@@ -666,7 +665,7 @@ namespace GameServer
                     m_unGold = 5000, m_unCrystal = 100, m_ubSkillOneLevel = 1, m_ubSkillTwoLevel = 1, m_ubSkillThreeLevel = 1,
                     m_unRoleBlood = uint.Parse(attr["blood"]) + (uint)equips.Sum(e => Total(e.m_ItemBlood, e.m_ItemLevelEx)),
                     m_unAttack = uint.Parse(attr["attack"]) + (uint)equips.Sum(e => Total(e.m_ItemAttack, e.m_ItemLevelEx)), m_unFreePlunderCount = 5,
-                    m_unChallengeNum = 5, m_unLeaderState = level == "1" ? 0u : 1u, m_ubOpenCopyGroup = 1, m_ubOpenCopyNum = 1, m_uRaceSkill = 901, m_uPos = 1, m_uCopyState = 1,
+                    m_unChallengeNum = 5, m_unLeaderState = level == "1" ? 0u : 1u, m_ubOpenCopyGroup = 1, m_ubOpenCopyNum = 1, m_uRaceSkill = talents[0].m_unTalentID, m_uPos = 1, m_uCopyState = 1,
                 },
                 Items = new List<SItemInfo> { new SItemInfo { m_unItemID = 1001, m_unItemNum = 5 }, new SItemInfo { m_unItemID = 9002, m_unItemNum = 3 },
                     new SItemInfo { m_unItemID = 40001, m_unItemNum = 3 } },

@@ -1,6 +1,7 @@
 // Stand-in game server: the role's growth. Levelling its job's three skills (SkillTemplate), advancing a stage
 // (AdvanceTemplate) and changing job (a drawn job, then kept), each for the material and gold the tables ask; buying,
-// wearing and taking off the job's fashion (FashionTemplate).
+// wearing and taking off the job's fashion (FashionTemplate); training the talents (TalentTemplate) for dragon souls (the
+// lairs' souls), and buying souls for crystals.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -103,6 +104,7 @@ namespace GameServer
                                 Strengthen(c, a, long.Parse(after["attack"]) - long.Parse(before["attack"]), long.Parse(after["blood"]) - long.Parse(before["blood"]));
                             a.Role.m_unTpltID = race;
                             Push(c, GlobalDef.RDCT_RACE, race);
+                            a.Talents[0].m_unTalentID = a.Role.m_uRaceSkill = (106u + race) * 100 + a.Talents[0].m_unTalentLevel;
                             for (int i = 0; i < a.Fashions.Length; i++) a.Fashions[i].m_uState = 0;
                         }
                         var m = Body.Out(ProtocolDef.GTC_ChangeLiveRelt);
@@ -152,9 +154,93 @@ namespace GameServer
                         Send(c, m);
                         return true;
                     }
+                case ProtocolDef.CTG_TrainTalentReq:
+                    {   // a try at the next level of the talent at a tree position (1 the job's talent, 2-8 the talents of types
+                        // 100-106), for TalentCost souls. The answer (TalentTry): 1 the level up (the bless value back to 0), 0 the bless
+                        // value up 1, 5 up 5; nothing spent: 4 the talent before it too low, 2 refused (no next level, the role's
+                        // level, too few souls). The client spends the souls itself; the list (3260) holds the change
+                        byte pos = 0;
+                        req.ReadData(ref pos);
+                        var souls = LairsOf(a);
+                        byte result = pos < 1 || pos > a.Talents.Length ? (byte)2 : TalentRefusal(a, pos - 1, souls.Souls);
+                        if (result == 0)
+                        {
+                            souls.Souls -= TalentCost(a, pos - 1);
+                            result = TalentTry(a, pos - 1, new Random().Next(100));
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_TrainTalentRelt);
+                        m.WriteData(result);
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_BuyDragonNumReq:
+                    {   // n dragon souls for SoulsCrystals(n): 1 bought, 2 too few crystals, 0 none asked. The client adds them itself
+                        uint n = 0;
+                        req.ReadData(ref n);
+                        uint cost = SoulsCrystals(n);
+                        byte result = n == 0 ? (byte)0 : a.Role.m_unCrystal < cost ? (byte)2 : (byte)1;
+                        if (result == 1)
+                        {
+                            a.Role.m_unCrystal -= cost;
+                            Push(c, GlobalDef.RDCT_CRYSTAL, a.Role.m_unCrystal);
+                            LairsOf(a).Souls += n;
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_BuyDragonNumRelt);
+                        m.WriteData(result);
+                        Send(c, m);
+                        return true;
+                    }
             }
             return false;
         }
+
+        /// A new role's talents: the job's talent (type 106 + job) at level 1, the seven others (types 100-106, as
+        /// PlayerDataCtrl.ExtractTalentRate reads them) at level 0; a talent's id is its type * 100 + its level.
+        static STalentInfo[] NewTalents(uint job)
+        {
+            var talents = new STalentInfo[GlobalDef.MAX_TALENT_SIZE];
+            talents[0] = new STalentInfo { m_unTalentID = (106 + job) * 100 + 1, m_unTalentLevel = 1 };
+            for (uint i = 1; i < talents.Length; i++) talents[i] = new STalentInfo { m_unTalentID = (99 + i) * 100 };
+            return talents;
+        }
+
+        static Dictionary<string, string> TalentRow(uint id) => Table("TalentTemplate").FirstOrDefault(r => r["ID"] == id.ToString());
+
+        /// The souls a try at the next level of a talent costs: its row's DragonCount, and for the job's talent once learnt the
+        /// 500 that TalentUplevel shows (and spends) for it.
+        static uint TalentCost(Account a, int slot) =>
+            slot == 0 && a.Talents[0].m_unTalentLevel >= 1 ? 500 : U(TalentRow(a.Talents[slot].m_unTalentID + 1), "DragonCount");
+
+        /// 0 when the talent in the slot may be tried, else the answer: 2 no next level, the role below its studylevel or too
+        /// few souls; 4 the talent its PreTalent names too low (9xx: the job's talent at level xx; another: that talent's type
+        /// at that row's level).
+        static byte TalentRefusal(Account a, int slot, uint souls)
+        {
+            var next = TalentRow(a.Talents[slot].m_unTalentID + 1);
+            if (next == null || a.Role.m_ubRoleLevel < int.Parse(next["studylevel"])) return 2;
+            uint pre = U(next, "PreTalent");
+            var preRow = pre / 100 == 9 || pre == 0 ? null : TalentRow(pre);
+            if (pre / 100 == 9 ? a.Talents[0].m_unTalentLevel < pre % 100
+                : preRow != null && !a.Talents.Any(t => t.m_unTalentID / 100 == U(preRow, "TalentType") && t.m_unTalentLevel >= U(preRow, "level"))) return 4;
+            return souls < TalentCost(a, slot) ? (byte)2 : (byte)0;
+        }
+
+        /// A try with a roll of 0-99 at the next level's row: under SuccessRate2 (the rate the screen shows), or with the bless
+        /// value full (100), the level up (1); else under SuccessRate2 + SuccessRate1 the bless value up 1 (0), else up 5 (5).
+        static byte TalentTry(Account a, int slot, int roll)
+        {
+            var t = a.Talents[slot];
+            var next = TalentRow(t.m_unTalentID + 1);
+            uint win = U(next, "SuccessRate2");
+            byte result = roll < win || t.m_unBlessValue >= 100 ? (byte)1 : roll < win + U(next, "SuccessRate1") ? (byte)0 : (byte)5;
+            if (result == 1) a.Talents[slot] = new STalentInfo { m_unTalentID = t.m_unTalentID + 1, m_unTalentLevel = t.m_unTalentLevel + 1 };
+            else a.Talents[slot].m_unBlessValue = Math.Min(100, t.m_unBlessValue + (result == 5 ? 5u : 1u));
+            if (slot == 0) a.Role.m_uRaceSkill = a.Talents[0].m_unTalentID;
+            return result;
+        }
+
+        /// The crystals n dragon souls cost: one for ten, at least one (TalentUplevel's price).
+        static uint SoulsCrystals(uint n) => Math.Max(1, (n + 9) / 10);
 
         static Dictionary<string, string> SkillRow(uint id) => Table("SkillTemplate").FirstOrDefault(r => r["ID"] == id.ToString());
 
