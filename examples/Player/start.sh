@@ -15,7 +15,7 @@ if (exec 4<>/dev/tcp/127.0.0.1/3366) 2>/dev/null; then
 fi
 rm -f server.in && mkfifo server.in
 exec 3<>server.in   # held open, so the server never reads an end of input
-dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll --assets Assets ${START_LEVEL:+--level $START_LEVEL} <&3 > server.log 2>&1 &
+dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll --assets Assets ${START_LEVEL:+--level $START_LEVEL} ${START_GOLD:+--gold $START_GOLD} <&3 > server.log 2>&1 &
 server=$!
 trap 'kill $server $shown 2>/dev/null; rm -f server.in' EXIT
 until grep -q "server ready" server.log 2>/dev/null; do sleep 0.2; kill -0 $server || exit 1; done

@@ -662,7 +662,7 @@ namespace GameServer
                 {
                     m_unAccID = accId, m_unRoleID = ++lastRoleId, m_unTpltID = job, m_szRoleName = name, m_ubRoleLevel = byte.Parse(level),
                     m_unRoleExp = exp == null ? 0 : uint.Parse(exp["m_nMaxExp"]), m_unGoldTime = Now(),
-                    m_unGold = 5000, m_unCrystal = 100, m_ubSkillOneLevel = 1, m_ubSkillTwoLevel = 1, m_ubSkillThreeLevel = 1,
+                    m_unGold = NewRoleGold(), m_unCrystal = 100, m_ubSkillOneLevel = 1, m_ubSkillTwoLevel = 1, m_ubSkillThreeLevel = 1,
                     m_unRoleBlood = uint.Parse(attr["blood"]) + (uint)equips.Sum(e => Total(e.m_ItemBlood, e.m_ItemLevelEx)),
                     m_unAttack = uint.Parse(attr["attack"]) + (uint)equips.Sum(e => Total(e.m_ItemAttack, e.m_ItemLevelEx)), m_unFreePlunderCount = 5,
                     m_unChallengeNum = 5, m_unLeaderState = level == "1" ? 0u : 1u, m_ubOpenCopyGroup = 1, m_ubOpenCopyNum = 1, m_uRaceSkill = talents[0].m_unTalentID, m_uPos = 1, m_uCopyState = 1,

@@ -6,7 +6,7 @@ namespace GameServer
 {
     public static class Program
     {
-        /// --assets DIR --host IP --http-port N --game-port N --chat-port N --level N (new roles' level). Typed lines: "drop"
+        /// --assets DIR --host IP --http-port N --game-port N --chat-port N --level N (new roles' level), --gold N (their gold). Typed lines: "drop"
         /// closes the game clients' connections, "say TEXT" sends TEXT as a system message. Stops on end of input or Ctrl-C.
         public static void Main(string[] args)
         {
@@ -20,6 +20,7 @@ namespace GameServer
                 else if (args[i] == "--game-port") gamePort = int.Parse(args[i + 1]);
                 else if (args[i] == "--chat-port") chatPort = int.Parse(args[i + 1]);
                 else if (args[i] == "--level") Server.StartLevel = int.Parse(args[i + 1]);
+                else if (args[i] == "--gold") Server.StartGold = uint.Parse(args[i + 1]);
             }
             Server.Start(assets, host, port, gamePort, chatPort);
             Console.WriteLine("server ready");

@@ -22,6 +22,9 @@ namespace GameServer
         /// The level new roles start at; null: Server/settings' level (1 unless set).
         public static int? StartLevel { get; set; }
 
+        /// The gold new roles start with; null: Server/settings' gold (5000 unless set).
+        public static uint? StartGold { get; set; }
+
         /// Serves http://{host}:{httpPort}/ from assetsDir (null: the Assets folder above the current directory), the game
         /// server on gamePort and the chat server on chatPort. A second call does nothing.
         public static void Start(string assetsDir, string host = "127.0.0.1", int httpPort = 80, int gamePort = 3366, int chatPort = 3367)
@@ -156,6 +159,9 @@ namespace GameServer
 
         /// StartLevel, else Server/settings' level, else 1; kept within a role level's byte.
         static int NewRoleLevel() => Math.Clamp(StartLevel ?? (int.TryParse(Setting("level"), out int n) ? n : 1), 1, 255);
+
+        /// StartGold, else Server/settings' gold, else 5000.
+        static uint NewRoleGold() => StartGold ?? (uint.TryParse(Setting("gold"), out uint n) ? n : 5000);
 
         /// Server/settings: "key=value" lines.
         static string Setting(string key)
