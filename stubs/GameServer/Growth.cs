@@ -40,7 +40,9 @@ namespace GameServer
                         req.ReadData(ref id);
                         int slot = (int)(id / 100 % 10), level = (int)(id % 100);
                         var row = SkillRow(id);
-                        bool ok = SkillRefusal(a, id) == null;
+                        string why = SkillRefusal(a, id);
+                        bool ok = why == null;
+                        if (!ok) Console.WriteLine($"game: skill {id} not levelled: {why}");
                         if (ok)
                         {
                             TakeItems(c, a, U(row, "itemID"), U(row, "itemNum"));
@@ -60,7 +62,9 @@ namespace GameServer
                         // (3054 type 7) pushed before the answer, which redraws the screen from them
                         var row = Table("AdvanceTemplate").FirstOrDefault(r => r["level"] == a.Role.m_ubStage.ToString());
                         var next = Table("AdvanceTemplate").FirstOrDefault(r => r["level"] == (a.Role.m_ubStage + 1).ToString());
-                        bool ok = AdvanceRefusal(a) == null;
+                        string why = AdvanceRefusal(a);
+                        bool ok = why == null;
+                        if (!ok) Console.WriteLine($"game: no advance from stage {a.Role.m_ubStage}: {why}");
                         if (ok)
                         {
                             TakeItems(c, a, U(row, "itemID"), U(row, "itemNum"));
@@ -86,7 +90,9 @@ namespace GameServer
                         req.ReadData(ref type);
                         var g = growthRoles.GetValue(a, _ => new GrowthRole());
                         byte race = 0;
-                        if (type == 0 && JobChangeRefusal(a) == null)
+                        string why = type == 0 ? JobChangeRefusal(a) : null;
+                        if (why != null) Console.WriteLine($"game: no job change: {why}");
+                        if (type == 0 && why == null)
                         {
                             TakeItems(c, a, JobItem, 1);
                             a.Role.m_unGold -= JobGold;
