@@ -30,6 +30,14 @@ public class PetAttributeMainPlane : MonoBehaviour
     {
         btnFight.SetValueChangedDelegate(FightClick);
         openCeil.gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// Shown again after training or an advance, the grid and the chosen pet's values are rebuilt
+    /// from PlayerDataCtrl, which holds the pets as the server changed them.
+    /// </summary>
+    void OnEnable()
+    {
         CreateGrid();
     }
 
