@@ -83,7 +83,6 @@ public class PetAttribute : MonoBehaviour {
         MusicCtrl1.Instance.PlayButtonSound();
         if (isCanAdvance)
         {
-            PlayerDataCtrl.Instance.isReflushPetPackage = false;
             // Each new rank-up starts empty; offerings still held are given back to the inventory
             // first.
             curSecondaryPetInfo = new SPetInfo();

@@ -134,14 +134,16 @@ public class PetAttributeMainPlane : MonoBehaviour
     }
 
     /// <summary>
-    /// A new cell or a changed fight state rebuilds the grid from PlayerDataCtrl.
+    /// A new cell, a changed fight state or pets changed while it shows (the package plane, hidden,
+    /// leaves its refresh to it) rebuild the grid from PlayerDataCtrl.
     /// </summary>
     void Update()
     {
-        if (PlayerDataCtrl.Instance.isAddGridLength || PlayerDataCtrl.Instance.isReflushPetState)
+        if (PlayerDataCtrl.Instance.isAddGridLength || PlayerDataCtrl.Instance.isReflushPetState || PlayerDataCtrl.Instance.isReflushPetPackage)
         {
             PlayerDataCtrl.Instance.isAddGridLength = false;
             PlayerDataCtrl.Instance.isReflushPetState = false;
+            PlayerDataCtrl.Instance.isReflushPetPackage = false;
             CreateGrid();
         }
     }
