@@ -270,6 +270,23 @@ public class PetTests
 	}
 
 	[Fact]
+	public void WithTooFewCrystalsForgettingOpensTheRechargeInstead()
+	{
+		MainMenuTests.Enter(20);
+		while (Crystals >= 20) Assert.Equal(1, Ask<CMsg_GTC_PetOpenGrilRelt>(new CMsg_CTG_PetOpenGrilReq { m_uGrilNum = 1 }).m_uResult);
+		OpenPets();
+		uint skill = Player.pets[0].m_unStudySkill1;
+		Assert.True(Tap("mainPlane/btnDevelop"));
+		Run(0.1f);
+		Assert.True(Tap("mainSkill1"));
+		Assert.True(Tap("titleBox_ShowSkillMessage/btnForget"));
+		Assert.True(Tap("titleBox_ForgetSkill/btnEnsure"));
+		Assert.True(Shown("buyStonePlane") != null);
+		MainMenuTests.Settle();
+		Assert.Equal(skill, Player.pets[0].m_unStudySkill1);
+	}
+
+	[Fact]
 	public void TheFightingPetFindsItsFragmentsOnceAnHourAndTheyComposeAPet()
 	{
 		MainMenuTests.Enter(20);
