@@ -232,6 +232,7 @@ namespace GameServer
         static void Game(Conn c, Body req, int len)
         {
             Account a = c.Account;
+            if (Plunder(c, req, len)) return;  // plunder, revenge and help, the mail and the friends: Plunder.cs
             if (Boss(c, req, len)) return;     // the world boss: Boss.cs
             if (Lairs(c, req, len)) return;    // the dragon lairs (and a lair found after a won copy): Lairs.cs
             if (Refine(c, req, len)) return;   // the trial tower: Refine.cs
