@@ -7,7 +7,7 @@ namespace GameServer
     public static class Program
     {
         /// --assets DIR --host IP --http-port N --game-port N --chat-port N --level N (new roles' level). Typed lines: "drop"
-        /// closes the game clients' connections, "say TEXT" sends TEXT as a system message. Stops on end of input or Ctrl-C.
+        /// closes the game clients' connections, "say TEXT" sends TEXT as a system message, "friend A B" sends B a friend request from A (no screen sends one yet). Stops on end of input or Ctrl-C.
         public static void Main(string[] args)
         {
             string assets = null, host = "127.0.0.1";
@@ -31,6 +31,8 @@ namespace GameServer
                 while ((line = Console.In.ReadLine()) != null)
                     if (line.Trim() == "drop") Server.DropClients();
                     else if (line.TrimStart().StartsWith("say ")) Server.Broadcast(line.TrimStart().Substring(4));
+                    else if (line.TrimStart().StartsWith("friend ") && line.Trim().Split(' ').Length == 3)   // A's friend request to B
+                        Console.WriteLine("game: friend request " + Server.RequestFriend(line.Trim().Split(' ')[1], line.Trim().Split(' ')[2]));
                 done.Set();
             }) { IsBackground = true }.Start();
             done.Wait();
