@@ -33,6 +33,12 @@ public class CardCtrl : MonoBehaviour
         {
             return;
         }
+        // A reel of one face (the miss reel) has nothing to turn to: it stays on it.
+        if (things.Count == 1)
+        {
+            CardStop(things[0].id);
+            return;
+        }
         curMoveStop = false;
         // The chain goes on from the face shown now, or from the first one.
         OneThingCtrl start = things[0];
