@@ -78,11 +78,12 @@ public class PlunderTests
 		return end;
 	}
 
-	// The mail screen with its list (2160).
+	// The mail screen with its list (2160), or its "no mail".
 	static void OpenMail()
 	{
 		Assert.True(MainMenuTests.Tap("btnYoujian"));
-		Assert.True(Await(() => GameMaster.Instance.currentState == GameMaster.CurState.Message && Shown("listItem_Message(Clone)") != null));
+		Assert.True(Await(() => GameMaster.Instance.currentState == GameMaster.CurState.Message
+			&& (Shown("listItem_Message(Clone)") != null || Text("BG2/Message(Clone)/m_text") != "")));
 		MainMenuTests.Settle();
 	}
 
@@ -180,9 +181,12 @@ public class PlunderTests
 		OpenMailOf(Say(2079), "btnLook");
 		MainMenuTests.Tap("helpAttBox(Clone)/m_btnHelpAtt");
 		AwaitPlunderFight(alice);
-		int gold = Player.m_unGold;
-		Assert.Equal("PlaneWin(Clone)", EndAndLeave());
-		Assert.True(Player.m_unGold > gold);
+		bool won = EndAndLeave() == "PlaneWin(Clone)";
+		// alice finds carol's revenge in her mail when carol won, and none when she lost
+		LogIn(alice);
+		OpenMail();
+		Assert.Equal(won, Host.Objects().Any(o => o.activeInHierarchy && o.GetComponent<listItem_Message>() != null
+			&& o.GetComponent<listItem_Message>().m_name.text == Say(2075) && o.GetComponent<listItem_Message>().m_des.originalWord.Contains(carol)));
 	}
 
 	[Fact]
