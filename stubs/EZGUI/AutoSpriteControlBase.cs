@@ -32,11 +32,17 @@ public abstract class AutoSpriteControlBase : SpriteRoot, IUIObject
 		if (!controlIsEnabled || !gameObject.activeInHierarchy)
 			return false;
 		OnTap();
+		Changed();
+		return true;
+	}
+
+	// The wired method and the delegates, as on a tap.
+	protected void Changed()
+	{
 		if (scriptWithMethodToInvoke != null && !string.IsNullOrEmpty(methodToInvoke))
 			scriptWithMethodToInvoke.Invoke(methodToInvoke, 0f);
 		if (changeDelegate != null)
 			changeDelegate(this);
-		return true;
 	}
 
 	protected virtual void OnTap()
