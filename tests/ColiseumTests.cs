@@ -5,8 +5,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// The coliseum (J33), its points shop (J34) and the ranking panel (J35), from the main menu at level
-// 20, played against the stand-in server; the opponents are the other accounts on it.
+// The coliseum (J33), its points shop (J34) and the ranking panel (J35), from the main menu, played against the stand-in server; the opponents are the other accounts on it.
 public class ColiseumTests
 {
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }
@@ -20,9 +19,9 @@ public class ColiseumTests
 	}
 
 	// A new role's coliseum: the challenge tab's list (2140) with its own row.
-	static void EnterColiseum()
+	static void EnterColiseum(int level = 20)
 	{
-		MainMenuTests.Enter(20);
+		MainMenuTests.Enter(level);
 		Assert.True(MainMenuTests.Tap("challengeBtn"));
 		Assert.True(Await(() => GameMaster.Instance.currentState == GameMaster.CurState.Challenge && Row(Player.m_strName) != null));
 		Run(0.1f);
@@ -51,7 +50,7 @@ public class ColiseumTests
 	[Fact]
 	public void ASecondPlayerBeatsTheFirstRankedAheadAndTheirRanksSwap()
 	{
-		EnterColiseum();
+		EnterColiseum(10);
 		string first = Player.m_strName;
 		int rank = GameServer.Server.ColiseumRank(first);
 		// The role's own row: its rank's points, the award's countdown; the ranking panel opens.
@@ -60,10 +59,7 @@ public class ColiseumTests
 		Assert.True(MainMenuTests.Tap("btnRanking"));
 		Assert.NotNull(Shown("RankingPlane(Clone)"));
 
-		MainMenuTests.Enter(20);
-		Assert.True(MainMenuTests.Tap("challengeBtn"));
-		Assert.True(Await(() => Row(first) != null && Row(Player.m_strName) != null));
-		Run(0.1f);
+		EnterColiseum(30);   // stronger than the first, to win
 		Assert.Equal(rank + 1, GameServer.Server.ColiseumRank(Player.m_strName));
 		Assert.Equal(first, Row(first).m_name.text);
 		GameObject end = Challenge(first);
@@ -90,6 +86,7 @@ public class ColiseumTests
 			Assert.True(Await(FightReady));
 			MainMenuTests.Tap("btnQuit");
 			TapUntil("QuitPlane(Clone)/trueButton", "PlaneLose(Clone)");
+			Assert.True(Await(() => Text("PlaneLose(Clone)/getGoldNum") != ""));   // its report (2138) answered
 			BackToColiseum("PlaneLose(Clone)/quitButton");
 			Assert.Equal(left, Player.m_unChallengeNum);
 		}
