@@ -240,6 +240,7 @@ namespace GameServer
             if (Equips(c, req, len)) return;   // wearing and breaking down equipment: Equips.cs
             if (Growth(c, req, len)) return;   // skills, advance and job change, talents, fashions: Growth.cs
             if (Pets(c, req, len)) return;     // the pets, their training, advance, skills, fragments and draws: Pets.cs
+            if (Coliseum(c, req, len)) return; // the coliseum and its points shop: Coliseum.cs
             switch (req.usMsgID)
             {
                 case ProtocolDef.CTG_LoginReq:
