@@ -34,9 +34,15 @@ public abstract class AutoSpriteControlBase : SpriteRoot, IUIObject
 		OnTap();
 		if (scriptWithMethodToInvoke != null && !string.IsNullOrEmpty(methodToInvoke))
 			scriptWithMethodToInvoke.Invoke(methodToInvoke, 0f);
+		ValueChanged();
+		return true;
+	}
+
+	// Runs the change delegates.
+	protected void ValueChanged()
+	{
 		if (changeDelegate != null)
 			changeDelegate(this);
-		return true;
 	}
 
 	protected virtual void OnTap()

@@ -232,6 +232,7 @@ namespace GameServer
         static void Game(Conn c, Body req, int len)
         {
             Account a = c.Account;
+            if (Activities(c, req, len) || Store(c, req, len)) return;   // the activity screen and the store's items: Activities.cs, Store.cs
             if (Boss(c, req, len)) return;     // the world boss: Boss.cs
             if (Lairs(c, req, len)) return;    // the dragon lairs (and a lair found after a won copy): Lairs.cs
             if (Refine(c, req, len)) return;   // the trial tower: Refine.cs
