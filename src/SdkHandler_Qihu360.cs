@@ -9,10 +9,10 @@ public class SdkHandler_Qihu360:SdkHandler
 
     static SdkHandler_Qihu360 ir;
 
-    string notifyURI = "http://203.0.113.10/php/360/php/pay_callback.php";
-    string getOrderIDUrl = "http://203.0.113.10/php/360/reqOrderID.php";
+    string notifyURI = "http://" + NetworkNomarl.createRolePath + "/php/360/php/pay_callback.php";
+    string getOrderIDUrl = "http://" + NetworkNomarl.createRolePath + "/php/360/reqOrderID.php";
 
-    string getQihooUserInfoUrl = "http://203.0.113.10/php/360/php/user.php?act=get_user&app_key={0}&token={1}";
+    string getQihooUserInfoUrl = "http://" + NetworkNomarl.createRolePath + "/php/360/php/user.php?act=get_user&app_key={0}&token={1}";
     string appKey = "YOUR_360_APP_KEY";
     
     internal static SdkHandler_Qihu360 IR()

@@ -42,16 +42,14 @@ public class UI_Store : MWGUIPageMobile
         m_tabUse.SetValueChangedDelegate((obj) => { if (m_tabUse.Value) ShowList(DataManager.itemTpltDS.GetLstID2()); });
         m_tabGift.SetValueChangedDelegate((obj) => { if (m_tabGift.Value) ShowList(DataManager.itemTpltDS.GetLstID3()); });
 
-        // Restocking from the bag opens on the gift packs, which hold the equipment.
+        // Restocking from the bag opens on the gift packs, which hold the equipment; setting a tab lists its items.
         if (PlayerDataCtrl.Instance.storeState == PlayerDataCtrl.StoreState.Equips)
         {
             m_tabGift.Value = true;
-            ShowList(DataManager.itemTpltDS.GetLstID3());
         }
         else
         {
             m_tabMaterial.Value = true;
-            ShowList(DataManager.itemTpltDS.GetLstID1());
         }
     }
 

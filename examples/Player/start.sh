@@ -7,7 +7,7 @@ set -e
 cd "$(dirname "$0")/../.."
 dotnet build stubs/GameServer/GameServer.csproj -v q -nologo >/dev/null
 dotnet build examples/Player/Player.csproj -v q -nologo >/dev/null
-export GAME_SERVER_HOST=127.0.0.1 SERVER_LIST_HOST=127.0.0.1 GAME_SDK=off MONO_IOMAP=all
+export GAME_SERVER_HOST=127.0.0.1 SERVER_LIST_HOST=127.0.0.1 GAME_SDK=${GAME_SDK:-off} MONO_IOMAP=all
 if (exec 4<>/dev/tcp/127.0.0.1/3366) 2>/dev/null; then
     # the server of a start in another terminal runs: a second player on it, with its own player state
     mkdir -p Player2 && cd Player2

@@ -85,6 +85,7 @@ namespace GameServer
                 else if (seg.Length == 3 && seg[0] == "php" && seg[2] == "registerUser.php") body = Text(Register(form));
                 else if (seg.Length == 3 && seg[0] == "php" && seg[2] == "changePwd.php") body = Text(ChangePassword(form));
                 else if (seg.Length == 3 && seg[0] == "php" && seg[2] == "login.php") body = Text(Login(form));
+                else if (path == "/php/360/reqOrderID.php") body = Text(OrderId(form));   // Store.cs
                 else { status = 404; body = Text("not found"); }
             }
             catch (Exception e) { status = 500; body = Text(e.Message); }

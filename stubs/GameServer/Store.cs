@@ -1,7 +1,9 @@
 // Stand-in game server: using the store's items (2151; buying them, 2150, is answered in GameSocket.cs). One is taken; a gold
 // bag (3001-3006) adds its AssignID in gold, a gift pack (ItemtAtribute 3) gives the GiftAwardTemplate row its AssignID names,
-// its equipment as new pieces in the bag; other items are only spent.
+// its equipment as new pieces in the bag; other items are only spent. The top-up offers (2149) and the order ids a platform
+// payment asks for (reqOrderID.php); no payment reaches this server, so no crystal is added by one.
 using System.Linq;
+using System.Threading;
 
 namespace GameServer
 {
@@ -11,6 +13,15 @@ namespace GameServer
         static bool Store(Conn c, Body req, int len)
         {
             Account a = c.Account;
+            if (a != null && req.usMsgID == ProtocolDef.CTG_PayItemReq)
+            {   // the offers: a PayMoneyTemplate row each (its payMin the sum to pay), state 0
+                var offers = Table("PayMoneyTemplate").Select(r => U(r, "payID")).ToList();
+                var p = Body.Out(ProtocolDef.GTC_PayItemRelt);
+                p.WriteData((byte)offers.Count);
+                foreach (uint offer in offers) { p.WriteData(offer); p.WriteData(0u); }
+                Send(c, p);
+                return true;
+            }
             if (a == null || req.usMsgID != ProtocolDef.CTG_UseItemReq || len != 4) return false;
             uint id = PeekUInt(req);
             var row = Item(id);
@@ -25,5 +36,11 @@ namespace GameServer
             Send(c, m);
             return true;
         }
+
+        static int lastOrder;
+
+        /// reqOrderID.php: a new order id for the role's payment of the offer (serviceid).
+        static string OrderId(System.Collections.Specialized.NameValueCollection form) =>
+            form["roleID"] + "-" + form["serviceid"] + "-" + Interlocked.Increment(ref lastOrder);
     }
 }

@@ -63,6 +63,9 @@ namespace UnityEngine
 		public Renderer renderer { get { return Shortcut<Renderer, MeshRenderer>(); } }
 		public Rigidbody rigidbody { get { return Shortcut<Rigidbody, Rigidbody>(); } }
 
+		// The named method on the object's scripts, with the value as a string (what a native plug-in hands on).
+		public void SendMessage(string methodName, object value) { Host.Send(this, methodName, value == null ? null : value.ToString()); }
+
 		// Active objects only; a name with '/' is a path from a root.
 		public static GameObject Find(string name)
 		{
