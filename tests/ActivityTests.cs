@@ -150,6 +150,20 @@ public class ActivityTests
 		Assert.Equal("0/10", Text(Screen + "/listDaily/Item_DailyAward(Clone)/integral"));
 		Assert.False(GetBtn(Rows<Item_DailyAward>()[0]).controlIsEnabled);
 		SendAndSee(new CMsg_CTG_GetTaskAwardReq { m_uIntegral = 10 }, 579);
+
+		// Three won fights, their results as a fight sends them, finish the task: the award is reached, and taken once.
+		for (int i = 0; i < 3; i++)
+			NetworkMaster.Instance.SendMsg(new CMsg_CTG_BattleResultReq { m_unBattleType = (byte)BoxingDataSeting.BoxingType.Copy, m_unCopyID = 100,
+				m_uResult = 1, m_szAttackName = "", m_szDefenceName = "", m_szIvliteName = "", m_unCopyIDs = new uint[10] });
+		MainMenuTests.Settle();
+		Assert.True(MainMenuTests.Tap("btnTitle6"));
+		Assert.True(Await(() => Text(Screen + "/listDaily/Item_Daily(Clone)/progress") == "3/3"));
+		Run(0.1f);
+		Assert.Equal("10/10", Text(Screen + "/listDaily/Item_DailyAward(Clone)/integral"));
+		int stones = Player.GetItemCountByID(5001);
+		Assert.True(GetBtn(Rows<Item_DailyAward>()[0]).SimulateClick());
+		Assert.True(Await(() => Player.GetItemCountByID(5001) == stones + 1 && Shown() == Say(578)));
+		SendAndSee(new CMsg_CTG_GetTaskAwardReq { m_uIntegral = 10 }, 579);
 	}
 
 	[Fact]
