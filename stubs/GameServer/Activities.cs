@@ -176,15 +176,15 @@ namespace GameServer
                         return true;
                     }
                 case ProtocolDef.CTG_ActivityNumReq:
-                    {   // the awards waiting on each tab (open, daily, login, recharge, level, achievements, their four kinds, invites, growth)
+                    {   // the awards waiting on each tab (open, daily, login, recharge, level, achievements) and on the four kinds
+                        // of achievements (UI_Activity shows the friend and growth counts on the social and growth kinds)
                         uint Count(List<(uint Id, uint State)> rows) => (uint)rows.Count(x => x.State == 1);
                         var daily = NextDailyAward(r);
                         uint integral = (uint)Dailies(a, r).Where(x => x.Done).Sum(x => x.Integral);
-                        uint invites = (uint)InviteAwards().Count(x => !r.Taken.Contains((7, U(x, "ID"))) && r.InviteCount >= U(x, "FriendNum"));
                         Reply(c, ProtocolDef.GTC_ActivityNumRelt, (uint)OpenTasks(a, r).Count(x => x.State == 1),
                             daily != null && integral >= U(daily, "integral") ? 1u : 0u, Count(LoginAwards(a, r)), Count(PayAwards(a, r)),
                             Count(LevelAwards(a, r)), Count(Successes(a, r, 0)), Count(Successes(a, r, 5)), Count(Successes(a, r, 6)),
-                            invites, Count(Successes(a, r, 8)));
+                            Count(Successes(a, r, 7)), Count(Successes(a, r, 8)));
                         return true;
                     }
                 case ProtocolDef.CTG_OpenTaskListReq:
