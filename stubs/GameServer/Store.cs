@@ -9,7 +9,8 @@ namespace GameServer
 {
     public static partial class Server
     {
-        /// Answers a logged-in account's use of an item the protection, revive and rage uses leave; false for any other request.
+        /// Answers a logged-in account's use of an item the store offers to use (AssignID above 0) other than the protection, revive
+        /// and rage items; false for any other request.
         static bool Store(Conn c, Body req, int len)
         {
             Account a = c.Account;
@@ -25,10 +26,10 @@ namespace GameServer
             if (a == null || req.usMsgID != ProtocolDef.CTG_UseItemReq || len != 4) return false;
             uint id = PeekUInt(req);
             var row = Item(id);
-            if (row == null || ProtectHours.ContainsKey(id) || id == RagePotion || id == ReviveItem) return false;
+            if (row == null || U(row, "AssignID") == 0 || ProtectHours.ContainsKey(id) || id == RagePotion || id == ReviveItem) return false;
             req.ReadData(ref id);
-            // 1 used, 2 none owned, 0 not usable (AssignID 0) or a full bag for a gift pack's equipment
-            byte result = U(row, "AssignID") == 0 || row["ItemtAtribute"] == "3" && a.Bag.Count >= BagSize ? (byte)0 : Take(c, a, id) ? (byte)1 : (byte)2;
+            // 1 used, 2 none owned, 0 a full bag for a gift pack's equipment
+            byte result = row["ItemtAtribute"] == "3" && a.Bag.Count >= BagSize ? (byte)0 : Take(c, a, id) ? (byte)1 : (byte)2;
             if (result == 1 && id >= 3001 && id <= 3006) Give(c, a, 8001, U(row, "AssignID"));
             else if (result == 1 && row["ItemtAtribute"] == "3") GiveGift(c, a, U(row, "AssignID"));
             var m = Body.Out(ProtocolDef.GTC_UseItemRelt);
