@@ -42,4 +42,11 @@ public abstract class AutoSpriteControlBase : SpriteRoot, IUIObject
 	protected virtual void OnTap()
 	{
 	}
+
+	// Runs the delegates, as a change of the control's value does.
+	protected void Changed()
+	{
+		if (changeDelegate != null)
+			changeDelegate(this);
+	}
 }

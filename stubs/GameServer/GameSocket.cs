@@ -237,6 +237,7 @@ namespace GameServer
             if (Refine(c, req, len)) return;   // the trial tower: Refine.cs
             if (Copies(c, req, len)) return;   // the copies (PvE levels) and their fights: Copies.cs
             if (Equips(c, req, len)) return;   // wearing and breaking down equipment: Equips.cs
+            if (Social(c, req, len)) return;   // friends, enemies and gifts: Social.cs
             switch (req.usMsgID)
             {
                 case ProtocolDef.CTG_LoginReq:

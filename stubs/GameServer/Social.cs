@@ -1,0 +1,309 @@
+// Stand-in game server: friends, enemies, gifts and the chat's mute. Two roles become friends at friendship stage 1
+// (RelationStageTemplate) when one accepts the other's request; each may give the other one gift a day, which adds
+// GiftHearts to their shared hearts (a stage's `value` hearts reach the next stage, up to the table's last) and puts the
+// gift pack of the stage (its itemId, 7006-7009) in the receiver's bag; a pack opened (RollAward) is used up and gives
+// one of its RollAwardTemplate row's ten items, drawn by their rates. A role's mute ends at its m_unChatTime.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+namespace GameServer
+{
+    public static partial class Server
+    {
+        /// The friendship of two roles, the same object in both roles' lists.
+        class Bond
+        {
+            public uint Level = 1, Hearts;
+            public readonly Dictionary<uint, uint> GaveDay = new Dictionary<uint, uint>();   // giver's role -> the day (Day()) of its last gift
+        }
+
+        /// A role's friends and enemies.
+        class SocialRole
+        {
+            public readonly Dictionary<uint, Bond> Friends = new Dictionary<uint, Bond>();
+            public readonly List<uint> Enemies = new List<uint>();      // the last first
+            public readonly HashSet<uint> Asked = new HashSet<uint>();  // roles that asked this one to be friends, not yet answered
+        }
+
+        static readonly ConditionalWeakTable<Account, SocialRole> socialRoles = new ConditionalWeakTable<Account, SocialRole>();
+
+        /// Hearts one gift adds to a friendship: no table holds it.
+        const uint GiftHearts = 50;
+
+        /// Friends a role may have (the friend list's reply holds 50).
+        const int MaxFriends = 50;
+
+        /// Players the add-friend page is offered at once.
+        const int Suggested = 10;
+
+        /// Gift packs a batch opens at most (the pack screen's ten slots).
+        const int BatchPacks = 10;
+
+        static SocialRole SocialOf(Account a) => socialRoles.GetValue(a, _ => new SocialRole());
+
+        static Account ByRole(uint roleId) { lock (gate) return accounts.Values.FirstOrDefault(x => x.Role.m_unRoleID == roleId); }
+
+        static Account ByName(string name) { lock (gate) return accounts.Values.FirstOrDefault(x => x.Role.m_szRoleName == name); }
+
+        static Conn Playing(Account a) { lock (gate) return conns.FirstOrDefault(x => !x.Chat && x.Account == a); }
+
+        static uint Day() => Now() / 86400;
+
+        static uint StageHearts(uint level) => U(Table("RelationStageTemplate").FirstOrDefault(r => r["level"] == level.ToString()), "value");
+
+        static uint LastStage() => Table("RelationStageTemplate").Max(r => uint.Parse(r["level"]));
+
+        /// The stage and hearts a friendship reaches with more hearts: each stage's `value` hearts pass to the next, the
+        /// last stage keeps what it gets.
+        public static (uint Level, uint Hearts) Raise(uint level, uint hearts, uint more)
+        {
+            hearts += more;
+            uint last = LastStage();
+            for (uint need; level < last && hearts >= (need = StageHearts(level)); level++) hearts -= need;
+            return (level, hearts);
+        }
+
+        /// Makes two roles friends (stage 1) and clears their requests to each other; false when one is gone or a list is full.
+        static bool Befriend(Account a, Account b)
+        {
+            var (sa, sb) = (SocialOf(a), SocialOf(b));
+            lock (gate)
+            {
+                sa.Asked.Remove(b.Role.m_unRoleID);
+                sb.Asked.Remove(a.Role.m_unRoleID);
+                if (sa.Friends.ContainsKey(b.Role.m_unRoleID)) return true;
+                if (sa.Friends.Count >= MaxFriends || sb.Friends.Count >= MaxFriends) return false;
+                var bond = new Bond();
+                sa.Friends[b.Role.m_unRoleID] = bond;
+                sb.Friends[a.Role.m_unRoleID] = bond;
+            }
+            return true;
+        }
+
+        /// A friend request from one role to another: 1 asked, 2 already friends, 0 no such role (or itself).
+        static byte AskFriend(Account a, Account b)
+        {
+            if (b == null || b == a) return 0;
+            var sb = SocialOf(b);
+            lock (gate)
+            {
+                if (sb.Friends.ContainsKey(a.Role.m_unRoleID)) return 2;
+                sb.Asked.Add(a.Role.m_unRoleID);
+            }
+            return 1;
+        }
+
+        /// A request answered by the role asked: accepted (1) both are friends, refused (0) the request is gone; 3 there was no
+        /// request from that role.
+        static byte AnswerFriend(Account a, Account from, bool accept)
+        {
+            var s = SocialOf(a);
+            lock (gate) if (from == null || !s.Asked.Contains(from.Role.m_unRoleID)) return 3;
+            if (!accept)
+            {
+                lock (gate) s.Asked.Remove(from.Role.m_unRoleID);
+                return 0;
+            }
+            return Befriend(a, from) ? (byte)1 : (byte)0;
+        }
+
+        /// A gift from a role to its friend, once a day: the friendship's hearts and stage rise and the friend gets the stage's
+        /// pack. 1 given, 0 not a friend or already given today.
+        static byte GiveGift(Account a, Account f)
+        {
+            Bond bond;
+            uint pack;
+            lock (gate)
+            {
+                if (f == null || !SocialOf(a).Friends.TryGetValue(f.Role.m_unRoleID, out bond)) return 0;
+                if (bond.GaveDay.TryGetValue(a.Role.m_unRoleID, out uint day) && day == Day()) return 0;
+                bond.GaveDay[a.Role.m_unRoleID] = Day();
+                (bond.Level, bond.Hearts) = Raise(bond.Level, bond.Hearts, GiftHearts);
+                pack = U(Table("RelationStageTemplate").FirstOrDefault(r => r["level"] == bond.Level.ToString()), "itemId");
+            }
+            if (pack != 0) GiveTo(f, pack, 1);
+            return 1;
+        }
+
+        /// Adds items to an account, pushed when it plays.
+        static void GiveTo(Account a, uint id, uint n)
+        {
+            Conn c = Playing(a);
+            if (c != null) { Give(c, a, id, n); return; }
+            lock (gate)
+            {
+                int i = a.Items.FindIndex(x => x.m_unItemID == id);
+                if (i < 0) a.Items.Add(new SItemInfo { m_unItemID = id, m_unItemNum = n });
+                else a.Items[i] = new SItemInfo { m_unItemID = id, m_unItemNum = a.Items[i].m_unItemNum + n };
+            }
+        }
+
+        /// The pack's RollAwardTemplate row: pack 7006 is gift 581, 7007 582, ... as GetReward shows them.
+        static Dictionary<string, string> PackRow(uint pack) => pack < 7006 || pack > 7009 ? null
+            : Table("RollAwardTemplate").FirstOrDefault(r => r["GiftID"] == (581 + pack - 7006).ToString());
+
+        /// One of the row's ten slots (1-10), drawn by their ItemRate.
+        static byte Roll(Dictionary<string, string> row)
+        {
+            uint total = 0;
+            for (int i = 1; i <= 10; i++) total += U(row, "ItemRate" + i);
+            long pick = Random.Shared.NextInt64(Math.Max(total, 1));
+            for (byte i = 1; i <= 10; i++)
+                if ((pick -= U(row, "ItemRate" + i)) < 0) return i;
+            return 1;
+        }
+
+        static SBriefInfoToAdd Brief(Account t) => t == null ? new SBriefInfoToAdd { m_szName = "" } : new SBriefInfoToAdd
+        {
+            m_unRoleID = t.Role.m_unRoleID, m_szName = t.Role.m_szRoleName, m_ubLevel = t.Role.m_ubRoleLevel, m_unRace = (byte)t.Role.m_unTpltID,
+            m_ubStage = (byte)t.Role.m_ubStage, m_unAttack = t.Role.m_unAttack, m_unBlood = t.Role.m_unRoleBlood,
+        };
+
+        static uint Fashion(Account t) => t.Fashions.FirstOrDefault(x => x.m_uState == 1).m_unFashionID;
+
+        /// Answers the friend, enemy and gift requests of a logged-in account; false for any other request.
+        static bool Social(Conn c, Body req, int len)
+        {
+            Account a = c.Account;
+            if (a == null) return false;
+            var s = SocialOf(a);
+            switch (req.usMsgID)
+            {
+                case ProtocolDef.CTG_FriendListReq:
+                    {   // the friends with their stage and today's gifts, in the 50 places the reply always holds
+                        List<(Account F, Bond B)> friends;
+                        lock (gate) friends = s.Friends.Select(kv => (ByRole(kv.Key), kv.Value)).Where(x => x.Item1 != null).ToList();
+                        uint day = Day();
+                        var m = Body.Out(ProtocolDef.GTC_FriendListRelt);
+                        m.WriteData((byte)friends.Count);
+                        for (int i = 0; i < MaxFriends; i++)
+                        {
+                            if (i >= friends.Count) { new SFriendInfo { m_szName = "" }.WriteData(m); continue; }
+                            var (f, b) = friends[i];
+                            var r = f.Role;
+                            new SFriendInfo
+                            {
+                                m_unUid = r.m_unRoleID, m_unRoleID = r.m_unRoleID, m_szName = r.m_szRoleName, m_unRace = (int)r.m_unTpltID, m_ubLevel = r.m_ubRoleLevel,
+                                m_ubStage = (byte)r.m_ubStage, m_unAttack = r.m_unAttack, m_unBlood = r.m_unRoleBlood, m_unFashionID = Fashion(f),
+                                m_ubSkillOneLevel = (byte)r.m_ubSkillOneLevel, m_ubSkillTwoLevel = (byte)r.m_ubSkillTwoLevel, m_ubSkillThreeLevel = (byte)r.m_ubSkillThreeLevel,
+                                m_unRelationLevel = b.Level, m_unRelationValue = b.Hearts,
+                                m_ubGiftGived = (byte)(b.GaveDay.GetValueOrDefault(a.Role.m_unRoleID, uint.MaxValue) == day ? 1 : 0),
+                                m_uSendState = (byte)(b.GaveDay.GetValueOrDefault(r.m_unRoleID, uint.MaxValue) == day ? 1 : 0),
+                            }.WriteData(m);
+                        }
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_EnemyListReq:
+                    {
+                        List<Account> enemies;
+                        lock (gate) enemies = s.Enemies.Select(ByRole).Where(x => x != null).ToList();
+                        var m = Body.Out(ProtocolDef.GTC_EnemyListRelt);
+                        m.WriteData((byte)enemies.Count);
+                        foreach (var t in enemies)
+                            new SEnemyInfo
+                            {
+                                m_unRoleID = t.Role.m_unRoleID, m_szName = t.Role.m_szRoleName, m_ubLevel = t.Role.m_ubRoleLevel, m_unRace = (int)t.Role.m_unTpltID,
+                                m_ubStage = t.Role.m_ubStage, m_unAttack = t.Role.m_unAttack, m_unBlood = t.Role.m_unRoleBlood, m_unFashionID = (int)Fashion(t),
+                            }.WriteData(m);
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_DeleteFriendReq:
+                case ProtocolDef.CTG_DeleteEnemyReq:
+                    {   // 1 gone from the list (a friend from both lists), 0 not in it
+                        uint id = 0;
+                        req.ReadData(ref id);
+                        bool ok;
+                        lock (gate)
+                        {
+                            if (req.usMsgID == ProtocolDef.CTG_DeleteEnemyReq) ok = s.Enemies.Remove(id);
+                            else
+                            {
+                                ok = s.Friends.Remove(id);
+                                Account f = ByRole(id);
+                                if (f != null) SocialOf(f).Friends.Remove(a.Role.m_unRoleID);
+                            }
+                        }
+                        var m = Body.Out(req.usMsgID + 1000);
+                        m.WriteData((byte)(ok ? 1 : 0));
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_GiveGiftReq:
+                    {
+                        uint id = 0;
+                        req.ReadData(ref id);
+                        var m = Body.Out(ProtocolDef.GTC_GiveGiftRelt);
+                        m.WriteData(GiveGift(a, ByRole(id)));
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_RollAwardReq:
+                    {   // type 2 opens one pack, 1 all held (up to BatchPacks): each used up and its drawn slot's item given;
+                        // the slots drawn, none without a pack
+                        byte type = 0;
+                        uint pack = 0;
+                        req.ReadData(ref type); req.ReadData(ref pack);
+                        var row = PackRow(pack);
+                        uint held = row == null ? 0 : a.Items.Where(x => x.m_unItemID == pack).Select(x => x.m_unItemNum).FirstOrDefault();
+                        var slots = new List<byte>();
+                        for (int i = 0; i < Math.Min(held, type == 1 ? BatchPacks : 1) && Take(c, a, pack); i++)
+                        {
+                            byte slot = Roll(row);
+                            slots.Add(slot);
+                            Give(c, a, U(row, "ItemID" + slot), U(row, "ItemNum" + slot));
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_RollAwardRelt);
+                        m.WriteData((byte)slots.Count);
+                        foreach (byte x in slots) m.WriteData(x);
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_RefreshListReq:
+                    {   // players to befriend: others not yet friends, drawn anew each time
+                        List<Account> others;
+                        lock (gate) others = accounts.Values.Where(x => x != a && x.Role.m_unRoleID != 0 && !s.Friends.ContainsKey(x.Role.m_unRoleID))
+                            .OrderBy(_ => Random.Shared.Next()).Take(Suggested).ToList();
+                        var m = Body.Out(ProtocolDef.GTC_RefreshListRelt);
+                        m.WriteData((byte)others.Count);
+                        foreach (var t in others) Brief(t).WriteData(m);
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_AddFriendReq:
+                    {
+                        uint id = 0;
+                        req.ReadData(ref id);
+                        var m = Body.Out(ProtocolDef.GTC_AddFriendRelt);
+                        m.WriteData(AskFriend(a, ByRole(id)));
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_AswerFriendReq:
+                    {   // the asker by name; type 1 accepts
+                        uint msg = 0, type = 0;
+                        string name = null;
+                        req.ReadData(ref msg); req.ReadData(ref name, GlobalDef.MAX_ROLE_NAME); req.ReadData(ref type);
+                        var m = Body.Out(ProtocolDef.GTC_AswerFriendRelt);
+                        m.WriteData(AnswerFriend(a, ByName(name), type == 1));
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_FindPlayerReq:
+                    {   // a player by name; role 0 when there is none
+                        string name = null;
+                        req.ReadData(ref name, GlobalDef.MAX_ROLE_NAME);
+                        Account t = ByName(name);
+                        var m = Body.Out(ProtocolDef.GTC_FindPlayerRelt);
+                        Brief(t == a ? null : t).WriteData(m);
+                        Send(c, m);
+                        return true;
+                    }
+            }
+            return false;
+        }
+    }
+}
