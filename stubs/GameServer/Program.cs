@@ -7,7 +7,7 @@ namespace GameServer
     public static class Program
     {
         /// --assets DIR --host IP --http-port N --game-port N --chat-port N --level N (new roles' level). Typed lines: "drop"
-        /// closes the game clients' connections, "say TEXT" sends TEXT as a system message. Stops on end of input or Ctrl-C.
+        /// closes the game clients' connections, "say TEXT" sends TEXT as a system message, "mute NAME SECONDS" mutes the role NAME's chat. Stops on end of input or Ctrl-C.
         public static void Main(string[] args)
         {
             string assets = null, host = "127.0.0.1";
@@ -31,6 +31,8 @@ namespace GameServer
                 while ((line = Console.In.ReadLine()) != null)
                     if (line.Trim() == "drop") Server.DropClients();
                     else if (line.TrimStart().StartsWith("say ")) Server.Broadcast(line.TrimStart().Substring(4));
+                    else if (line.Trim().Split(' ') is var w && w.Length == 3 && w[0] == "mute" && uint.TryParse(w[2], out uint s))
+                        Console.WriteLine($"game: mute {w[1]} {s}s: {Server.Mute(w[1], s)}");
                 done.Set();
             }) { IsBackground = true }.Start();
             done.Wait();

@@ -41,6 +41,9 @@ namespace GameServer
         /// Gift packs a batch opens at most (the pack screen's ten slots).
         const int BatchPacks = 10;
 
+        /// The horn (ChatMgr): one is used for each horn message.
+        const uint Horn = 9002;
+
         static SocialRole SocialOf(Account a) => socialRoles.GetValue(a, _ => new SocialRole());
 
         static Account ByRole(uint roleId) { lock (gate) return accounts.Values.FirstOrDefault(x => x.Role.m_unRoleID == roleId); }
@@ -155,6 +158,25 @@ namespace GameServer
             return 1;
         }
 
+        /// Mutes a role's chat for some seconds: its m_unChatTime is the mute's end (0: not muted), pushed (3054) when it
+        /// plays, and set back to 0 and pushed again when the time is up. False when there is no such role.
+        public static bool Mute(string name, uint seconds)
+        {
+            Account a = ByName(name);
+            if (a == null) return false;
+            uint end = Now() + seconds;
+            SetChatTime(a, end);
+            new System.Threading.Timer(_ => { if (a.Role.m_unChatTime == end) SetChatTime(a, 0); }, null, seconds * 1000L, System.Threading.Timeout.Infinite);
+            return true;
+        }
+
+        static void SetChatTime(Account a, uint time)
+        {
+            a.Role.m_unChatTime = time;
+            Conn c = Playing(a);
+            if (c != null) Push(c, GlobalDef.RDCT_CHATTIME, time);
+        }
+
         static SBriefInfoToAdd Brief(Account t) => t == null ? new SBriefInfoToAdd { m_szName = "" } : new SBriefInfoToAdd
         {
             m_unRoleID = t.Role.m_unRoleID, m_szName = t.Role.m_szRoleName, m_ubLevel = t.Role.m_ubRoleLevel, m_unRace = (byte)t.Role.m_unTpltID,
@@ -171,6 +193,15 @@ namespace GameServer
             var s = SocialOf(a);
             switch (req.usMsgID)
             {
+                case ProtocolDef.CTG_UseItemReq when len == 4 && PeekUInt(req) == Horn:
+                    {   // a horn for a horn message: 1 used, 2 none held
+                        uint id = 0;
+                        req.ReadData(ref id);
+                        var m = Body.Out(ProtocolDef.GTC_UseItemRelt);
+                        m.WriteData(id); m.WriteData(Take(c, a, id) ? (byte)1 : (byte)2);
+                        Send(c, m);
+                        return true;
+                    }
                 case ProtocolDef.CTG_FriendListReq:
                     {   // the friends with their stage and today's gifts, in the 50 places the reply always holds
                         List<(Account F, Bond B)> friends;
