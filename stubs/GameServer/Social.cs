@@ -166,7 +166,7 @@ namespace GameServer
             if (a == null) return false;
             uint end = Now() + seconds;
             SetChatTime(a, end);
-            new System.Threading.Timer(_ => { if (a.Role.m_unChatTime == end) SetChatTime(a, 0); }, null, seconds * 1000L, System.Threading.Timeout.Infinite);
+            System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(seconds)).ContinueWith(_ => { if (a.Role.m_unChatTime == end) SetChatTime(a, 0); });
             return true;
         }
 

@@ -1,0 +1,178 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static FightTests;
+using static JobTests;
+using static StartTests;
+
+// Friends, gifts, gift packs, chat and its mute (J53-J57, J60, J61), played by two accounts on one
+// stand-in server: each Enter or LogInAs boots the game again as that account.
+public class SocialTests
+{
+	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }
+	const string Screen = "BG2/Friends(Clone)";
+
+	static string Say(int id) { return TextManager.Instance.GetString(id); }
+
+	// A tap on a text field and the text typed into it.
+	static void Write(string path, string text)
+	{
+		Host.Send(Host.Find(path), "OnClick");
+		Host.Type(text);
+		Run(0.1f);
+	}
+
+	static string Told() { return Text("GlobalTextMaster/textShower"); }
+
+	// Boots the game again and logs in as an account made earlier (MainMenuTests.Enter's password).
+	static void LogInAs(string name)
+	{
+		Boot();
+		Type("LoginPlane/account", name);
+		Type("LoginPlane/password", "pw1");
+		Click("LoginPlane/startGame");
+		Assert.True(Await(() => InMainMenu() && Player.m_strName == name));
+		MainMenuTests.Settle();
+	}
+
+	// The friends screen from the main menu, once its friend list (2100) has come.
+	static void OpenFriends(int rows)
+	{
+		Assert.True(MainMenuTests.Tap("btnSocial"));
+		Assert.True(Await(() => GameMaster.Instance.currentState == GameMaster.CurState.Friends && Rows() == rows));
+		Run(0.1f);
+	}
+
+	static int Rows() { return Host.Objects().Count(o => o.activeInHierarchy && o.name == "listItem_Friend(Clone)"); }
+
+	// B finds A by name on the add page and asks (2103); A answers the request.
+	static void Befriend(string a, string b, bool accept)
+	{
+		MainMenuTests.Tap("btnAdd");
+		Host.Send(Host.Find(Screen + "/AddFriend(Clone)/inputName"), "OnClick");
+		Host.Type(a);
+		Run(0.1f);
+		MainMenuTests.Tap("AddFriend(Clone)/m_btnSerch");
+		Assert.True(Await(() => Text(Screen + "/AddFriend(Clone)/SerItem_AddFriend(Clone)/m_name") == a));
+		Run(0.1f);
+		MainMenuTests.Tap("SerItem_AddFriend(Clone)/m_btnAdd");
+		Assert.True(Await(() => Told() == Say(562)));
+		LogInAs(a);
+		var answer = new CMsg_CTG_AswerFriendReq();
+		answer.m_szRoleName = b;
+		answer.m_unType = (uint)(accept ? 1 : 0);
+		NetworkMaster.Instance.SendMsg(answer);
+		MainMenuTests.Settle();
+	}
+
+	[Fact]
+	public void AFriendIsAskedAcceptedListedGivenGiftsWhosePackIsOpenedAndDeleted()
+	{
+		MainMenuTests.Enter(20);
+		string a = Player.m_strName;
+		MainMenuTests.Enter(20);
+		string b = Player.m_strName;
+		OpenFriends(0);
+		Befriend(a, b, true);
+
+		// A's list (J53): B at stage 1; A's gift (J56) raises the hearts and is sent once a day.
+		OpenFriends(1);
+		Assert.Equal(b, Text(Screen + "/listPlane/scroll/list/listItem_Friend(Clone)/m_name"));
+		Assert.Equal("1", Text(Screen + "/listPlane/scroll/list/listItem_Friend(Clone)/m_heart"));
+		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnGift");
+		MainMenuTests.Tap("SendGiftFrame(Clone)/m_btnSend");
+		Assert.True(Await(() => Told() == Say(976)));
+		MainMenuTests.Tap("SendGiftFrame(Clone)/m_btnClose");
+		Assert.True(Await(() => Rows() == 1 && Shown("GivetedAngleSign") != null));
+		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnGift");
+		Assert.False(Shown("SendGiftFrame(Clone)").GetComponent<SendGiftFrame>().m_btnSend.controlIsEnabled);
+		MainMenuTests.Tap("SendGiftFrame(Clone)/m_btnClose");
+		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnBig");
+		MainMenuTests.Tap("FriendGuide(Clone)/m_btnLook");
+		Assert.Equal("50/" + DataManager.GetRelationStageTplt(1).value, Text(Screen + "/FriendInfo(Clone)/m_barText"));
+
+		// B got the stage's pack (J57): opened, it is used up and one of its awards added.
+		LogInAs(b);
+		Assert.Equal(1, Player.GetItemCountByID(7006));
+		OpenFriends(1);
+		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnGift");
+		Assert.Equal(a + Say(15), Text(Screen + "/SendGiftFrame(Clone)/m_name"));
+		MainMenuTests.Tap("SendGiftFrame(Clone)/m_btnLook");
+		Assert.Equal("1", Text(Screen + "/GiftFrame(Clone)/m_giftCount1"));
+		MainMenuTests.Tap("GiftFrame(Clone)/m_giftUse1");
+		Run(0.1f);
+		MainMenuTests.Tap("GetReward(Clone)/m_btnOpen");
+		Assert.True(Await(() => Player.GetItemCountByID(7006) == 0 && Text(Screen + "/GetReward(Clone)/m_desGetReward") != ""));
+		Assert.Equal("0", Text(Screen + "/GetReward(Clone)/m_giftCount1"));
+		MainMenuTests.Tap("GetReward(Clone)/m_btnReturn");
+
+		// B's gift back brings the friendship to stage 2; B deletes A (J55) and both lists are empty.
+		Assert.True(Await(() => Rows() == 1));
+		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnGift");
+		MainMenuTests.Tap("SendGiftFrame(Clone)/m_btnSend");
+		Assert.True(Await(() => Told() == Say(976)));
+		Assert.True(Await(() => Rows() == 1 && Text(Screen + "/listPlane/scroll/list/listItem_Friend(Clone)/m_heart") == "2"));
+		MainMenuTests.Tap("SendGiftFrame(Clone)/m_btnClose");
+		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnBig");
+		MainMenuTests.Tap("FriendGuide(Clone)/m_btnDele");
+		MainMenuTests.Tap("commonBoxFri(Clone)/m_btnOK");
+		Assert.True(Await(() => Told() == Say(578) && Rows() == 0));
+		LogInAs(a);
+		OpenFriends(0);
+	}
+
+	[Fact]
+	public void ARefusedRequestMakesNoFriendsAndTheEnemyTabAsksForItsList()
+	{
+		MainMenuTests.Enter(20);
+		string a = Player.m_strName;
+		MainMenuTests.Enter(20);
+		string b = Player.m_strName;
+		OpenFriends(0);
+		Befriend(a, b, false);
+		OpenFriends(0);
+		// The enemies' tab (2101): none, and back to the friends.
+		MainMenuTests.Tap("tabs/tabEnemy");
+		MainMenuTests.Settle();
+		Assert.Equal(0, Host.Objects().Count(o => o.activeInHierarchy && o.name == "listItem_Enemy(Clone)"));
+		MainMenuTests.Tap("tabs/tabFriend");
+		Assert.True(Await(() => Rows() == 0));
+	}
+
+	[Fact]
+	public void AFriendshipsStageRisesByTheStageHeartsAndStopsAtTheLast()
+	{
+		MainMenuTests.Enter(20);
+		uint one = DataManager.GetRelationStageTplt(1).value, two = DataManager.GetRelationStageTplt(2).value;
+		Assert.Equal((1u, 50u), GameServer.Server.Raise(1, 0, 50));
+		Assert.Equal((2u, 0u), GameServer.Server.Raise(1, one - 50, 50));
+		Assert.Equal((3u, 10u), GameServer.Server.Raise(1, 0, one + two + 10));
+		Assert.Equal((10u, 70u), GameServer.Server.Raise(10, 20, 50));
+	}
+
+	[Fact]
+	public void ChatGoesToTheWorldAndByHornAndAMutedRoleSeesItsTimeInstead()
+	{
+		MainMenuTests.Enter(20);
+		// The world (1000 → 1005 back to the sender) and the horn (2151, then 1000 as a horn: 1005 and 1008).
+		Assert.True(MainMenuTests.Tap("btnChat"));
+		Assert.True(Await(() => GameMaster.Instance.currentState == GameMaster.CurState.Chat && One<ChatMgr>() != null));
+		Run(0.1f);
+		MainMenuTests.Tap("ChatMainWindow(Clone)/btnChat");
+		Write("BG2/ChatMainWindow(Clone)/ChatSendMsgWindow(Clone)/input", "hello");
+		MainMenuTests.Tap("ChatSendMsgWindow(Clone)/btnSend");
+		Assert.True(Await(() => Text("BG2/ChatMainWindow(Clone)/world/list/Item_Chat(Clone)/content/tm") == Player.m_strName + " : hello"));
+		int horns = Player.GetItemCountByID(9002);
+		MainMenuTests.Tap("ChatMainWindow(Clone)/btnHorn");
+		Write("BG2/ChatMainWindow(Clone)/ChatSendMsgWindow(Clone)/input", "news");
+		MainMenuTests.Tap("ChatSendMsgWindow(Clone)/btnSend");
+		Assert.True(Await(() => Text("BG2/ChatMainWindow(Clone)/world/horn/Item_Chat/content/tm") == Player.m_strName + " : news"));
+		Assert.Equal(horns - 1, Player.GetItemCountByID(9002));
+		// Muted (J61): the send button shows the time left instead, and the notice closes when the mute ends.
+		Assert.True(GameServer.Server.Mute(Player.m_strName, 2));
+		Assert.True(Await(() => Player.limitChatTime > 0));
+		MainMenuTests.Tap("ChatMainWindow(Clone)/btnChat");
+		Assert.True(Await(() => Text("BG2/ChatMainWindow(Clone)/Chat_LimitChatWindow(Clone)/tmLimitChatTime").StartsWith("00")));
+		Assert.True(Await(() => Player.limitChatTime == 0 && Shown("Chat_LimitChatWindow(Clone)") == null));
+	}
+}
