@@ -35,8 +35,8 @@ namespace GameServer
         /// Friends a role may have (the friend list's reply holds 50).
         const int MaxFriends = 50;
 
-        /// Players the add-friend page is offered at once.
-        const int Suggested = 10;
+        /// Players the add-friend page is offered at once: the reply always holds 8.
+        const int Suggested = 8;
 
         /// Gift packs a batch opens at most (the pack screen's ten slots).
         const int BatchPacks = 10;
@@ -294,13 +294,13 @@ namespace GameServer
                         return true;
                     }
                 case ProtocolDef.CTG_RefreshListReq:
-                    {   // players to befriend: others not yet friends, drawn anew each time
+                    {   // players to befriend: others not yet friends, drawn anew each time, in the 8 places the reply holds
                         List<Account> others;
                         lock (gate) others = accounts.Values.Where(x => x != a && x.Role.m_unRoleID != 0 && !s.Friends.ContainsKey(x.Role.m_unRoleID))
                             .OrderBy(_ => Random.Shared.Next()).Take(Suggested).ToList();
                         var m = Body.Out(ProtocolDef.GTC_RefreshListRelt);
                         m.WriteData((byte)others.Count);
-                        foreach (var t in others) Brief(t).WriteData(m);
+                        for (int i = 0; i < Suggested; i++) Brief(i < others.Count ? others[i] : null).WriteData(m);
                         Send(c, m);
                         return true;
                     }
