@@ -1,17 +1,17 @@
-// Stand-in for the UI plug-in: a radio button; setting it on clears the radio buttons beside it (same parent). A change of
-// its value, set by a script or by the others of its group, runs its delegates, as a tap does.
+// Stand-in for the UI plug-in: a radio button; setting it on clears the radio buttons beside it (same parent); a change of
+// its value, by a tap or by the code, runs its delegates.
 using UnityEngine;
 
 public class UIRadioBtn : AutoSpriteControlBase
 {
-	bool m_value, tapped;
+	bool m_value;
 
 	public bool Value
 	{
 		get { return m_value; }
 		set
 		{
-			bool changed = m_value != value;
+			bool was = m_value;
 			m_value = value;
 			Transform parent = transform.parent;
 			if (value && parent != null)
@@ -21,16 +21,13 @@ public class UIRadioBtn : AutoSpriteControlBase
 					if (other != null && other != this && other.m_value)
 						other.Value = false;
 				}
-			if (changed && !tapped)
-				Changed();
+			if (was != value)
+				ValueChanged();
 		}
 	}
 
-	// The tap's own delegates follow (SimulateClick).
 	protected override void OnTap()
 	{
-		tapped = true;
 		Value = true;
-		tapped = false;
 	}
 }

@@ -53,7 +53,7 @@ namespace GameServer
         public SPetInfo[] Pets;
         public Dictionary<byte, byte> PingZan = new Dictionary<byte, byte>();   // AppraiseTemplate ID (1 rate, 2 like) -> 1 done, 2 award taken
         public uint MonthCardTime;      // when the month card's reward is next due (server time); 0: no month card
-        public SItemInfo PetFind;       // what the fighting pet found and the client has not been told; nothing finds any here
+        public SItemInfo PetFind;       // what the fighting pet found (Pets.cs) and the client has not been told
         public uint CurCopy = 100;      // the furthest copy open (MapsCtrl's first copy at the start); winning it opens its `next`
         public Dictionary<uint, uint> Stars = new Dictionary<uint, uint>();   // copy won -> best stars
         public HashSet<uint> Chests = new HashSet<uint>();        // chests (CopyTemplate BoxID) whose award was taken
@@ -232,11 +232,15 @@ namespace GameServer
         static void Game(Conn c, Body req, int len)
         {
             Account a = c.Account;
+            if (Plunder(c, req, len)) return;  // plunder, revenge and help, the mail and the friends: Plunder.cs
             if (Boss(c, req, len)) return;     // the world boss: Boss.cs
             if (Lairs(c, req, len)) return;    // the dragon lairs (and a lair found after a won copy): Lairs.cs
             if (Refine(c, req, len)) return;   // the trial tower: Refine.cs
             if (Copies(c, req, len)) return;   // the copies (PvE levels) and their fights: Copies.cs
             if (Equips(c, req, len)) return;   // wearing and breaking down equipment: Equips.cs
+            if (Growth(c, req, len)) return;   // skills, advance and job change, talents, fashions: Growth.cs
+            if (Pets(c, req, len)) return;     // the pets, their training, advance, skills, fragments and draws: Pets.cs
+            if (Coliseum(c, req, len)) return; // the coliseum and its points shop: Coliseum.cs
             if (Social(c, req, len)) return;   // friends, enemies and gifts: Social.cs
             switch (req.usMsgID)
             {
@@ -431,9 +435,9 @@ namespace GameServer
                 case 3057: m.WriteData((byte)a.Items.Count); foreach (var x in a.Items) x.WriteData(m); break;
                 case 3210: foreach (var x in a.Worn) x.WriteData(m); break;
                 case 3211: m.WriteData((byte)a.Bag.Count); foreach (var x in a.Bag) x.WriteData(m); break;
-                case 3260: m.WriteData(10u); foreach (var x in a.Talents) x.WriteData(m); break;   // dragon stones, 8 talents
+                case 3260: m.WriteData(LairsOf(a).Souls); foreach (var x in a.Talents) x.WriteData(m); break;   // dragon souls, 8 talents
                 case 3270: m.WriteData((byte)a.Fashions.Length); foreach (var x in a.Fashions) x.WriteData(m); break;
-                case 3280: m.WriteData((byte)20); m.WriteData((byte)a.Pets.Length); foreach (var x in a.Pets) x.WriteData(m); break; // pet grid size, pets
+                case 3280: m.WriteData(PetGrid(a)); m.WriteData((byte)a.Pets.Length); foreach (var x in a.Pets) x.WriteData(m); break; // pet grid size, pets
                 default: return null;
             }
             return m;
@@ -659,9 +663,7 @@ namespace GameServer
             var spare = equips.First(e => e.m_ItemType == 1);
             spare.m_uID = (uint)equips.Length + 1;
             var pet = Table("PetPropertyTemplate").First();
-            float petAttack = F(pet["attackNum"]), petBlood = F(pet["bloodNum"]);
-            var talents = new STalentInfo[GlobalDef.MAX_TALENT_SIZE];
-            talents[0] = new STalentInfo { m_unTalentID = 901, m_unTalentLevel = 1 };
+            var talents = NewTalents(job);
             Console.WriteLine($"account {accId} '{name}' made, role {lastRoleId + 1} job {job} level {level}");
             return new Account
             {
@@ -670,10 +672,10 @@ namespace GameServer
                 {
                     m_unAccID = accId, m_unRoleID = ++lastRoleId, m_unTpltID = job, m_szRoleName = name, m_ubRoleLevel = byte.Parse(level),
                     m_unRoleExp = exp == null ? 0 : uint.Parse(exp["m_nMaxExp"]), m_unGoldTime = Now(),
-                    m_unGold = 5000, m_unCrystal = 100, m_ubSkillOneLevel = 1, m_ubSkillTwoLevel = 1, m_ubSkillThreeLevel = 1,
+                    m_unGold = NewRoleGold(), m_unCrystal = 100, m_ubSkillOneLevel = 1, m_ubSkillTwoLevel = 1, m_ubSkillThreeLevel = 1,
                     m_unRoleBlood = uint.Parse(attr["blood"]) + (uint)equips.Sum(e => Total(e.m_ItemBlood, e.m_ItemLevelEx)),
                     m_unAttack = uint.Parse(attr["attack"]) + (uint)equips.Sum(e => Total(e.m_ItemAttack, e.m_ItemLevelEx)), m_unFreePlunderCount = 5,
-                    m_unChallengeNum = 5, m_unLeaderState = level == "1" ? 0u : 1u, m_ubOpenCopyGroup = 1, m_ubOpenCopyNum = 1, m_uRaceSkill = 901, m_uPos = 1, m_uCopyState = 1,
+                    m_unChallengeNum = 5, m_unLeaderState = level == "1" ? 0u : 1u, m_ubOpenCopyGroup = 1, m_ubOpenCopyNum = 1, m_uRaceSkill = talents[0].m_unTalentID, m_uPos = 1, m_uCopyState = 1,
                 },
                 Items = new List<SItemInfo> { new SItemInfo { m_unItemID = 1001, m_unItemNum = 5 }, new SItemInfo { m_unItemID = 9002, m_unItemNum = 3 },
                     new SItemInfo { m_unItemID = 40001, m_unItemNum = 3 } },
@@ -682,13 +684,7 @@ namespace GameServer
                 LastEquip = spare.m_uID,
                 Talents = talents,
                 Fashions = new[] { new SFashionInfo { m_unFashionID = 100 + job } },
-                Pets = new[] { new SPetInfo
-                {
-                    m_uID = 1, m_unPetID = uint.Parse(pet["ID"]), m_unTpltID = uint.Parse(pet["ID"]), m_szPetName = pet["name"], m_uLevel = 1,
-                    m_unQuality = uint.Parse(pet["quality"]), m_unAttack = (uint)(20 * petAttack), m_unBlood = (uint)(100 * petBlood),
-                    m_fAttackAptiude = petAttack, m_fAttackMaxAptiude = 2 * petAttack, m_fBloodAptitude = petBlood, m_fBloodMaxAptitude = 2 * petBlood,
-                    m_unStudySkill1 = uint.Parse(pet["studySkill"]), m_uState = 1,
-                } },
+                Pets = new[] { NewPet(pet, 1, 1) },
             };
         }
     }

@@ -1,8 +1,10 @@
-// Stand-in game server: friends, enemies, gifts and the chat's mute. Two roles become friends at friendship stage 1
-// (RelationStageTemplate) when one accepts the other's request; each may give the other one gift a day, which adds
+// Stand-in game server: friends, enemies, gifts, private messages and the chat's mute. A friend request is a mail (Plunder.cs's
+// box); two roles become friends at friendship stage 1 (RelationStageTemplate) when its receiver accepts it. Each may give the
+// other one gift a day (a mail too), which adds
 // GiftHearts to their shared hearts (a stage's `value` hearts reach the next stage, up to the table's last) and puts the
 // gift pack of the stage (its itemId, 7006-7009) in the receiver's bag; a pack opened (RollAward) is used up and gives
-// one of its RollAwardTemplate row's ten items, drawn by their rates. A role's mute ends at its m_unChatTime.
+// one of its RollAwardTemplate row's ten items, drawn by their rates. A private message to a player is a chat mail, its text
+// kept until asked for. The enemies are those Plunder.cs keeps. A role's mute ends at its m_unChatTime.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,15 +18,15 @@ namespace GameServer
         class Bond
         {
             public uint Level = 1, Hearts;
-            public readonly Dictionary<uint, uint> GaveDay = new Dictionary<uint, uint>();   // giver's role -> the day (Day()) of its last gift
+            public readonly Dictionary<uint, uint> GaveDay = new Dictionary<uint, uint>();   // giver's role -> the day (Today()) of its last gift
         }
 
-        /// A role's friends and enemies.
+        /// A role's friends, the requests it got and the texts of its chat mails.
         class SocialRole
         {
             public readonly Dictionary<uint, Bond> Friends = new Dictionary<uint, Bond>();
-            public readonly List<uint> Enemies = new List<uint>();      // the last first
             public readonly HashSet<uint> Asked = new HashSet<uint>();  // roles that asked this one to be friends, not yet answered
+            public readonly Dictionary<uint, string> Talks = new Dictionary<uint, string>();   // chat mail -> its text
         }
 
         static readonly ConditionalWeakTable<Account, SocialRole> socialRoles = new ConditionalWeakTable<Account, SocialRole>();
@@ -41,18 +43,15 @@ namespace GameServer
         /// Gift packs a batch opens at most (the pack screen's ten slots).
         const int BatchPacks = 10;
 
+        /// The mails of a gift and of a private message (MsgEventTemplate: "[] sent you a gift.", "Someone wants to chat with you.").
+        const int GiftMail = 17, ChatMail = 18;
+
         /// The horn (ChatMgr): one is used for each horn message.
         const uint Horn = 9002;
 
         static SocialRole SocialOf(Account a) => socialRoles.GetValue(a, _ => new SocialRole());
 
-        static Account ByRole(uint roleId) { lock (gate) return accounts.Values.FirstOrDefault(x => x.Role.m_unRoleID == roleId); }
-
-        static Account ByName(string name) { lock (gate) return accounts.Values.FirstOrDefault(x => x.Role.m_szRoleName == name); }
-
-        static Conn Playing(Account a) { lock (gate) return conns.FirstOrDefault(x => !x.Chat && x.Account == a); }
-
-        static uint Day() => Now() / 86400;
+        static uint Today() => Now() / 86400;
 
         static uint StageHearts(uint level) => U(Table("RelationStageTemplate").FirstOrDefault(r => r["level"] == level.ToString()), "value");
 
@@ -85,18 +84,23 @@ namespace GameServer
             return true;
         }
 
-        /// A friend request from one role to another: 1 asked, 2 already friends, 0 no such role (or itself).
+        /// A friend request from one role to another, as AddFriend sends it: 1 asked (the request mail), 2 already friends, 0 no
+        /// such role (or itself).
         static byte AskFriend(Account a, Account b)
         {
-            if (b == null || b == a) return 0;
+            if (a == null || b == null || b == a) return 0;
             var sb = SocialOf(b);
             lock (gate)
             {
                 if (sb.Friends.ContainsKey(a.Role.m_unRoleID)) return 2;
                 sb.Asked.Add(a.Role.m_unRoleID);
             }
+            Mail(b, (int)EDynamicMessageType.RecFirendReq_Msg, 2, a);
             return 1;
         }
+
+        /// A friend request by the roles' names (the server's typed "friend A B").
+        public static byte RequestFriend(string from, string to) => AskFriend(NamedAccount(from), NamedAccount(to));
 
         /// A request answered by the role asked: accepted (1) both are friends, refused (0) the request is gone; 3 there was no
         /// request from that role.
@@ -121,19 +125,20 @@ namespace GameServer
             lock (gate)
             {
                 if (f == null || !SocialOf(a).Friends.TryGetValue(f.Role.m_unRoleID, out bond)) return 0;
-                if (bond.GaveDay.TryGetValue(a.Role.m_unRoleID, out uint day) && day == Day()) return 0;
-                bond.GaveDay[a.Role.m_unRoleID] = Day();
+                if (bond.GaveDay.TryGetValue(a.Role.m_unRoleID, out uint day) && day == Today()) return 0;
+                bond.GaveDay[a.Role.m_unRoleID] = Today();
                 (bond.Level, bond.Hearts) = Raise(bond.Level, bond.Hearts, GiftHearts);
                 pack = U(Table("RelationStageTemplate").FirstOrDefault(r => r["level"] == bond.Level.ToString()), "itemId");
             }
             if (pack != 0) GiveTo(f, pack, 1);
+            Mail(f, GiftMail, 2, a);
             return 1;
         }
 
         /// Adds items to an account, pushed when it plays.
         static void GiveTo(Account a, uint id, uint n)
         {
-            Conn c = Playing(a);
+            Conn c = ConnOf(a);
             if (c != null) { Give(c, a, id, n); return; }
             lock (gate)
             {
@@ -162,7 +167,7 @@ namespace GameServer
         /// plays, and set back to 0 and pushed again when the time is up. False when there is no such role.
         public static bool Mute(string name, uint seconds)
         {
-            Account a = ByName(name);
+            Account a = NamedAccount(name);
             if (a == null) return false;
             uint end = Now() + seconds;
             SetChatTime(a, end);
@@ -173,7 +178,7 @@ namespace GameServer
         static void SetChatTime(Account a, uint time)
         {
             a.Role.m_unChatTime = time;
-            Conn c = Playing(a);
+            Conn c = ConnOf(a);
             if (c != null) Push(c, GlobalDef.RDCT_CHATTIME, time);
         }
 
@@ -205,8 +210,8 @@ namespace GameServer
                 case ProtocolDef.CTG_FriendListReq:
                     {   // the friends with their stage and today's gifts, in the 50 places the reply always holds
                         List<(Account F, Bond B)> friends;
-                        lock (gate) friends = s.Friends.Select(kv => (ByRole(kv.Key), kv.Value)).Where(x => x.Item1 != null).ToList();
-                        uint day = Day();
+                        lock (gate) friends = s.Friends.Select(kv => (RoleAccount(kv.Key), kv.Value)).Where(x => x.Item1 != null).ToList();
+                        uint day = Today();
                         var m = Body.Out(ProtocolDef.GTC_FriendListRelt);
                         m.WriteData((byte)friends.Count);
                         for (int i = 0; i < MaxFriends; i++)
@@ -230,7 +235,7 @@ namespace GameServer
                 case ProtocolDef.CTG_EnemyListReq:
                     {
                         List<Account> enemies;
-                        lock (gate) enemies = s.Enemies.Select(ByRole).Where(x => x != null).ToList();
+                        lock (gate) enemies = PlunderOf(a).Enemies.Select(RoleAccount).Where(x => x != null).ToList();
                         var m = Body.Out(ProtocolDef.GTC_EnemyListRelt);
                         m.WriteData((byte)enemies.Count);
                         foreach (var t in enemies)
@@ -250,11 +255,11 @@ namespace GameServer
                         bool ok;
                         lock (gate)
                         {
-                            if (req.usMsgID == ProtocolDef.CTG_DeleteEnemyReq) ok = s.Enemies.Remove(id);
+                            if (req.usMsgID == ProtocolDef.CTG_DeleteEnemyReq) ok = PlunderOf(a).Enemies.Remove(id);
                             else
                             {
                                 ok = s.Friends.Remove(id);
-                                Account f = ByRole(id);
+                                Account f = RoleAccount(id);
                                 if (f != null) SocialOf(f).Friends.Remove(a.Role.m_unRoleID);
                             }
                         }
@@ -268,7 +273,7 @@ namespace GameServer
                         uint id = 0;
                         req.ReadData(ref id);
                         var m = Body.Out(ProtocolDef.GTC_GiveGiftRelt);
-                        m.WriteData(GiveGift(a, ByRole(id)));
+                        m.WriteData(GiveGift(a, RoleAccount(id)));
                         Send(c, m);
                         return true;
                     }
@@ -309,7 +314,7 @@ namespace GameServer
                         uint id = 0;
                         req.ReadData(ref id);
                         var m = Body.Out(ProtocolDef.GTC_AddFriendRelt);
-                        m.WriteData(AskFriend(a, ByRole(id)));
+                        m.WriteData(AskFriend(a, RoleAccount(id)));
                         Send(c, m);
                         return true;
                     }
@@ -319,7 +324,34 @@ namespace GameServer
                         string name = null;
                         req.ReadData(ref msg); req.ReadData(ref name, GlobalDef.MAX_ROLE_NAME); req.ReadData(ref type);
                         var m = Body.Out(ProtocolDef.GTC_AswerFriendRelt);
-                        m.WriteData(AnswerFriend(a, ByName(name), type == 1));
+                        m.WriteData(AnswerFriend(a, NamedAccount(name), type == 1));
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_SendChatMsg:
+                    {   // a private message to a player: its chat mail (1), 0 no such player
+                        uint id = 0;
+                        string text = null;
+                        req.ReadData(ref id); req.ReadData(ref text, 200);
+                        Account t = RoleAccount(id);
+                        if (t != null && t != a)
+                        {
+                            uint mail = Mail(t, ChatMail, 2, a, "", a.Role.m_unRoleID);
+                            lock (gate) SocialOf(t).Talks[mail] = text;
+                        }
+                        var m = Body.Out(ProtocolDef.GTC_SendChatMsgRelt);
+                        m.WriteData((byte)(t != null && t != a ? 1 : 0));
+                        Send(c, m);
+                        return true;
+                    }
+                case ProtocolDef.CTG_GetChatMsgReq:
+                    {   // the text of a chat mail ("" for another mail)
+                        uint msg = 0;
+                        req.ReadData(ref msg);
+                        string text;
+                        lock (gate) text = s.Talks.GetValueOrDefault(msg, "");
+                        var m = Body.Out(ProtocolDef.GTC_GetChatMsgRelt);
+                        m.WriteData(msg); m.WriteData(text, 100);
                         Send(c, m);
                         return true;
                     }
@@ -327,7 +359,7 @@ namespace GameServer
                     {   // a player by name; role 0 when there is none
                         string name = null;
                         req.ReadData(ref name, GlobalDef.MAX_ROLE_NAME);
-                        Account t = ByName(name);
+                        Account t = NamedAccount(name);
                         var m = Body.Out(ProtocolDef.GTC_FindPlayerRelt);
                         Brief(t == a ? null : t).WriteData(m);
                         Send(c, m);
