@@ -79,7 +79,7 @@ public class PlunderTests
 	}
 
 	// The mail screen with its list (2160), or its "no mail".
-	static void OpenMail()
+	internal static void OpenMail()
 	{
 		Assert.True(MainMenuTests.Tap("btnYoujian"));
 		Assert.True(Await(() => GameMaster.Instance.currentState == GameMaster.CurState.Message
@@ -88,7 +88,7 @@ public class PlunderTests
 	}
 
 	// The do (or look) button of the mail of that title.
-	static void OpenMailOf(string title, string button = "btnDo")
+	internal static void OpenMailOf(string title, string button = "btnDo")
 	{
 		GameObject row = Host.Objects().First(o => o.name == "listItem_Message(Clone)" && o.activeInHierarchy
 			&& o.GetComponent<listItem_Message>().m_name.text == title);

@@ -5,7 +5,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// Friends, gifts, gift packs, chat and its mute (J53-J57, J60, J61), played by two accounts on one
+// Friends, gifts, gift packs, mail, private messages, chat and its mute (J53-J61), played by two accounts on one
 // stand-in server: each Enter or LogInAs boots the game again as that account.
 public class SocialTests
 {
@@ -20,6 +20,12 @@ public class SocialTests
 		Host.Send(Host.Find(path), "OnClick");
 		Host.Type(text);
 		Run(0.1f);
+	}
+
+	// A tip box (TitleTipsDes) shows the text.
+	static bool Tipped(int id)
+	{
+		return Host.Objects().Any(o => o.activeInHierarchy && o.name == "titleTips(Clone)" && o.GetComponent<TitleTipsDes>().m_des.text == Say(id));
 	}
 
 	static string Told() { return Text("GlobalTextMaster/textShower"); }
@@ -45,7 +51,7 @@ public class SocialTests
 
 	static int Rows() { return Host.Objects().Count(o => o.activeInHierarchy && o.name == "listItem_Friend(Clone)"); }
 
-	// B finds A by name on the add page and asks (2103); A answers the request.
+	// B finds A by name on the add page and asks (2103); A answers the request in the mail and goes back to the main menu.
 	static void Befriend(string a, string b, bool accept)
 	{
 		MainMenuTests.Tap("btnAdd");
@@ -57,16 +63,20 @@ public class SocialTests
 		Run(0.1f);
 		MainMenuTests.Tap("SerItem_AddFriend(Clone)/m_btnAdd");
 		Assert.True(Await(() => Told() == Say(562)));
+		// A's mail: the request's box (FriRequestBox, 2162 then 2163).
 		LogInAs(a);
-		var answer = new CMsg_CTG_AswerFriendReq();
-		answer.m_szRoleName = b;
-		answer.m_unType = (uint)(accept ? 1 : 0);
-		NetworkMaster.Instance.SendMsg(answer);
+		PlunderTests.OpenMail();
+		PlunderTests.OpenMailOf(Say(2089));
+		MainMenuTests.Tap(accept ? "FriRequestBox(Clone)/m_btnOK" : "FriRequestBox(Clone)/m_btnRefuse");
+		Assert.True(Await(() => Tipped(accept ? 607 : 539)));
+		MainMenuTests.Settle();
+		Host.Press(KeyCode.Escape);
+		Assert.True(Await(InMainMenu));
 		MainMenuTests.Settle();
 	}
 
 	[Fact]
-	public void AFriendIsAskedAcceptedListedGivenGiftsWhosePackIsOpenedAndDeleted()
+	public void AFriendIsAskedAndAcceptedInTheMailListedGivenGiftsAndMessagesWhichTheMailShowsAndDeleted()
 	{
 		MainMenuTests.Enter(20);
 		string a = Player.m_strName;
@@ -90,10 +100,23 @@ public class SocialTests
 		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnBig");
 		MainMenuTests.Tap("FriendGuide(Clone)/m_btnLook");
 		Assert.Equal("50/" + DataManager.GetRelationStageTplt(1).value, Text(Screen + "/FriendInfo(Clone)/m_barText"));
+		// A private message (J59) from the friend's page: 2109 → 3169.
+		MainMenuTests.Tap("FriendInfo(Clone)/m_btnChat");
+		Write(Screen + "/FriendInfo(Clone)/ChatFrame(Clone)/input", "see you");
+		MainMenuTests.Tap("ChatFrame(Clone)/m_btnSend");
+		Assert.True(Await(() => Tipped(535)));
 
 		// B got the stage's pack (J57): opened, it is used up and one of its awards added.
 		LogInAs(b);
 		Assert.Equal(1, Player.GetItemCountByID(7006));
+		// B's mail (J58): the gift's and the message's rows; the message's opens its text (2168) in FriendChatBox.
+		PlunderTests.OpenMail();
+		Assert.Contains(Host.Objects(), o => o.activeInHierarchy && o.GetComponent<listItem_Message>() != null && o.GetComponent<listItem_Message>().m_name.text == Say(2093));
+		PlunderTests.OpenMailOf(a);
+		Assert.True(Await(() => Text("BG2/Message(Clone)/FriendChatBox(Clone)/text3/tm") == "see you"));
+		Host.Press(KeyCode.Escape);
+		Assert.True(Await(InMainMenu));
+		MainMenuTests.Settle();
 		OpenFriends(1);
 		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnGift");
 		Assert.Equal(a + Say(15), Text(Screen + "/SendGiftFrame(Clone)/m_name"));
