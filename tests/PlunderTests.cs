@@ -16,14 +16,14 @@ public class PlunderTests
 
 	// A new account at that level in the main menu; its role's name. A level-30 role beats a
 	// level-10 one.
-	static string NewRole(int level = 20)
+	internal static string NewRole(int level = 20)
 	{
 		MainMenuTests.Enter(level);
 		return Player.m_strName;
 	}
 
 	// An account made earlier, logged in again (MainMenuTests.Enter's password).
-	static void LogIn(string name)
+	internal static void LogIn(string name)
 	{
 		Boot();
 		Type("LoginPlane/account", name);
@@ -33,7 +33,7 @@ public class PlunderTests
 		MainMenuTests.Settle();
 	}
 
-	static void OpenPlunder()
+	internal static void OpenPlunder()
 	{
 		Assert.True(MainMenuTests.Tap("plunderBtn"));
 		Assert.True(Await(() => GameMaster.Instance.currentState == GameMaster.CurState.Plunder && Shown("SerItem_Plunder(Clone)") != null));
@@ -41,7 +41,7 @@ public class PlunderTests
 	}
 
 	// The player of that name, found (2136) as the list's one row.
-	static void Find(string name)
+	internal static void Find(string name)
 	{
 		Host.Send(Host.Find(Screen + "/inputName"), "OnClick");
 		Host.Type(name);
@@ -51,14 +51,14 @@ public class PlunderTests
 	}
 
 	// The row's plunder: its look (ResultLook), then plunder (the server's time, 2133).
-	static void Plunder()
+	internal static void Plunder()
 	{
 		TapUntil("SerItem_Plunder(Clone)/m_btnPlunder", Screen + "/list/ResultLook(Clone)");
 		MainMenuTests.Tap("ResultLook(Clone)/m_btnPlunder");
 	}
 
 	// The fight against the other player has come.
-	static void AwaitPlunderFight(string enemy)
+	internal static void AwaitPlunderFight(string enemy)
 	{
 		FightScene();
 		Assert.True(Await(FightReady));
@@ -67,7 +67,7 @@ public class PlunderTests
 	}
 
 	// Played to its end (its result from the server), and back to the plunder screen; the result panel's name.
-	static string EndAndLeave()
+	internal static string EndAndLeave()
 	{
 		string end = PlayToTheEnd().name;
 		Assert.True(Await(() => Text(end + "/loseGoldNum") != ""));

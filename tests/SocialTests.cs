@@ -6,7 +6,7 @@ using static JobTests;
 using static StartTests;
 
 // Friends, gifts, gift packs, mail, private messages, chat and its mute (J53-J61), played by two accounts on one
-// stand-in server: each Enter or LogInAs boots the game again as that account.
+// stand-in server: each Enter or LogIn boots the game again as that account.
 public class SocialTests
 {
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }
@@ -29,17 +29,6 @@ public class SocialTests
 	}
 
 	static string Told() { return Text("GlobalTextMaster/textShower"); }
-
-	// Boots the game again and logs in as an account made earlier (MainMenuTests.Enter's password).
-	static void LogInAs(string name)
-	{
-		Boot();
-		Type("LoginPlane/account", name);
-		Type("LoginPlane/password", "pw1");
-		Click("LoginPlane/startGame");
-		Assert.True(Await(() => InMainMenu() && Player.m_strName == name));
-		MainMenuTests.Settle();
-	}
 
 	// The friends screen from the main menu, once its friend list (2100) has come.
 	static void OpenFriends(int rows)
@@ -64,7 +53,7 @@ public class SocialTests
 		MainMenuTests.Tap("SerItem_AddFriend(Clone)/m_btnAdd");
 		Assert.True(Await(() => Told() == Say(562)));
 		// A's mail: the request's box (FriRequestBox, 2162 then 2163).
-		LogInAs(a);
+		PlunderTests.LogIn(a);
 		PlunderTests.OpenMail();
 		PlunderTests.OpenMailOf(Say(2089));
 		MainMenuTests.Tap(accept ? "FriRequestBox(Clone)/m_btnOK" : "FriRequestBox(Clone)/m_btnRefuse");
@@ -107,7 +96,7 @@ public class SocialTests
 		Assert.True(Await(() => Tipped(535)));
 
 		// B got the stage's pack (J57): opened, it is used up and one of its awards added.
-		LogInAs(b);
+		PlunderTests.LogIn(b);
 		Assert.Equal(1, Player.GetItemCountByID(7006));
 		// B's mail (J58): the gift's and the message's rows; the message's opens its text (2168) in FriendChatBox.
 		PlunderTests.OpenMail();
@@ -140,12 +129,12 @@ public class SocialTests
 		MainMenuTests.Tap("FriendGuide(Clone)/m_btnDele");
 		MainMenuTests.Tap("commonBoxFri(Clone)/m_btnOK");
 		Assert.True(Await(() => Told() == Say(578) && Rows() == 0));
-		LogInAs(a);
+		PlunderTests.LogIn(a);
 		OpenFriends(0);
 	}
 
 	[Fact]
-	public void ARefusedRequestMakesNoFriendsAndTheEnemyTabAsksForItsList()
+	public void ARefusedRequestMakesNoFriends()
 	{
 		MainMenuTests.Enter(20);
 		string a = Player.m_strName;
@@ -154,12 +143,29 @@ public class SocialTests
 		OpenFriends(0);
 		Befriend(a, b, false);
 		OpenFriends(0);
-		// The enemies' tab (2101): none, and back to the friends.
+	}
+
+	[Fact]
+	public void APlundererIsAnEnemyListedLookedAtAndDeleted()
+	{
+		string bob = PlunderTests.NewRole(10), alice = PlunderTests.NewRole(30);
+		PlunderTests.OpenPlunder();
+		PlunderTests.Find(bob);
+		PlunderTests.Plunder();
+		PlunderTests.AwaitPlunderFight(bob);
+		Assert.Equal("PlaneWin(Clone)", PlunderTests.EndAndLeave());
+		// bob's enemies' tab (2101): alice, her page, and deleted from it (2106).
+		PlunderTests.LogIn(bob);
+		OpenFriends(0);
 		MainMenuTests.Tap("tabs/tabEnemy");
-		MainMenuTests.Settle();
-		Assert.Equal(0, Host.Objects().Count(o => o.activeInHierarchy && o.name == "listItem_Enemy(Clone)"));
-		MainMenuTests.Tap("tabs/tabFriend");
-		Assert.True(Await(() => Rows() == 0));
+		Assert.True(Await(() => Text(Screen + "/listPlane/scroll/list/listItem_Enemy(Clone)/m_name") == alice));
+		Run(0.1f);
+		MainMenuTests.Tap("listItem_Enemy(Clone)/m_btnBig");
+		MainMenuTests.Tap("EnemyGuide(Clone)/m_btnLook");
+		Assert.Equal(alice, Text(Screen + "/EnemyInfo(Clone)/m_name"));
+		MainMenuTests.Tap("EnemyInfo(Clone)/m_btnDele");
+		MainMenuTests.Tap("commonBoxEneInfo(Clone)/m_btnOK");
+		Assert.True(Await(() => Told() == Say(578) && Shown("listItem_Enemy(Clone)") == null));
 	}
 
 	[Fact]
