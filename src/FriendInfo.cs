@@ -6,6 +6,7 @@ public class FriendInfo : MWGUIPageMobile
     public UIButton m_btnChat;
     public UIButton m_btnDele;
     public UIButton m_btnReturn;
+    public UIButton m_btnGift;
 
     public UIRadioBtn m_tab;
 
@@ -216,6 +217,15 @@ public class FriendInfo : MWGUIPageMobile
         });
   
         
+        m_btnGift.SetValueChangedDelegate((go) =>
+        {
+            MusicCtrl1.Instance.PlayButtonSound();
+            m_sendGiftInfo = Instantiate(m_sendGiftFraInfoPre) as SendGiftFrameInfo;
+            m_sendGiftInfo.transform.parent = transform;
+            m_sendGiftInfo.transform.localPosition = chatFrameAnchor.localPosition;
+            m_sendGiftInfo.SetData(m_nameFri, m_uID, m_bGived, m_bGiveMe, m_relationLev);
+        });
+
         m_btnDele.SetValueChangedDelegate((go) =>
         {
            MusicCtrl1.Instance.PlayButtonSound();

@@ -118,16 +118,23 @@ public class SocialTests
 		Assert.Equal("0", Text(Screen + "/GetReward(Clone)/m_giftCount1"));
 		MainMenuTests.Tap("GetReward(Clone)/m_btnReturn");
 
-		// B's gift back brings the friendship to stage 2; B deletes A (J55) and both lists are empty.
+		// B's gift back, from A's page (SendGiftFrameInfo), brings the friendship to stage 2; B deletes A (J55) and both
+		// lists are empty.
 		Assert.True(Await(() => Rows() == 1));
-		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnGift");
-		MainMenuTests.Tap("SendGiftFrame(Clone)/m_btnSend");
-		Assert.True(Await(() => Told() == Say(976)));
-		Assert.True(Await(() => Rows() == 1 && Text(Screen + "/listPlane/scroll/list/listItem_Friend(Clone)/m_heart") == "2"));
-		MainMenuTests.Tap("SendGiftFrame(Clone)/m_btnClose");
 		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnBig");
-		MainMenuTests.Tap("FriendGuide(Clone)/m_btnDele");
-		MainMenuTests.Tap("commonBoxFri(Clone)/m_btnOK");
+		MainMenuTests.Tap("FriendGuide(Clone)/m_btnLook");
+		MainMenuTests.Tap("FriendInfo(Clone)/m_btnGift");
+		MainMenuTests.Tap("SendGiftFrameInfo(Clone)/m_btnSend");
+		Assert.True(Await(() => Tipped(539)));
+		MainMenuTests.Tap("SendGiftFrameInfo(Clone)/m_btnClose");
+		MainMenuTests.Tap("FriendInfo(Clone)/m_btnReturn");
+		MainMenuTests.Tap("tabs/tabEnemy");
+		MainMenuTests.Tap("tabs/tabFriend");
+		Assert.True(Await(() => Rows() == 1 && Text(Screen + "/listPlane/scroll/list/listItem_Friend(Clone)/m_heart") == "2"));
+		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnBig");
+		MainMenuTests.Tap("FriendGuide(Clone)/m_btnLook");
+		MainMenuTests.Tap("FriendInfo(Clone)/m_btnDele");
+		MainMenuTests.Tap("commonBoxFriInfo(Clone)/m_btnOK");
 		Assert.True(Await(() => Told() == Say(578) && Rows() == 0));
 		PlunderTests.LogIn(a);
 		OpenFriends(0);
