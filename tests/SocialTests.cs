@@ -126,7 +126,9 @@ public class SocialTests
 		MainMenuTests.Tap("FriendInfo(Clone)/m_btnGift");
 		MainMenuTests.Tap("SendGiftFrameInfo(Clone)/m_btnSend");
 		Assert.True(Await(() => Tipped(539)));
-		MainMenuTests.Tap("SendGiftFrameInfo(Clone)/m_btnClose");
+		MainMenuTests.Tap("SendGiftFrameInfo(Clone)/m_btnLook");
+		Assert.Equal("0", Text(Screen + "/FriendInfo(Clone)/GiftFrameInfo(Clone)/m_giftCount1"));
+		MainMenuTests.Tap("GiftFrameInfo(Clone)/m_btnClose");
 		MainMenuTests.Tap("FriendInfo(Clone)/m_btnReturn");
 		MainMenuTests.Tap("tabs/tabEnemy");
 		MainMenuTests.Tap("tabs/tabFriend");
