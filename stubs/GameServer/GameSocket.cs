@@ -233,8 +233,8 @@ namespace GameServer
         {
             Account a = c.Account;
             if (Activities(c, req, len)) return;   // the activity screen (it notes logins and won fights and passes them on): Activities.cs
-            if (Plunder(c, req, len)) return;  // plunder, revenge and help, the mail and the friends: Plunder.cs
-            if (Store(c, req, len)) return;    // the store's items used: Store.cs
+            if (Plunder(c, req, len)) return;  // plunder, revenge and help, and the mail: Plunder.cs
+            if (Store(c, req, len)) return;    // the store's items used (the chat's horn too): Store.cs
             if (Boss(c, req, len)) return;     // the world boss: Boss.cs
             if (Lairs(c, req, len)) return;    // the dragon lairs (and a lair found after a won copy): Lairs.cs
             if (Refine(c, req, len)) return;   // the trial tower: Refine.cs
@@ -243,6 +243,7 @@ namespace GameServer
             if (Growth(c, req, len)) return;   // skills, advance and job change, talents, fashions: Growth.cs
             if (Pets(c, req, len)) return;     // the pets, their training, advance, skills, fragments and draws: Pets.cs
             if (Coliseum(c, req, len)) return; // the coliseum and its points shop: Coliseum.cs
+            if (Social(c, req, len)) return;   // friends, enemies and gifts: Social.cs
             switch (req.usMsgID)
             {
                 case ProtocolDef.CTG_LoginReq:

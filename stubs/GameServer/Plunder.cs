@@ -1,9 +1,9 @@
-// Stand-in game server: plunder, revenge and help, with the mail and the friends they need. A role of the plunder level offers
+// Stand-in game server: plunder, revenge and help, with the mail they need. A role of the plunder level offers
 // a tenth of its gold to its plunderers; a won plunder-type fight (a plunder, a revenge or a friend's help) takes that gold
 // from the other account, a lost one gives the attacker's tenth to it, and the one plundered gets a mail and an enemy. Each
 // plunder or revenge spends a free plunder; a war token (item 5001, the role's m_unWarTokenCount) buys one more; a role
-// under protection (m_unPlunderCD) is not offered, and plundering ends its plunderer's own. Friends are a set kept per
-// account: a friend request (AddFriend, or the server's typed "friend A B") is a mail its receiver answers (AswerFriend).
+// under protection (m_unPlunderCD) is not offered, and plundering ends its plunderer's own. The friends asked for help
+// are those of Social.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,12 +13,11 @@ namespace GameServer
 {
     public static partial class Server
     {
-        /// A role's side of plunder, mail and friends.
+        /// A role's side of plunder and mail.
         class PlunderRole
         {
             public readonly List<SMessageInfo> Mail = new List<SMessageInfo>();
             public readonly List<uint> Enemies = new List<uint>();      // roles that plundered this one, the last first
-            public readonly HashSet<uint> Friends = new HashSet<uint>();
             public readonly HashSet<uint> Helped = new HashSet<uint>(); // help mails answered
             public uint Target;             // the role of the plunder-type fight asked for and not yet ended
             public int Kind;                // the mail its defender gets when it is won: 9 plundered, 8 revenged
@@ -65,31 +64,23 @@ namespace GameServer
             };
         }
 
-        /// Puts a mail in the role's box and tells it the count of mails not yet handled (3054 RDCT_MSG) when it plays.
-        static void Mail(Account to, int type, int tab, Account from, string name2 = "", uint par1 = 0, uint par3 = 0)
+        /// Puts a mail in the role's box and tells it the count of mails not yet handled (3054 RDCT_MSG) when it plays; the mail's id.
+        static uint Mail(Account to, int type, int tab, Account from, string name2 = "", uint par1 = 0, uint par3 = 0)
         {
             var p = PlunderOf(to);
+            uint id;
             lock (gate)
             {
                 p.Mail.Insert(0, new SMessageInfo
                 {
-                    m_unMsgID = ++lastMail, m_unMsgType = type, m_uType = tab, m_unBeginTime = Now(), m_unName1 = from.Role.m_szRoleName, m_unName2 = name2,
+                    m_unMsgID = id = ++lastMail, m_unMsgType = type, m_uType = tab, m_unBeginTime = Now(), m_unName1 = from.Role.m_szRoleName, m_unName2 = name2,
                     m_unPar1 = par1, m_unPar3 = par3,
                 });
                 to.Role.m_unNewMailCount = (uint)p.Mail.Count(m => m.m_uState == 0);
             }
             Conn c = ConnOf(to);
             if (c != null) Push(c, GlobalDef.RDCT_MSG, to.Role.m_unNewMailCount);
-        }
-
-        /// A friend request from one role to another, as AddFriend sends it: 1 sent (the mail), 2 already friends, 0 no such role.
-        public static byte RequestFriend(string from, string to)
-        {
-            Account a = NamedAccount(from), b = NamedAccount(to);
-            if (a == null || b == null || a == b) return 0;
-            if (PlunderOf(a).Friends.Contains(b.Role.m_unRoleID)) return 2;
-            Mail(b, (int)EDynamicMessageType.RecFirendReq_Msg, 2, a);
-            return 1;
+            return id;
         }
 
         /// Gold moved from one role to another, pushed to each that plays.
@@ -127,7 +118,7 @@ namespace GameServer
             foreach (var x in list) PlunderInfo(x).WriteData(m);
         }
 
-        /// Answers the plunder, mail and friend requests of a logged-in account; false for any other request.
+        /// Answers the plunder and mail requests of a logged-in account; false for any other request.
         static bool Plunder(Conn c, Body req, int len)
         {
             Account a = c.Account;
@@ -267,31 +258,12 @@ namespace GameServer
                         Send(c, m);
                         return true;
                     }
-                case ProtocolDef.CTG_FriendListReq:
-                    {   // this role's friends, in the 50 places the reply always holds
-                        List<Account> friends;
-                        lock (gate) friends = accounts.Values.Where(x => p.Friends.Contains(x.Role.m_unRoleID)).Take(50).ToList();
-                        var m = Body.Out(ProtocolDef.GTC_FriendListRelt);
-                        m.WriteData((byte)friends.Count);
-                        for (int i = 0; i < 50; i++)
-                        {
-                            var f = i < friends.Count ? friends[i].Role : new SRoleInfo { m_szRoleName = "" };
-                            new SFriendInfo
-                            {
-                                m_unRoleID = f.m_unRoleID, m_szName = f.m_szRoleName, m_unRace = (int)f.m_unTpltID, m_ubLevel = f.m_ubRoleLevel, m_ubStage = (byte)f.m_ubStage,
-                                m_unAttack = f.m_unAttack, m_unBlood = f.m_unRoleBlood, m_ubSkillOneLevel = (byte)f.m_ubSkillOneLevel,
-                                m_ubSkillTwoLevel = (byte)f.m_ubSkillTwoLevel, m_ubSkillThreeLevel = (byte)f.m_ubSkillThreeLevel,
-                            }.WriteData(m);
-                        }
-                        Send(c, m);
-                        return true;
-                    }
                 case ProtocolDef.CTG_FriendHelpReq:
                     {   // a friend asked to fight the enemy of a mail: the friend gets the help mail (1); 5 no such friend or enemy,
                         // 0 the friend is the enemy
                         uint msg = 0, friend = 0, enemy = 0;
                         req.ReadData(ref msg); req.ReadData(ref friend); req.ReadData(ref enemy);
-                        Account f = p.Friends.Contains(friend) ? RoleAccount(friend) : null, e = RoleAccount(enemy);
+                        Account f = SocialOf(a).Friends.ContainsKey(friend) ? RoleAccount(friend) : null, e = RoleAccount(enemy);
                         byte result = f == null || e == null ? (byte)5 : f == e ? (byte)0 : (byte)1;
                         if (result == 1) Mail(f, 10, 1, a, e.Role.m_szRoleName, a.Role.m_ubRoleLevel, e.Role.m_unRoleID);
                         var m = Body.Out(ProtocolDef.GTC_FriendHelpRelt);
@@ -317,33 +289,6 @@ namespace GameServer
                         }
                         var m = Body.Out(ProtocolDef.GTC_AgreeHelpRelt);
                         PlunderInfo(result == 1 ? t : null).WriteData(m);
-                        m.WriteData(result);
-                        Send(c, m);
-                        return true;
-                    }
-                case ProtocolDef.CTG_AddFriendReq:
-                    {
-                        uint roleId = 0;
-                        req.ReadData(ref roleId);
-                        Account t = RoleAccount(roleId);
-                        var m = Body.Out(ProtocolDef.GTC_AddFriendRelt);
-                        m.WriteData(t == null ? (byte)0 : RequestFriend(a.Role.m_szRoleName, t.Role.m_szRoleName));
-                        Send(c, m);
-                        return true;
-                    }
-                case ProtocolDef.CTG_AswerFriendReq:
-                    {   // a friend request answered: accepted (type 1) both are friends (1), refused (0); 3 the asker is gone
-                        uint msg = 0, type = 0;
-                        string name = null;
-                        req.ReadData(ref msg); req.ReadData(ref name, 32); req.ReadData(ref type);
-                        Account f = NamedAccount(name);
-                        byte result = f == null ? (byte)3 : (byte)(type == 1 ? 1 : 0);
-                        if (result == 1)
-                        {
-                            p.Friends.Add(f.Role.m_unRoleID);
-                            PlunderOf(f).Friends.Add(a.Role.m_unRoleID);
-                        }
-                        var m = Body.Out(ProtocolDef.GTC_AswerFriendRelt);
                         m.WriteData(result);
                         Send(c, m);
                         return true;

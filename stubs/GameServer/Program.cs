@@ -7,7 +7,8 @@ namespace GameServer
     public static class Program
     {
         /// --assets DIR --host IP --http-port N --game-port N --chat-port N --level N (new roles' level), --gold N (their gold). Typed lines: "drop"
-        /// closes the game clients' connections, "say TEXT" sends TEXT as a system message, "friend A B" sends B a friend request from A (no screen sends one yet). Stops on end of input or Ctrl-C.
+        /// closes the game clients' connections, "say TEXT" sends TEXT as a system message, "friend A B" sends B a friend request from A,
+        /// "mute NAME SECONDS" mutes the role NAME's chat. Stops on end of input or Ctrl-C.
         public static void Main(string[] args)
         {
             string assets = null, host = "127.0.0.1";
@@ -34,6 +35,8 @@ namespace GameServer
                     else if (line.TrimStart().StartsWith("say ")) Server.Broadcast(line.TrimStart().Substring(4));
                     else if (line.TrimStart().StartsWith("friend ") && line.Trim().Split(' ').Length == 3)   // A's friend request to B
                         Console.WriteLine("game: friend request " + Server.RequestFriend(line.Trim().Split(' ')[1], line.Trim().Split(' ')[2]));
+                    else if (line.Trim().Split(' ') is var w && w.Length == 3 && w[0] == "mute" && uint.TryParse(w[2], out uint s))
+                        Console.WriteLine($"game: mute {w[1]} {s}s: {Server.Mute(w[1], s)}");
                 done.Set();
             }) { IsBackground = true }.Start();
             done.Wait();
