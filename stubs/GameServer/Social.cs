@@ -48,8 +48,6 @@ namespace GameServer
 
         static SocialRole SocialOf(Account a) => socialRoles.GetValue(a, _ => new SocialRole());
 
-        static uint Today() => Now() / 86400;
-
         static uint StageHearts(uint level) => U(Table("RelationStageTemplate").FirstOrDefault(r => r["level"] == level.ToString()), "value");
 
         static uint LastStage() => Table("RelationStageTemplate").Max(r => uint.Parse(r["level"]));
