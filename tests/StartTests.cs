@@ -27,12 +27,13 @@ public class StartTests
 	static string SourceDir([CallerFilePath] string file = "") { return Path.GetDirectoryName(file); }
 
 	// Boots the program from its first scene to the login screen, as the player does. StartGame
-	// starts the state machine once per process (a static flag); a new boot clears it, as a new
-	// process would. playerData keeps the PlayerPrefs of an earlier start. New roles start at level 2,
+	// starts the state machine once per process (a static flag), and the fight's settings
+	// (BoxingDataSeting) live as long as the process; a new boot clears both, as a new process would. playerData keeps the PlayerPrefs of an earlier start. New roles start at level 2,
 	// past the tutorial fight of a level-1 role, unless the test set their level.
 	public static void Boot(string playerData = null)
 	{
 		typeof(StartGame).GetField("isStart", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+		BoxingDataSeting.Instance = new BoxingDataSeting();
 		GameServer.Server.Start(Assets);
 		if (GameServer.Server.StartLevel == null) GameServer.Server.StartLevel = 2;
 		Host.Reset();
