@@ -145,8 +145,8 @@ namespace GameServer
                 case ProtocolDef.CTG_StartGame:
                     r.Days.Add(Today());
                     return false;
-                case ProtocolDef.CTG_BattleResultReq when len == 199 && req.Pipe.GetBuffer()[req.Pipe.GetReadOffset() + 141] == 1:
-                    r.Wins++;   // the result byte after type, copy, monster, blood, gold used, helper gold, gold got and the three fighters
+                case ProtocolDef.CTG_BattleResultReq when len == 199 && req.Pipe.GetBuffer()[req.Pipe.GetReadOffset() + ResultAt] == 1:
+                    r.Wins++;   // a won fight (its result byte, Lairs.cs's ResultAt)
                     return false;
                 case ProtocolDef.CTG_EnterLoginReq: List(c, ProtocolDef.GTC_EnterLoginRelt, LoginAwards(a, r)); return true;
                 case ProtocolDef.CTG_EnterLevelReq: List(c, ProtocolDef.GTC_EnterLevelRelt, LevelAwards(a, r)); return true;

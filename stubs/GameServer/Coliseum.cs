@@ -188,19 +188,13 @@ namespace GameServer
         /// gives ChallengeRewardTemplate's row of the rank reached (the last row past the table), its first three shown.
         static bool ChallengeResult(Conn c, Account a, Body req)
         {
-            byte type = 0, result = 0;
-            uint copy = 0, monster = 0, hp = 0, used = 0, friendGold = 0, got = 0, attacker = 0, defender = 0, helper = 0, hits = 0;
-            string name = null;
-            req.ReadData(ref type); req.ReadData(ref copy); req.ReadData(ref monster); req.ReadData(ref hp); req.ReadData(ref used);
-            req.ReadData(ref friendGold); req.ReadData(ref got); req.ReadData(ref attacker); req.ReadData(ref name, 32);
-            req.ReadData(ref defender); req.ReadData(ref name, 32); req.ReadData(ref helper); req.ReadData(ref name, 32);
-            req.ReadData(ref hits); req.ReadData(ref hits); req.ReadData(ref result);
+            var e = BattleEnd.Read(req);
             var r = ColiseumOf(a);
             int rank = 0;
             lock (gate)
             {
-                int me = ranked.IndexOf(a), other = ranked.FindIndex(x => x.Role.m_unRoleID == defender);
-                if (result == 1 && defender == r.Defender && other >= 0 && other < me)
+                int me = ranked.IndexOf(a), other = ranked.FindIndex(x => x.Role.m_unRoleID == e.Defender);
+                if (e.Result == 1 && e.Defender == r.Defender && other >= 0 && other < me)
                 {
                     ranked[me] = ranked[other];
                     ranked[other] = a;
@@ -208,8 +202,7 @@ namespace GameServer
                 }
             }
             r.Defender = 0;
-            long gold = Math.Clamp((long)a.Role.m_unGold + got - used, 0, uint.MaxValue);
-            if (gold != a.Role.m_unGold) Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold = (uint)gold);
+            FightGold(c, a, (long)e.Got - e.Used);
             var awards = new List<SAwardInfo>();
             if (rank > 0)
             {

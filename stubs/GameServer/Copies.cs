@@ -237,6 +237,39 @@ namespace GameServer
             return false;
         }
 
+        /// BattleResultReq's body (CMsg_CTG_BattleResultReq), as the server's parts read it: the fight's type, its copy (a lair's
+        /// id), the gold spent on balls, the helper's and the collected gold, the defender's and
+        /// the helper's ids, the damage done, the result (1 won), the deaths, the best combo, the balls, the random task's state,
+        /// the pet and the monsters killed.
+        class BattleEnd
+        {
+            public byte Type, Result, TaskState;
+            public uint Copy, Used, HelperGold, Got, Defender, Helper, AttackNum, Deaths, Combo, Balls, PetUid;
+            public readonly uint[] Killed = new uint[10];
+
+            public static BattleEnd Read(Body req)
+            {
+                var e = new BattleEnd();
+                uint monster = 0, blood = 0, attacker = 0, hits = 0;
+                string name = null;
+                req.ReadData(ref e.Type); req.ReadData(ref e.Copy); req.ReadData(ref monster); req.ReadData(ref blood); req.ReadData(ref e.Used);
+                req.ReadData(ref e.HelperGold); req.ReadData(ref e.Got); req.ReadData(ref attacker); req.ReadData(ref name, 32);
+                req.ReadData(ref e.Defender); req.ReadData(ref name, 32); req.ReadData(ref e.Helper); req.ReadData(ref name, 32);
+                req.ReadData(ref e.AttackNum); req.ReadData(ref hits); req.ReadData(ref e.Result); req.ReadData(ref e.Deaths);
+                req.ReadData(ref e.Combo); req.ReadData(ref e.Balls); req.ReadData(ref e.TaskState); req.ReadData(ref e.PetUid);
+                for (int i = 0; i < e.Killed.Length; i++) req.ReadData(ref e.Killed[i]);
+                return e;
+            }
+        }
+
+        /// A fight's gold settled: change (the gold won and collected less that spent) added to the role's, not below 0, pushed
+        /// when it changed.
+        static void FightGold(Conn c, Account a, long change)
+        {
+            long gold = Math.Clamp(a.Role.m_unGold + change, 0, uint.MaxValue);
+            if (gold != a.Role.m_unGold) Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold = (uint)gold);
+        }
+
         /// A copy or tutorial fight's result (the other kinds are Game's). A win in an open copy: stars (1, +1 with no deaths, +1 with
         /// no more balls than CopyServerTemplate ballNum), kept if best; score 1000 + 50 a best combo - 100 a death - 10 a ball (not
         /// below 0); the copy's gold (copygold) and experience (copyexp, award 9009), the role's level up to the RoleExpTemplate row
@@ -248,20 +281,10 @@ namespace GameServer
         /// answer, which WinPlaneCtrl reads against the role's new level. A loss gets nothing else (no penalty: lose gold 0). A won tutorial fight moves the role's guide on to the main menu's (1).
         static bool BattleResult(Conn c, Account a, Body req)
         {
-            byte type = 0, result = 0, taskState = 0;
-            uint copy = 0, monster = 0, monsterHP = 0, used = 0, helperGold = 0, got = 0, attacker = 0, defender = 0, helper = 0;
-            uint attackNum = 0, attackCount = 0, deaths = 0, combo = 0, balls = 0, petUid = 0;
-            string attackName = null, defenceName = null, helperName = null;
-            var killed = new uint[10];
-            req.ReadData(ref type); req.ReadData(ref copy); req.ReadData(ref monster); req.ReadData(ref monsterHP); req.ReadData(ref used);
-            req.ReadData(ref helperGold); req.ReadData(ref got); req.ReadData(ref attacker); req.ReadData(ref attackName, 32);
-            req.ReadData(ref defender); req.ReadData(ref defenceName, 32); req.ReadData(ref helper); req.ReadData(ref helperName, 32);
-            req.ReadData(ref attackNum); req.ReadData(ref attackCount); req.ReadData(ref result); req.ReadData(ref deaths);
-            req.ReadData(ref combo); req.ReadData(ref balls); req.ReadData(ref taskState); req.ReadData(ref petUid);
-            for (int i = 0; i < killed.Length; i++) req.ReadData(ref killed[i]);
-
+            var e = BattleEnd.Read(req);
+            uint copy = e.Copy;
             var row = CopyServer(copy);
-            bool won = result == 1 && row != null && IsOpen(a, copy);
+            bool won = e.Result == 1 && row != null && IsOpen(a, copy);
             uint winGold = 0, exp = 0, stars = 0, score = 0, petExp = 0;
             var pet = new sPetLevel();
             var awards = new List<SAwardInfo>();
@@ -269,8 +292,8 @@ namespace GameServer
             {
                 winGold = U(row, "copygold");
                 exp = U(row, "copyexp");
-                stars = 1 + (deaths == 0 ? 1u : 0) + (balls <= U(row, "ballNum") ? 1u : 0);
-                score = (uint)Math.Max(0L, 1000L + 50L * combo - 100L * deaths - 10L * balls);
+                stars = 1 + (e.Deaths == 0 ? 1u : 0) + (e.Balls <= U(row, "ballNum") ? 1u : 0);
+                score = (uint)Math.Max(0L, 1000L + 50L * e.Combo - 100L * e.Deaths - 10L * e.Balls);
                 a.Stars[copy] = Math.Max(stars, a.Stars.GetValueOrDefault(copy));
                 uint next = U(row, "next");
                 if (copy == a.CurCopy && next != 0 && CopyServer(next) != null)
@@ -279,13 +302,8 @@ namespace GameServer
                     a.Role.m_ubOpenCopyGroup = (byte)U(CopyServer(next), "groupID");
                 }
             }
-            long gold = Math.Clamp((long)a.Role.m_unGold + got - used + winGold, 0, uint.MaxValue);
-            if (gold != a.Role.m_unGold)
-            {
-                a.Role.m_unGold = (uint)gold;
-                Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold);
-            }
-            if (won && type == (byte)BoxingDataSeting.BoxingType.Guider && a.Role.m_unLeaderState == 0)
+            FightGold(c, a, (long)e.Got - e.Used + winGold);
+            if (won && e.Type == (byte)BoxingDataSeting.BoxingType.Guider && a.Role.m_unLeaderState == 0)
             {   // the tutorial fight is done: the main menu's guide is next (GuiderState.MainMenu), pushed as 3157
                 a.Role.m_unLeaderState = 1;
                 var guide = Body.Out(3157);
@@ -296,7 +314,7 @@ namespace GameServer
             {
                 AddExp(c, a, exp);
                 if (exp > 0) awards.Add(new SAwardInfo { m_unAwardID = ExpAward, m_unAwardNum = exp });
-                int p = petUid == 0 ? -1 : Array.FindIndex(a.Pets, x => x.m_uID == petUid);
+                int p = e.PetUid == 0 ? -1 : Array.FindIndex(a.Pets, x => x.m_uID == e.PetUid);
                 if (p >= 0 && exp > 0)
                 {
                     a.Pets[p] = PetExp(a.Pets[p], exp);
@@ -304,7 +322,7 @@ namespace GameServer
                     pet = new sPetLevel { m_uLevel = a.Pets[p].m_uLevel, m_unExp = a.Pets[p].m_unExp, m_unAttack = a.Pets[p].m_unAttack, m_unBlood = a.Pets[p].m_unBlood };
                 }
                 var monsters = CopyMonsters(copy);
-                var drops = killed.Where(k => k != 0)
+                var drops = e.Killed.Where(k => k != 0)
                     .Select(k => monsters.FirstOrDefault(r => r["assetID"] == k.ToString()))
                     .Select(r => r == null ? 0u : uint.Parse(r["DropID"])).Where(d => d != 0)
                     .GroupBy(d => d).Select(g => (Id: g.Key, N: (uint)g.Count())).ToList();
@@ -314,9 +332,9 @@ namespace GameServer
                     else Give(c, a, id, n);
                     awards.Add(new SAwardInfo { m_unAwardID = id, m_unAwardNum = n, m_uQuality = (byte)(IsEquip(id) ? 1 : 0) });
                 }
-                if (taskState == 1 && a.TaskCopy == copy && a.TaskAwards != null)
+                if (e.TaskState == 1 && a.TaskCopy == copy && a.TaskAwards != null)
                     foreach (var x in a.TaskAwards.Where(x => x.m_unAwardID != 0)) Give(c, a, x.m_unAwardID, x.m_unAwardNum);
-                if (helper != 0 && helper != a.Role.m_unRoleID && helperGold > 0) HelperGold(helper, helperGold);
+                if (e.Helper != 0 && e.Helper != a.Role.m_unRoleID && e.HelperGold > 0) HelperGold(e.Helper, e.HelperGold);
             }
             a.TaskCopy = 0;
             var m = Body.Out(ProtocolDef.GTC_BattleResultRelt);

@@ -252,34 +252,23 @@ namespace GameServer
         /// win kills it. The gold got and spent in the fight is kept; a win finds the next lair.
         static bool LairResult(Conn c, Account a, Body req, uint now)
         {
-            byte type = 0, result = 0;
-            uint lairId = 0, quality = 0, monsterHP = 0, used = 0, helperGold = 0, got = 0, attacker = 0, defender = 0, helper = 0, attackNum = 0;
-            string name = null;
-            req.ReadData(ref type); req.ReadData(ref lairId); req.ReadData(ref quality); req.ReadData(ref monsterHP); req.ReadData(ref used);
-            req.ReadData(ref helperGold); req.ReadData(ref got); req.ReadData(ref attacker); req.ReadData(ref name, 32);
-            req.ReadData(ref defender); req.ReadData(ref name, 32); req.ReadData(ref helper); req.ReadData(ref name, 32);
-            req.ReadData(ref attackNum); req.ReadData(ref helperGold); req.ReadData(ref result);   // (the hit count, unused)
+            var e = BattleEnd.Read(req);
             var r = LairsOf(a);
             uint me = a.Role.m_unRoleID;
             bool won = false;
             lock (gate)
             {
-                var l = lairs.FirstOrDefault(x => x.Id == lairId && x.Id == r.Fight && x.Hurt.ContainsKey(me));
+                var l = lairs.FirstOrDefault(x => x.Id == e.Copy && x.Id == r.Fight && x.Hurt.ContainsKey(me));
                 if (l != null && l.Cur > 0)
                 {
-                    uint dealt = result == 1 ? l.Cur : Math.Min(attackNum, l.Cur - 1);
+                    uint dealt = e.Result == 1 ? l.Cur : Math.Min(e.AttackNum, l.Cur - 1);
                     l.Hurt[me] += dealt;
                     l.Cur -= dealt;
                     won = l.Cur == 0;
                 }
             }
             r.Fight = 0;
-            long gold = Math.Clamp((long)a.Role.m_unGold + got - used, 0, uint.MaxValue);
-            if (gold != a.Role.m_unGold)
-            {
-                a.Role.m_unGold = (uint)gold;
-                Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold);
-            }
+            FightGold(c, a, (long)e.Got - e.Used);
             var m = Body.Out(ProtocolDef.GTC_BattleResultRelt);
             m.WriteData(0u); m.WriteData(0u); m.WriteData(0u); m.WriteData(0u); m.WriteData(0u); m.WriteData(0u);   // gold, lost, friendship, stars, score, pet exp
             new sPetLevel().WriteData(m);

@@ -301,21 +301,14 @@ namespace GameServer
         /// a win takes the defender's tenth (its mail and enemy), a loss gives the attacker's tenth to the defender.
         static bool PlunderResult(Conn c, Account a, Body req)
         {
-            byte type = 0, result = 0;
-            uint copy = 0, monster = 0, monsterHP = 0, used = 0, helperGold = 0, got = 0, attacker = 0, defender = 0, helper = 0, attackNum = 0, attackCount = 0;
-            string attackName = null, defenceName = null, helperName = null;
-            req.ReadData(ref type); req.ReadData(ref copy); req.ReadData(ref monster); req.ReadData(ref monsterHP); req.ReadData(ref used);
-            req.ReadData(ref helperGold); req.ReadData(ref got); req.ReadData(ref attacker); req.ReadData(ref attackName, 32);
-            req.ReadData(ref defender); req.ReadData(ref defenceName, 32); req.ReadData(ref helper); req.ReadData(ref helperName, 32);
-            req.ReadData(ref attackNum); req.ReadData(ref attackCount); req.ReadData(ref result);
+            var end = BattleEnd.Read(req);
             var p = PlunderOf(a);
-            Account d = defender != 0 && defender == p.Target ? RoleAccount(defender) : null;
+            Account d = end.Defender != 0 && end.Defender == p.Target ? RoleAccount(end.Defender) : null;
             int kind = p.Kind;
             p.Target = 0;
-            long gold = Math.Clamp((long)a.Role.m_unGold + got - used, 0, uint.MaxValue);
-            if (gold != a.Role.m_unGold) Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold = (uint)gold);
+            FightGold(c, a, (long)end.Got - end.Used);
             uint won = 0, lost = 0;
-            if (d != null && result == 1)
+            if (d != null && end.Result == 1)
             {
                 won = Math.Min(PlunderGold(d.Role.m_unGold), d.Role.m_unGold);
                 MoveGold(d, a, won);
