@@ -134,7 +134,7 @@ public class PlunderTests
 	[Fact]
 	public void ThePlunderedTakesRevengeFromItsMailAndAFriendItAsksHelps()
 	{
-		string carol = NewRole(30), bob = NewRole(10), alice = NewRole(20);
+		string carol = NewRole(30), bob = NewRole(10), alice = NewRole(30);
 		OpenPlunder();
 		Find(bob);
 		Plunder();
