@@ -26,7 +26,7 @@ public class BagDecomposition : MonoBehaviour
         btnClose.SetValueChangedDelegate(delegate
         {
             MusicCtrl1.Instance.PlayButtonSound();
-            gameObject.GetComponent<ShowBoxActions>().CloseBox(null);
+            gameObject.GetComponent<ShowBoxActions>().CloseBox(gameObject);
         });
         resultText.text = string.Empty;
     }

@@ -85,10 +85,14 @@ public class EquipTests
 		Assert.True(MainMenuTests.Tap("btnDecomposition"));
 		Run(0.1f);
 		Assert.Equal("Armor", Text(Bag + "/BagDecompositionPlane(Clone)/columnText"));
+		// A panel closed and opened again: the reply is handled once, by the open one.
+		Assert.True(MainMenuTests.Tap("BagDecompositionPlane(Clone)/btnClose"));
+		Assert.True(MainMenuTests.Tap("btnDecomposition"));
+		Run(0.1f);
 		Assert.True(MainMenuTests.Tap("BagDecompositionPlane(Clone)/white"));
 		Assert.True(Await(() => Player.clothes.Count == 0 && Player.GetItemCountByID(10001) == 2));
-		Assert.Equal("Shards received X 1", Text(Bag + "/BagDecompositionPlane(Clone)/resultText"));
 		Assert.Equal("(0/200)", Text(Bag + "/bagList/equipCountText"));
+		Assert.Equal("Shards received X 1", Text(Bag + "/BagDecompositionPlane(Clone)/resultText"));
 	}
 
 	[Fact]
