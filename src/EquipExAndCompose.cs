@@ -100,7 +100,7 @@ public class EquipExAndCompose : MonoBehaviour
         // Without a next row the piece is fully enhanced.
         btnEnhance.controlIsEnabled = next != null;
         exRate.text = next != null ? next.itemRate + "%" : string.Empty;
-        exLevelNum.text = next != null ? "+" + (int)((next.levelNum - 1f) * 100f) + "%" : string.Empty;
+        exLevelNum.text = next != null ? "+" + Mathf.RoundToInt((next.levelNum - 1f) * 100f) + "%" : string.Empty;
         // The cost: the gold of the piece's level (its EquipComposeTemplate NeedGold1) times the next
         // level's goldNum, and needNum1 of its stones.
         exCost = next != null ? DataManager.GetEquipComposeData(equipData.m_ItemLevel) : null;
@@ -163,13 +163,14 @@ public class EquipExAndCompose : MonoBehaviour
 
     /// <summary>
     /// Result 1 is success: the piece with the same UID is replaced in every list and worn slot,
-    /// the slots are redrawn and the piece is shown again. Other results show the failure text.
+    /// the slots are redrawn and the piece is shown again. Other results show the failure text and the piece again.
     /// </summary>
     void ApplyResult(byte result, SEquipItem equip)
     {
         if (result != 1)
         {
             MelreriaTools.ShowPw(579);
+            ChooseEquip(curEquip);
             return;
         }
         MelreriaTools.ShowPw(578);
