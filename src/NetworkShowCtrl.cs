@@ -132,6 +132,7 @@ public class NetworkShowCtrl : MonoBehaviour
     public void ShowCharge()
     {
         chargePlane.SetActive(true);
+        chargePlane.GetComponent<titleBox>().SetData(TextManager.Instance.GetString(532));
     }
 
     /// <summary>

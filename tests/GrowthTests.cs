@@ -150,6 +150,7 @@ public class GrowthTests : IDisposable
 		Run(0.1f);
 		Assert.True(Tap("Talent_FastBuy(Clone)/btnBuy"));
 		Assert.True(Host.Find("networkMsg(Clone)/chargePlane").activeSelf);
+		Assert.Equal("Not enough resources\n. Go and buy some?", Text("networkMsg(Clone)/chargePlane/des/tm"));
 		// A talent of the tree asks for the job's talent before it.
 		Assert.True(Tap("tree/100"));
 		Assert.Equal("10", Text(Up + "/tmCondDragonCount"));
