@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Confirmation box; OK opens the buy-stone panel, Quit closes the box and releases the UI lock.
+/// Confirmation box; OK opens the buy-stone panel and closes the box (CloseAll), Quit closes the box and releases the UI lock.
 /// </summary>
 public class titleBox : MWGUIPageMobile
 {
@@ -39,6 +39,7 @@ public class titleBox : MWGUIPageMobile
         {
             MusicCtrl1.Instance.PlayButtonSound();
             NetworkShowCtrl.instance.ShowBuyStonePlane();
+            CloseAll();
         });
 
         m_btnQuit.SetValueChangedDelegate(QuitClick);

@@ -56,6 +56,7 @@ public class StoreTests
 		Assert.True(Host.Find("networkMsg(Clone)/buyStonePlane").activeSelf);
 		MainMenuTests.Settle();
 		Assert.Equal(crystal - 20, Player.m_unStone);
+		Assert.Null(Host.Find("BG2/shopBuy(Clone)"));   // the tip box closed the buy dialog with it
 		Assert.Equal(0, Player.GetItemCountByID(7009));
 	}
 
