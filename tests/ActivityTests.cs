@@ -59,9 +59,11 @@ public class ActivityTests
 		Assert.Equal("Day [1] reward", rows[0].m_name.text);
 		Assert.True(GetBtn(rows[0]).controlIsEnabled);
 		Assert.False(GetBtn(rows[1]).controlIsEnabled);
-		int gold = Player.m_unGold;
+		// The row shows each item its award gives (GiftAwardTemplate row 1: gold, a Raid Token, 5 crystals).
+		Assert.Equal("Crystal x5", rows[0].m_bg3Icon.m_count.text);
+		int gold = Player.m_unGold, crystal = Player.m_unStone;
 		Assert.True(GetBtn(rows[0]).SimulateClick());
-		Assert.True(Await(() => Player.m_unGold == gold + 1000));
+		Assert.True(Await(() => Player.m_unGold == gold + 1000 && Player.m_unStone == crystal + 5));
 		// Taken once; the second day's award waits for a second day's login.
 		SendAndSee(new CMsg_CTG_GetAwardReq { m_unID = 1, m_uType = 1 }, 579);
 		SendAndSee(new CMsg_CTG_GetAwardReq { m_unID = 2, m_uType = 1 }, 579);
