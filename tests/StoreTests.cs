@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -55,8 +56,8 @@ public class StoreTests
 		Assert.True(MainMenuTests.Tap("titleBox(Clone)/m_btnOK"));
 		Assert.True(Host.Find("networkMsg(Clone)/buyStonePlane").activeSelf);
 		MainMenuTests.Settle();
-		Assert.Equal(crystal - 20, Player.m_unStone);
 		Assert.Null(Host.Find("BG2/shopBuy(Clone)"));   // the tip box closed the buy dialog with it
+		Assert.Equal(crystal - 20, Player.m_unStone);
 		Assert.Equal(0, Player.GetItemCountByID(7009));
 	}
 
@@ -96,13 +97,20 @@ public class StoreTests
 		Assert.True(MainMenuTests.Tap("Frame/chongZhi"));
 		Assert.True(Await(() => Rows<UIListItem>().Any(r => r.name == "offer(Clone)")));
 
-		// The platform initialised as the login does with the SDK on; its payment is answered unpaid.
-		Plugin360.instance.Init("SdkHandler_Qihu360");
-		int crystal = Player.m_unStone;
-		Assert.True(MainMenuTests.Tap("offer(Clone)/buy"));
-		Assert.True(Await(() => Shown() == Say(1905)));
-		MainMenuTests.Settle();
-		Assert.Equal(crystal, Player.m_unStone);
+		// With the SDK off nothing initialised the platform: the offer asks the server for an order id and hands it to the
+		// platform's payment, which pays nothing.
+		var log = new List<string>();
+		Action<string> print = Host.Log;
+		Host.Log = line => { log.Add(line); print(line); };
+		try
+		{
+			int crystal = Player.m_unStone;
+			Assert.True(MainMenuTests.Tap("offer(Clone)/buy"));
+			Assert.True(Await(() => log.Any(l => l.StartsWith("Plugin360.pay(1, 1000, order " + Player.m_unRoleID + "-1-"))));
+			MainMenuTests.Settle();
+			Assert.Equal(crystal, Player.m_unStone);
+		}
+		finally { Host.Log = print; }
 	}
 
 	[Fact]
