@@ -151,6 +151,12 @@ public class GrowthTests : IDisposable
 		Assert.True(Tap("Talent_FastBuy(Clone)/btnBuy"));
 		Assert.True(Host.Find("networkMsg(Clone)/chargePlane").activeSelf);
 		Assert.Equal("Not enough resources\n. Go and buy some?", Text("networkMsg(Clone)/chargePlane/des/tm"));
+		// Its OK opens the crystals and closes it; short again, it opens again.
+		Assert.True(Tap("chargePlane/m_btnOK"));
+		Assert.True(Await(() => Host.Find("networkMsg(Clone)/buyStonePlane").activeSelf));
+		Assert.True(Tap("buyStonePlane/m_btnClose"));
+		Assert.True(Tap("Talent_FastBuy(Clone)/btnBuy"));
+		Assert.True(Host.Find("networkMsg(Clone)/chargePlane").activeSelf);
 		// A talent of the tree asks for the job's talent before it.
 		Assert.True(Tap("tree/100"));
 		Assert.Equal("10", Text(Up + "/tmCondDragonCount"));
