@@ -56,12 +56,14 @@ public class RefineCurrentCtrl : MonoBehaviour {
 		startRefine.SetValueChangedDelegate(StartRefineClick);
 	}
 	/// <summary>
-	/// Clears the shared battle data and reports a win with the gold totals; the battle result
-	/// reply then fills in the next guardian.
+	/// Clears the shared battle data but the floor's cards, which the next floor is fought on, and
+	/// reports a win with the gold totals; the battle result reply then fills in the next guardian.
 	/// </summary>
 	public void StartGetData()
 	{
+		int[] cards = BoxingDataSeting.Instance.cardsType.ToArray();
 		BoxingDataSeting.Instance.ClearData();
+		BoxingDataSeting.Instance.cardsType.AddRange(cards);
 		// The bonuses held so far are kept here, because SetData writes them back after the reply
 		// and a claimed bonus is only added on top of them in RunStartRefineClick.
 		addDPSOld = BoxingDataSeting.Instance.addDPSRefine;

@@ -31,6 +31,7 @@ public class RefineTests
 	{
 		EnterTower();
 		Assert.EndsWith("/240", One<HPCtrl>().enemy1HPText.text);
+		int[] cards = BoxingDataSeting.Instance.cardsType.ToArray();
 		PlayToTheEnd("RefineCurrent(Clone)");
 		// Floor 1 won: its experience (TryExpTemplate, level 20) and the next guardian; the bonus is claimed once a floor.
 		Assert.True(Await(() => Text("RefineCurrent(Clone)/levelNum") == "1"));
@@ -40,9 +41,10 @@ public class RefineTests
 		MainMenuTests.Tap("RefineCurrent(Clone)/getAword");
 		Assert.True(Await(() => Text("RefineCurrent(Clone)/addHP") == "6%"));
 		Assert.Equal("5%", Text("RefineCurrent(Clone)/addDPS"));
-		// The next floor: its guardian, the player with both bonuses.
+		// The next floor: its guardian, the player with both bonuses, the first floor's cards for its hits.
 		MainMenuTests.Tap("RefineCurrent(Clone)/startRefine");
 		Assert.True(Await(() => Shown("RefineCurrent(Clone)") == null && One<CombatDataManager>().enemy1 != null && One<CombatDataManager>().enemy1.isCome));
+		Assert.Equal(cards, BoxingDataSeting.Instance.cardsType);
 		Assert.Equal(6, BoxingDataSeting.Instance.addHPRefine);
 		Assert.Equal(5, BoxingDataSeting.Instance.addDPSRefine);
 		Assert.Equal((Player.m_unBlood * 106 / 100) + "/" + (Player.m_unBlood * 106 / 100), One<HPCtrl>().player1HPText.text);
