@@ -97,11 +97,15 @@ public class LairTests
 	public void AWonCopyFindsALairEnteredFromItsBoxAndItsWinFindsTheNext()
 	{
 		GameObject box = WinACopy();
+		int gold = Player.m_unGold;
 		Click(box.transform.Find("Ensure").gameObject);   // EnterReq 2255 → 3255
 		AwaitLairFight();
 		// The dragon of the found lair's quality (DragonLairTemplate BossName).
 		Assert.Contains(One<CombatDataManager>().enemy1NameMesh.text, new[] { 2199, 2200, 2201 }.Select(i => TextManager.Instance.GetString(i)));
 		Assert.Equal("PlaneWin(Clone)", PlayToTheEnd().name);
+		// The win panel's gold won and spent are the fight's gold as the server settled it.
+		Assert.True(Await(() => Text("PlaneWin(Clone)/getGoldNum") != ""));
+		Assert.Equal(gold + int.Parse(Text("PlaneWin(Clone)/getGoldNum")) - int.Parse(Text("PlaneWin(Clone)/loseGoldNum")), Player.m_unGold);
 		// The dragon killed, its finder finds the next lair.
 		Assert.True(Await(() => Shown("titleBox_DragonLair(Clone)") != null));
 	}

@@ -249,7 +249,8 @@ namespace GameServer
         }
 
         /// A lair fight's result: the damage done (the hits' sum, no more than the dragon's blood) comes off the lair's blood; a
-        /// win kills it. The gold got and spent in the fight is kept; a win finds the next lair.
+        /// win kills it. The gold got and spent in the fight is kept; a win finds the next lair. The reply adds no gold, stars nor
+        /// score of the server's own (0s): the win panel shows the gold got and spent, which is what is kept.
         static bool LairResult(Conn c, Account a, Body req, uint now)
         {
             var e = BattleEnd.Read(req);
