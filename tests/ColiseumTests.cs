@@ -126,13 +126,16 @@ public class ColiseumTests
 		Assert.True(Await(() => Text(Screen + "/exchangeTitle/points") == (points - 100).ToString() && Player.GetItemCountByID(10002) == stones + 5));
 		Assert.Equal(TextManager.Instance.GetString(595), Text("GlobalTextMaster/textShower"));
 		Assert.False(prizes[1].m_btnExchange.controlIsEnabled);
+		// The Raid Token is the plunder's war token: counted where CountAdd reads it, and in the bag the store reads.
+		Assert.True(prizes[0].m_btnExchange.SimulateClick());
+		Assert.True(Await(() => Player.m_unWarTokenCount == 1 && Player.GetItemCountByID(5001) == 1));
 		// The protection item costs more points than the role has: nothing bought.
 		Assert.True(prizes[3].m_btnExchange.SimulateClick());
 		Assert.True(Await(() => Text("GlobalTextMaster/textShower") == TextManager.Instance.GetString(599)));
 		Assert.Equal(0, Player.GetItemCountByID(7001));
 		Assert.True(MainMenuTests.Tap("tabs/challenge"));
 		Assert.True(MainMenuTests.Tap("tabs/exchange"));
-		Assert.True(Await(() => Text(Screen + "/exchangeTitle/points") == (points - 100).ToString()
+		Assert.True(Await(() => Text(Screen + "/exchangeTitle/points") == (points - 150).ToString()
 			&& Host.Objects().Count(o => o.name == "listItem_Exchange(Clone)" && o.activeInHierarchy) == 4));
 		Run(0.1f);
 		Assert.False(Host.Objects().Where(o => o.activeInHierarchy).Select(o => o.GetComponent<listItem_Exchange>()).Where(x => x != null).ToArray()[1].m_btnExchange.controlIsEnabled);

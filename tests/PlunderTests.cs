@@ -237,7 +237,8 @@ public class PlunderTests
 		MainMenuTests.Tap("ShopBuy(Clone)/m_btnBuy");
 		Assert.True(Await(() => Text(Screen + "/list/CountAdd(Clone)/m_count") == "1" && Player.m_unStone == crystals - 5));
 		MainMenuTests.Tap("CountAdd(Clone)/m_btnUse");
-		Assert.True(Await(() => Player.m_unFreePlunderCount == 1 && Player.m_unWarTokenCount == 0 && Shown("CountAdd(Clone)") == null));
+		Assert.True(Await(() => Player.m_unFreePlunderCount == 1 && Player.m_unWarTokenCount == 0 && Player.GetItemCountByID(5001) == 0
+			&& Shown("CountAdd(Clone)") == null));
 		TapUntil("SerItem_Plunder(Clone)/m_btnPlunder", Screen + "/list/ResultLook(Clone)");
 	}
 }

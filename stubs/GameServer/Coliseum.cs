@@ -26,7 +26,7 @@ namespace GameServer
         static readonly List<Account> ranked = new List<Account>();   // the coliseum's ranking: rank 1 first
         static readonly ConditionalWeakTable<Account, ColiseumRole> coliseumRoles = new ConditionalWeakTable<Account, ColiseumRole>();
 
-        public const uint ChallengeToken = 5002;   // the item CountAddChallenge buys
+        public const uint ChallengeToken = 5002;   // the item CountAddChallenge buys, also the role's m_unChallengeTokenCount (Give)
         const uint Day = 86400;
         const int ColiseumRows = 10;               // UI_Challenge's MAXITEMCOUNT
 
@@ -118,29 +118,13 @@ namespace GameServer
                     return ChallengeResult(c, a, req);
                 case ProtocolDef.CTG_UseColiseumTokenReq:
                     {   // a token for one more challenge (both pushed): 1; 0 without a token
-                        bool ok = a.Role.m_unChallengeTokenCount > 0;
+                        bool ok = Take(c, a, ChallengeToken);
                         if (ok)
                         {
                             Push(c, GlobalDef.RDCT_CHALLENGENUM, --a.Role.m_unChallengeTokenCount);
                             Push(c, GlobalDef.RDCT_COLISEUMNUM, ++a.Role.m_unChallengeNum);
                         }
                         var m = Body.Out(ProtocolDef.GTC_UseColiseumTokenRelt);
-                        m.WriteData((byte)(ok ? 1 : 0));
-                        Send(c, m);
-                        return true;
-                    }
-                case ProtocolDef.CTG_BuyItemReq when len == 8 && PeekUInt(req) == ChallengeToken:
-                    {   // tokens for their ItemTemplate price in crystals each: 1 bought (crystals and tokens pushed), 0 too few crystals
-                        uint id = 0, n = 0;
-                        req.ReadData(ref id); req.ReadData(ref n);
-                        ulong cost = (ulong)U(Item(id), "Price") * n;
-                        bool ok = n > 0 && cost <= a.Role.m_unCrystal;
-                        if (ok)
-                        {
-                            Push(c, GlobalDef.RDCT_CRYSTAL, a.Role.m_unCrystal -= (uint)cost);
-                            Push(c, GlobalDef.RDCT_CHALLENGENUM, a.Role.m_unChallengeTokenCount += n);
-                        }
-                        var m = Body.Out(ProtocolDef.GTC_BuyItemRelt);
                         m.WriteData((byte)(ok ? 1 : 0));
                         Send(c, m);
                         return true;

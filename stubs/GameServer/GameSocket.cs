@@ -469,7 +469,8 @@ namespace GameServer
             Send(c, m);
         }
 
-        /// Adds n of an item and pushes it (3058, the count added); 8001 and 8002 are gold and crystal, pushed as 3054.
+        /// Adds n of an item and pushes it (3058, the count added); 8001 and 8002 are gold and crystal, pushed as 3054. The
+        /// tokens 5001 and 5002 are also counted in the role, where CountAdd and countAdd read them (3054); the store reads the bag.
         static void Give(Conn c, Account a, uint id, uint n)
         {
             if (id == 8001) { a.Role.m_unGold += n; Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold); return; }
@@ -477,6 +478,8 @@ namespace GameServer
             int i = a.Items.FindIndex(x => x.m_unItemID == id);
             if (i < 0) a.Items.Add(new SItemInfo { m_unItemID = id, m_unItemNum = n });
             else a.Items[i] = new SItemInfo { m_unItemID = id, m_unItemNum = a.Items[i].m_unItemNum + n };
+            if (id == WarToken) Push(c, GlobalDef.RDCT_BATTLENUM, a.Role.m_unWarTokenCount += n);
+            if (id == ChallengeToken) Push(c, GlobalDef.RDCT_CHALLENGENUM, a.Role.m_unChallengeTokenCount += n);
             var m = Body.Out(ProtocolDef.GTC_RoleAddItemRelt);
             m.WriteData(n); m.WriteData(id);
             Send(c, m);

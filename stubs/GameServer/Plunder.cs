@@ -1,7 +1,7 @@
 // Stand-in game server: plunder, revenge and help, with the mail they need. A role of the plunder level offers
 // a tenth of its gold to its plunderers; a won plunder-type fight (a plunder, a revenge or a friend's help) takes that gold
 // from the other account, a lost one gives the attacker's tenth to it, and the one plundered gets a mail and an enemy. Each
-// plunder or revenge spends a free plunder; a war token (item 5001, the role's m_unWarTokenCount) buys one more; a role
+// plunder or revenge spends a free plunder; a war token (item 5001, also the role's m_unWarTokenCount) buys one more; a role
 // under protection (m_unPlunderCD) is not offered, and plundering ends its plunderer's own. The friends asked for help
 // are those of Social.cs.
 using System;
@@ -29,7 +29,7 @@ namespace GameServer
         /// The level plunder opens at (FrameCtrl, ResultLook): below it a role is no target.
         const int PlunderLevel = 10;
 
-        /// The war token, bought as an item and counted in the role's m_unWarTokenCount (CountAdd).
+        /// The war token: the bag's item (the store shows it) and the role's m_unWarTokenCount (CountAdd), kept alike (Give).
         const uint WarToken = 5001;
 
         /// How many targets the list offers.
@@ -168,7 +168,7 @@ namespace GameServer
                 case ProtocolDef.CTG_UsePlunderTokenReq:
                     {   // a war token for a free plunder: 1, or 0 without one
                         byte ok = 0;
-                        if (a.Role.m_unWarTokenCount > 0)
+                        if (Take(c, a, WarToken))
                         {
                             Push(c, GlobalDef.RDCT_BATTLENUM, --a.Role.m_unWarTokenCount);
                             Push(c, GlobalDef.RDCT_PLUNDERNUM, ++a.Role.m_unFreePlunderCount);
@@ -176,22 +176,6 @@ namespace GameServer
                         }
                         var m = Body.Out(ProtocolDef.GTC_UsePlunderTokenRelt);
                         m.WriteData(ok);
-                        Send(c, m);
-                        return true;
-                    }
-                case ProtocolDef.CTG_BuyItemReq when len == 8 && PeekUInt(req) == WarToken:
-                    {   // war tokens at their ItemTemplate crystal price: 1 bought (counted and pushed), 0 too few crystals
-                        uint id = 0, n = 0;
-                        req.ReadData(ref id); req.ReadData(ref n);
-                        uint cost = U(Item(WarToken), "Price") * n;
-                        bool ok = n > 0 && cost <= a.Role.m_unCrystal;
-                        if (ok)
-                        {
-                            Push(c, GlobalDef.RDCT_CRYSTAL, a.Role.m_unCrystal -= cost);
-                            Push(c, GlobalDef.RDCT_BATTLENUM, a.Role.m_unWarTokenCount += n);
-                        }
-                        var m = Body.Out(ProtocolDef.GTC_BuyItemRelt);
-                        m.WriteData((byte)(ok ? 1 : 0));
                         Send(c, m);
                         return true;
                     }
