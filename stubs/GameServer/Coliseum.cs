@@ -3,7 +3,7 @@
 // spent). A won challenge swaps the two roles' ranks and brings ChallengeRewardTemplate's award for the rank reached. Once a day,
 // at its award time, a role gets its rank's points (as its own row shows them: 600 for rank 1, five fewer a rank, 100 past rank
 // 100), the first as it is ranked. Points buy ConvertItemTemplate's prizes, each once until the shop refreshes at the day's end.
-// A challenge token (item 5002, bought for crystals) gives one more challenge.
+// A challenge token (item 5002, bought for crystals) gives one more challenge. A role beaten gets the coliseum's mail.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,6 +28,7 @@ namespace GameServer
 
         public const uint ChallengeToken = 5002;   // the item CountAddChallenge buys, also the role's m_unChallengeTokenCount (Give)
         const uint Day = 86400;
+        const int ColiseumMail = 2;                // the mail types listItem_Message opens athleticsBox for: 2-5; 2 reads a name and a number
         const int ColiseumRows = 10;               // UI_Challenge's MAXITEMCOUNT
 
         /// The points a rank brings at each award.
@@ -199,6 +200,8 @@ namespace GameServer
                         awards.Add(new SAwardInfo { m_unAwardID = U(row, "ItemId" + i), m_unAwardNum = U(row, "Num" + i) });
                     }
                 Console.WriteLine($"coliseum: '{a.Role.m_szRoleName}' won, now rank {rank}");
+                Account d = RoleAccount(e.Defender);   // the beaten one's mail (athleticsBox): the winner and its own rank now
+                Mail(d, ColiseumMail, 1, a, "", (uint)ColiseumRank(d.Role.m_szRoleName));
             }
             var m = Body.Out(ProtocolDef.GTC_BattleResultRelt);
             m.WriteData(0u); m.WriteData(0u); m.WriteData(0u); m.WriteData(0u); m.WriteData(0u); m.WriteData(0u);   // gold, lost, friendship, stars, score, pet exp
