@@ -82,7 +82,7 @@ public class FightTests
 		EnterFirstCopy();
 		CombatDataManager fighters = One<CombatDataManager>();
 		Assert.True(fighters.player1.isCome && fighters.enemy1.isCome);
-		Assert.Equal("300/300", One<HPCtrl>().enemy1HPText.text);
+		Assert.Equal("6000/6000", One<HPCtrl>().enemy1HPText.text);
 		// The second skill turns the waiting ball purple; its drop costs that skill's gold.
 		Assert.True(MainMenuTests.Tap("btnSkill2"));
 		Assert.Contains(Host.Objects(), o => o.name == "Purple(Clone)" && o.activeInHierarchy);
@@ -179,7 +179,7 @@ public class FightTests
 		Assert.True(Await(() => first == null && One<NewGameRunTimeCtrl>() != null && One<CombatDataManager>().enemy1 != null && One<CombatDataManager>().enemy1.isCome),
 			"not again: " + Application.loadedLevelName + " " + GameMaster.Instance.currentState + " " + (first == null) + " " + (One<NewGameRunTimeCtrl>() != null));
 		Assert.Equal(GameMaster.CurState.Fight, GameMaster.Instance.currentState);
-		Assert.Equal("300/300", One<HPCtrl>().enemy1HPText.text);
+		Assert.Equal("6000/6000", One<HPCtrl>().enemy1HPText.text);
 	}
 
 	[Fact]
@@ -196,7 +196,37 @@ public class FightTests
 		StartTests.Click("LoginPlane/startGame");
 		Assert.True(Await(() => Application.loadedLevelName == "level2" && One<UI_FightGuiderNew>() != null));
 		Assert.Equal(BoxingDataSeting.BoxingType.Guider, BoxingDataSeting.Instance.currentType);
-		Assert.Equal(1, One<UI_FightGuiderNew>().m_iCurSel);
+		UI_FightGuiderNew guide = One<UI_FightGuiderNew>();
+		Assert.Equal(1, guide.m_iCurSel);
+		Assert.True(guide.part1Arrow.activeSelf);
+		// Each hint shows after the one before: steps 1, 3 and 4 ask for a ball, 2 and 6 for the next
+		// button, 5 for a ball and the rage potion (its cannons fire at the next tap); the exchange after
+		// brings the next step.
+		for (int step = 1; step <= 6; step++)
+		{
+			Assert.True(Host.RunUntil(() => guide.bgs[step - 1].activeSelf, 10f), "step " + step);
+			if (step == 2 || step == 6) guide.btnNext.SimulateClick();
+			string gold = One<GoldCtrl>().goldNum.text;
+			for (int i = 0; i < 20 && One<GoldCtrl>().goldNum.text == gold; i++)
+			{
+				Shown("bigButton")?.GetComponent<UIButton>().SimulateClick();
+				Run(0.2f);
+			}
+			if (step == 5)
+			{
+				Assert.True(guide.bg6.activeSelf);
+				One<AngerCtrl>().angerMedicine.SimulateClick();
+				Assert.False(guide.bg6.activeSelf);
+				Assert.True(Host.RunUntil(() => Shown("bigButton") != null, 5f));
+				Shown("bigButton").GetComponent<UIButton>().SimulateClick();
+			}
+			Assert.True(Host.RunUntil(() => guide.m_iCurSel == step + 1, 20f), "after step " + step);
+		}
+		// Step 7 shows once the board is idle; its next button ends the guide.
+		Assert.True(Host.RunUntil(() => guide.bgs[6].activeSelf, 10f));
+		guide.btnNext.SimulateClick();
+		Assert.DoesNotContain(guide.bgs, bg => bg.activeSelf);
+		Assert.False(guide.btnNext.gameObject.activeSelf);
 		PlayToTheEnd();
 		Host.Find("PlaneWin(Clone)/quitButton").GetComponent<UIButton>().SimulateClick();
 		Assert.True(Await(() => Application.loadedLevelName == "level1" && InMainMenu()));

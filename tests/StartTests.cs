@@ -28,7 +28,8 @@ public class StartTests
 
 	// Boots the program from its first scene to the login screen, as the player does. StartGame
 	// starts the state machine once per process (a static flag), and the fight's settings
-	// (BoxingDataSeting) live as long as the process; a new boot clears both, as a new process would. playerData keeps the PlayerPrefs of an earlier start. New roles start at level 2,
+	// (BoxingDataSeting) live as long as the process; a new boot clears both, as a new process would, and the player data's
+	// fighting pet, which it keeps when the next role has none fighting. playerData keeps the PlayerPrefs of an earlier start. New roles start at level 2,
 	// past the tutorial fight of a level-1 role, unless the test set their level.
 	public static void Boot(string playerData = null)
 	{
@@ -37,6 +38,7 @@ public class StartTests
 		GameServer.Server.Start(Assets);
 		if (GameServer.Server.StartLevel == null) GameServer.Server.StartLevel = 2;
 		Host.Reset();
+		PlayerDataCtrl.Instance.curPet = new SPetInfo();
 		Host.RealTime = false;
 		Host.AssetsPath = Assets;
 		Host.DataPath = playerData ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));

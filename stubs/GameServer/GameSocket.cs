@@ -653,7 +653,8 @@ namespace GameServer
         /// (that level's row, else level 1's) plus the worn pieces' (Total), experience RoleExpTemplate's m_nMaxExp (the total at
         /// the level's start), gold claimable at once, the three level-1 equipments worn (FirstWorn, and a spare weapon in the
         /// bag), a few items, the job talent, the job's
-        /// fashion, one pet; a level-1 role has not played the tutorial fight yet (guide state 0), a higher one is past it.
+        /// fashion, one pet; a level-1 role has not played the tutorial fight yet (guide state 0), a higher one is past it. A
+        /// level-1 role's pet rests: the tutorial's guide moves on only in the exchanges of a player fighting alone.
         static Account NewAccount(uint accId, string name, string password, bool guest)
         {
             uint job = accId % 5 + 1;
@@ -686,7 +687,7 @@ namespace GameServer
                 LastEquip = spare.m_uID,
                 Talents = talents,
                 Fashions = new[] { new SFashionInfo { m_unFashionID = 100 + job } },
-                Pets = new[] { NewPet(pet, 1, 1) },
+                Pets = new[] { NewPet(pet, 1, (byte)(level == "1" ? 2 : 1)) },
             };
         }
     }
