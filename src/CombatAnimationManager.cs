@@ -927,6 +927,8 @@ public class CombatAnimationManager :  MonoBehaviour {
                 gameRunTimeCtrl.SetHitNum(skillNum,cardID,num);
             }
         } else {
+            // A new sequence starts at its first part, whatever a late Invoke of a cut one left.
+            attackPart = AttackPart.part1;
             if (isPlayerAttack) {
                 if (player1 != null && player1.isCome) {
                     savePlayer1Skill.Add(skillNum);
