@@ -7,7 +7,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// The fight's own panels, in the first copy against the stand-in server: the revive, the quit
+// The fight's own panels, in the first copies against the stand-in server: the revive, the quit
 // question and the lose panel, buying gold for the next ball, the rage medicine and its quick buy.
 public class FightPanelTests : IDisposable
 {
@@ -40,28 +40,41 @@ public class FightPanelTests : IDisposable
 	[Fact]
 	public void AFallenSideIsRevivedForCrystalsAndTheFightGoesOn()
 	{
-		EnterFirstCopy();
+		// Copy 102, after 100 and 101, at level 2: its Goblin Chief out-hits the role and its pet.
+		MainMenuTests.Enter(2);
+		OpenLevels();
+		for (int copy = 100; copy < 102; copy++)
+		{
+			TapUntil("Maps/677/" + copy, "BG2/Levels(Clone)/copyPlane");
+			GoAlone();
+			Assert.Equal("PlaneWin(Clone)", PlayToTheEnd().name);
+			MainMenuTests.Tap("PlaneWin(Clone)/quitButton");
+			Assert.True(Await(() => GameMaster.Instance.currentState == GameMaster.CurState.Levels && Player.OpenCopyNum > copy));
+			MainMenuTests.Settle();
+		}
+		TapUntil("Maps/677/102", "BG2/Levels(Clone)/copyPlane");
+		GoAlone();
 		CombatDataManager fighters = One<CombatDataManager>();
-		HPCtrl hp = One<HPCtrl>();
-		// The player and the pet lose all their blood, as the enemy's blows take it.
-		hp.Player1DelHP(hp.currentPlayer1HP);
-		hp.Player2DelHP(hp.currentPlayer2HP);
-		Assert.True(Await(() => Shown("ResurgencePlane(Clone)") != null));
-		Run(0.1f);
-		Assert.True(One<BallManager>().IsStopBall());
-		Assert.Equal(Say(563), Text("ResurgencePlane(Clone)/texts"));
-		Assert.Equal("0", Text("ResurgencePlane(Clone)/num"));
-
-		// No revive item (9001): the server takes its price in crystals (2181 -> 3181).
-		int crystals = Player.m_unStone;
-		MainMenuTests.Tap("ResurgencePlane(Clone)/use");
-		Assert.True(Await(() => fighters.player1.isCome && !fighters.player1.isDeath));
-		Assert.Equal(crystals - (int)Price(9001), Player.m_unStone);
-		Assert.Equal(Say(794), Text("GlobalTextMaster/textShower"));
-		Assert.Null(Shown("ResurgencePlane(Clone)"));
-		Assert.Equal(hp.player1HP, hp.currentPlayer1HP);
-		Assert.Equal(NewGameRunTimeCtrl.GameRunTimeState.Start, One<NewGameRunTimeCtrl>().gameRunTimeState);
-		Assert.Equal("PlaneWin(Clone)", PlayToTheEnd().name);
+		// The first revive takes the revive item (9001) copy 101's Goblin Warrior dropped, the second
+		// its price in crystals (2181 -> 3181); the third fall is refused and loses the fight.
+		for (int fall = 0; fall < 3; fall++)
+		{
+			PlayToTheEnd("ResurgencePlane(Clone)");
+			Assert.True(One<BallManager>().IsStopBall());
+			Assert.Equal(Say(563), Text("ResurgencePlane(Clone)/texts"));
+			Assert.Equal(fall == 0 ? "1" : "0", Text("ResurgencePlane(Clone)/num"));
+			if (fall == 2) break;
+			int crystals = Player.m_unStone;
+			MainMenuTests.Tap("ResurgencePlane(Clone)/use");
+			Assert.True(Await(() => fighters.player1.isCome && !fighters.player1.isDeath));
+			Assert.Equal(0, Player.GetItemCountByID(9001));
+			Assert.Equal(crystals - fall * (int)Price(9001), Player.m_unStone);
+			Assert.Equal(Say(794), Text("GlobalTextMaster/textShower"));
+			Assert.Null(Shown("ResurgencePlane(Clone)"));
+			Assert.Equal(NewGameRunTimeCtrl.GameRunTimeState.Start, One<NewGameRunTimeCtrl>().gameRunTimeState);
+		}
+		MainMenuTests.Tap("ResurgencePlane(Clone)/quit");
+		Assert.True(Await(() => Shown("PlaneLose(Clone)") != null));
 	}
 
 	[Fact]
