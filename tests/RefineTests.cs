@@ -30,7 +30,7 @@ public class RefineTests
 	public void TheTowersFloorsBringTheirBonusDropsAndExperienceAndTheEndSumsTheRun()
 	{
 		EnterTower();
-		Assert.EndsWith("/240", One<HPCtrl>().enemy1HPText.text);
+		Assert.EndsWith("/4800", One<HPCtrl>().enemy1HPText.text);
 		PlayToTheEnd("RefineCurrent(Clone)");
 		// Floor 1 won: its experience (TryExpTemplate, level 20) and the next guardian; the bonus is claimed once a floor.
 		Assert.True(Await(() => Text("RefineCurrent(Clone)/levelNum") == "1"));
