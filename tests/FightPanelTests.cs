@@ -40,7 +40,7 @@ public class FightPanelTests : IDisposable
 	[Fact]
 	public void AFallenSideIsRevivedForCrystalsAndTheFightGoesOn()
 	{
-		// Copy 102, after 100 and 101, at level 2: its Goblin Chief out-hits the role and its pet.
+		// Copy 102, after 100 and 101, at level 2: its Goblin Warlord out-hits the role and its pet.
 		MainMenuTests.Enter(2);
 		OpenLevels();
 		for (int copy = 100; copy < 102; copy++)
