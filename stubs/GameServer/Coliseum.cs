@@ -122,7 +122,6 @@ namespace GameServer
                         bool ok = Take(c, a, ChallengeToken);
                         if (ok)
                         {
-                            Push(c, GlobalDef.RDCT_CHALLENGENUM, --a.Role.m_unChallengeTokenCount);
                             Push(c, GlobalDef.RDCT_COLISEUMNUM, ++a.Role.m_unChallengeNum);
                         }
                         var m = Body.Out(ProtocolDef.GTC_UseColiseumTokenRelt);

@@ -485,7 +485,8 @@ namespace GameServer
             Send(c, m);
         }
 
-        /// Takes one of an item and pushes it (3059, the count taken); false when the account has none.
+        /// Takes one of an item and pushes it (3059, the count taken); false when the account has none. A token also leaves the
+        /// role's count, as Give adds it there (3054).
         static bool Take(Conn c, Account a, uint id)
         {
             int i = a.Items.FindIndex(x => x.m_unItemID == id && x.m_unItemNum > 0);
@@ -495,6 +496,8 @@ namespace GameServer
             var m = Body.Out(ProtocolDef.GTC_RoleDelItemRelt);
             m.WriteData((byte)1); m.WriteData(id);
             Send(c, m);
+            if (id == WarToken) Push(c, GlobalDef.RDCT_BATTLENUM, --a.Role.m_unWarTokenCount);
+            if (id == ChallengeToken) Push(c, GlobalDef.RDCT_CHALLENGENUM, --a.Role.m_unChallengeTokenCount);
             return true;
         }
 

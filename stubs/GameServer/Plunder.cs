@@ -170,7 +170,6 @@ namespace GameServer
                         byte ok = 0;
                         if (Take(c, a, WarToken))
                         {
-                            Push(c, GlobalDef.RDCT_BATTLENUM, --a.Role.m_unWarTokenCount);
                             Push(c, GlobalDef.RDCT_PLUNDERNUM, ++a.Role.m_unFreePlunderCount);
                             ok = 1;
                         }
