@@ -178,10 +178,7 @@ public class MainMenuTests
 	[Fact]
 	public void RatingTheGameOpensItsLinkAndGivesItsAwardOnce()
 	{
-		var log = new List<string>();
-		Action<string> print = Host.Log;
-		Host.Log = line => { log.Add(line); print(line); };
-		try
+		Logging(log =>
 		{
 			Enter(5);
 			Assert.True(Await(() => Host.Find("networkMsg(Clone)/urlPlane").activeSelf));
@@ -196,7 +193,16 @@ public class MainMenuTests
 			NetworkMaster.Instance.SendMsg(new CMsg_CTG_PingZanAwardReq { m_uType = 1 });
 			Assert.True(Await(() => Shown() == Say(579)));
 			Assert.Equal(crystal + 20, Player.m_unStone);
-		}
+		});
+	}
+
+	// Runs body with the lines the program logs also kept in the list it is handed.
+	public static void Logging(Action<List<string>> body)
+	{
+		var log = new List<string>();
+		Action<string> print = Host.Log;
+		Host.Log = line => { log.Add(line); print(line); };
+		try { body(log); }
 		finally { Host.Log = print; }
 	}
 

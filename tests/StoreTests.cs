@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -99,18 +98,14 @@ public class StoreTests
 
 		// With the SDK off nothing initialised the platform: the offer asks the server for an order id and hands it to the
 		// platform's payment, which pays nothing.
-		var log = new List<string>();
-		Action<string> print = Host.Log;
-		Host.Log = line => { log.Add(line); print(line); };
-		try
+		MainMenuTests.Logging(log =>
 		{
 			int crystal = Player.m_unStone;
 			Assert.True(MainMenuTests.Tap("offer(Clone)/buy"));
 			Assert.True(Await(() => log.Any(l => l.StartsWith("Plugin360.pay(1, 1000, order " + Player.m_unRoleID + "-1-"))));
 			MainMenuTests.Settle();
 			Assert.Equal(crystal, Player.m_unStone);
-		}
-		finally { Host.Log = print; }
+		});
 	}
 
 	[Fact]
