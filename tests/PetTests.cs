@@ -262,7 +262,7 @@ public class PetTests
 		Assert.Equal(DataManager.GetPassiveSkill(skill).PassiveSkillName, Text(Plane + "/developPlane/mainSkill1/skillName"));
 		Assert.True(Tap("mainSkill1"));
 		Assert.True(Tap("titleBox_ShowSkillMessage/btnForget"));
-		Assert.Equal("Forget this skill for 20 stones?", Text(Plane + "/titleBox_ForgetSkill/stoneNum"));
+		Assert.Equal("Forget this skill for 20 crystals?", Text(Plane + "/titleBox_ForgetSkill/stoneNum"));
 		Assert.True(Tap("titleBox_ForgetSkill/btnEnsure"));
 		// 2293 → the crystals (3054, Parameter67) and 3293: the skill leaves its slot.
 		Assert.True(Await(() => Player.pets[0].m_unStudySkill1 == 0 && Crystals == crystals - 20));
