@@ -206,6 +206,7 @@ public class SocialTests
 		MainMenuTests.Tap("ChatSendMsgWindow(Clone)/btnSend");
 		Assert.True(Await(() => Text("BG2/ChatMainWindow(Clone)/world/horn/Item_Chat/content/tm") == Player.m_strName + " : news"));
 		Assert.Equal(horns - 1, Player.GetItemCountByID(9002));
+		Assert.Equal((horns - 1).ToString(), Text("BG2/ChatMainWindow(Clone)/hornSignContainer/tmHornTextCount"));
 		// Muted (J61): the send button shows the time left instead, and the notice closes when the mute ends.
 		Assert.True(GameServer.Server.Mute(Player.m_strName, 2));
 		Assert.True(Await(() => Player.limitChatTime > 0));
