@@ -38,7 +38,7 @@ namespace UnityEngine
 		public static bool RealTime { get; set; } = true;
 		public static Action<string> Log { get; set; } = Console.WriteLine;
 		public static TouchScreenKeyboard Keyboard { get; internal set; }
-		// Runs after LateUpdate, before the frame's destroys and scene switch: what is on screen now.
+		// Runs after LateUpdate and the frame's destroys, before the scene switch: what is on screen now.
 		public static Action Drawn { get; set; }
 
 		static string FindAssets()
@@ -94,7 +94,6 @@ namespace UnityEngine
 			labels.Clear();
 			foreach (MonoBehaviour mb in Running()) if (mb.on) { drawing = mb.gameObject; CallMethod(mb, "OnGUI", false); }
 			drawing = null;
-			if (Drawn != null) Drawn();
 			EndOfFrame();
 		}
 
@@ -408,6 +407,7 @@ namespace UnityEngine
 					}
 				}
 			}
+			if (Drawn != null) Drawn();
 			if (nextScene == null) return;
 			string scene = nextScene;
 			nextScene = null;
