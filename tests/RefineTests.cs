@@ -48,13 +48,16 @@ public class RefineTests
 		Assert.Equal(6, BoxingDataSeting.Instance.addHPRefine);
 		Assert.Equal(5, BoxingDataSeting.Instance.addDPSRefine);
 		Assert.Equal((Player.m_unBlood * 106 / 100) + "/" + (Player.m_unBlood * 106 / 100), One<HPCtrl>().player1HPText.text);
-		// Floors 2 and 3; the third guardian drops its equipment (3193), kept for the fight's result and put in the bag.
+		// Floors 2 and 3, each next floor beginning with the gold the last one ended with; the third guardian drops its
+		// equipment (3193), kept for the fight's result and put in the bag.
 		for (int floor = 2; floor <= 3; floor++)
 		{
 			PlayToTheEnd("RefineCurrent(Clone)");
 			Assert.True(Await(() => Text("RefineCurrent(Clone)/levelNum") == floor.ToString()));
+			string gold = One<GoldCtrl>().goldNum.text;
 			MainMenuTests.Tap("RefineCurrent(Clone)/startRefine");
 			Assert.True(Await(() => Shown("RefineCurrent(Clone)") == null && One<CombatDataManager>().enemy1 != null && One<CombatDataManager>().enemy1.isCome));
+			Assert.Equal(gold, One<GoldCtrl>().goldNum.text);
 		}
 		Assert.Equal(14020u, BoxingDataSeting.Instance.m_sEquipDropLists[0].m_unItemID);
 		// Quitting the fourth floor ends the run: today's best, this run's, the best ever, the experience it brought.

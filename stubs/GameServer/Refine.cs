@@ -18,7 +18,7 @@ namespace GameServer
             public bool Running, Fighting;  // a run started (TryPlayer); its first guardian handed out
             public uint Floor;              // floors won in the run
             public bool AwardTaken;         // the bonus of the floor reached was claimed
-            public uint Got, Used;          // the fight's gold totals reported so far (the fight scene keeps counting across floors)
+            public uint Got, Used;          // the gold totals of the last report (each floor's fight counts its own from 0)
             public uint Won;                // the experience (gold at the top level) the run brought
         }
 
@@ -96,8 +96,8 @@ namespace GameServer
                         return true;
                     }
                 case ProtocolDef.CTG_TryBattleResultReq:
-                    {   // result 1: the first time in a run the first guardian; after that a floor won: the gold the fight won and spent
-                        // since the last report, the floor's experience (TryExpTemplate by level; at the top level Parameter3 gold), its
+                    {   // result 1: the first time in a run the first guardian; after that a floor won: the gold the floor's fight won and spent
+                        // (TowerGold), the floor's experience (TryExpTemplate by level; at the top level Parameter3 gold), its
                         // guardian's drop (3193 and the equipment), then the next guardian. Result 0: the run ends (no answer)
                         uint hp = 0, used = 0, got = 0; byte result = 0;
                         req.ReadData(ref hp); req.ReadData(ref used); req.ReadData(ref got); req.ReadData(ref result);
@@ -163,11 +163,12 @@ namespace GameServer
             return false;
         }
 
-        /// The gold the fight won and spent since the last report, kept by the account (not below 0).
+        /// The gold a floor's fight won and spent, kept by the account (not below 0); the same totals again (the end panel
+        /// shown over a won floor's panel) are kept once.
         static void TowerGold(Conn c, Account a, Tower t, uint got, uint used)
         {
-            long delta = (long)(got - Math.Min(got, t.Got)) - (used - Math.Min(used, t.Used));
-            t.Got = Math.Max(got, t.Got); t.Used = Math.Max(used, t.Used);
+            long delta = got == t.Got && used == t.Used ? 0 : (long)got - used;
+            t.Got = got; t.Used = used;
             if (delta == 0) return;
             a.Role.m_unGold = (uint)Math.Max(0, a.Role.m_unGold + delta);
             Push(c, GlobalDef.RDCT_GOLD, a.Role.m_unGold);
