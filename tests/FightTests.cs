@@ -227,7 +227,8 @@ public class FightTests
 		guide.btnNext.SimulateClick();
 		Assert.DoesNotContain(guide.bgs, bg => bg.activeSelf);
 		Assert.False(guide.btnNext.gameObject.activeSelf);
-		PlayToTheEnd();
+		// The scout cannot fell a level-1 role: the revive panel never shows.
+		Assert.Equal("PlaneWin(Clone)", PlayToTheEnd("PlaneWin(Clone)", "PlaneLose(Clone)", "ResurgencePlane(Clone)").name);
 		Host.Find("PlaneWin(Clone)/quitButton").GetComponent<UIButton>().SimulateClick();
 		Assert.True(Await(() => Application.loadedLevelName == "level1" && InMainMenu()));
 		MainMenuTests.Settle();
@@ -252,7 +253,7 @@ public class FightTests
 		finally { GameServer.Server.StartLevel = null; }
 		StartTests.Click("LoginPlane/startGame");
 		Assert.True(Await(() => One<UI_FightGuiderNew>() != null));
-		PlayToTheEnd();
+		Assert.Equal("PlaneWin(Clone)", PlayToTheEnd("PlaneWin(Clone)", "PlaneLose(Clone)", "ResurgencePlane(Clone)").name);
 		Host.Find("PlaneWin(Clone)/quitButton").GetComponent<UIButton>().SimulateClick();
 		Assert.True(Await(() => Application.loadedLevelName == "level1" && InMainMenu()));
 		MainMenuTests.Settle();
