@@ -119,11 +119,7 @@ namespace GameServer
                     return ChallengeResult(c, a, req);
                 case ProtocolDef.CTG_UseColiseumTokenReq:
                     {   // a token for one more challenge (both pushed): 1; 0 without a token
-                        bool ok = Take(c, a, ChallengeToken);
-                        if (ok)
-                        {
-                            Push(c, GlobalDef.RDCT_COLISEUMNUM, ++a.Role.m_unChallengeNum);
-                        }
+                        bool ok = Use(c, a, ChallengeToken);
                         var m = Body.Out(ProtocolDef.GTC_UseColiseumTokenRelt);
                         m.WriteData((byte)(ok ? 1 : 0));
                         Send(c, m);

@@ -167,12 +167,7 @@ namespace GameServer
                     }
                 case ProtocolDef.CTG_UsePlunderTokenReq:
                     {   // a war token for a free plunder: 1, or 0 without one
-                        byte ok = 0;
-                        if (Take(c, a, WarToken))
-                        {
-                            Push(c, GlobalDef.RDCT_PLUNDERNUM, ++a.Role.m_unFreePlunderCount);
-                            ok = 1;
-                        }
+                        byte ok = Use(c, a, WarToken) ? (byte)1 : (byte)0;
                         var m = Body.Out(ProtocolDef.GTC_UsePlunderTokenRelt);
                         m.WriteData(ok);
                         Send(c, m);
