@@ -28,13 +28,22 @@ public class StoreTests
 
 	static listItem_Store Row(uint item) { return Rows<listItem_Store>().First(r => r.m_item.ItemId == item); }
 
-	// Taps a row's buy, and the dialog's add count - 1 times and its buy.
+	// Taps a row's buy, and the dialog's add count - 1 times and its buy (once it has opened: a close begun during its 0.1 s
+	// opening never ends).
 	static void Buy(uint item, int count)
 	{
 		Assert.True(Row(item).m_btnBuy.GetComponent<UIButton>().SimulateClick());
-		Run(0.1f);
+		Run(0.2f);
 		for (int i = 1; i < count; i++) Assert.True(MainMenuTests.Tap("shopBuy(Clone)/m_btnAdd"));
 		Assert.True(MainMenuTests.Tap("shopBuy(Clone)/m_btnBuy"));
+	}
+
+	// Buys one of the item and, once the buy dialog has closed, taps its row's use.
+	static void BuyAndUse(uint item)
+	{
+		Buy(item, 1);
+		Assert.True(Await(() => Player.GetItemCountByID((int)item) == 1 && FightTests.Shown("shopBuy(Clone)") == null));
+		Assert.True(Row(item).m_btnUse.GetComponent<UIButton>().SimulateClick());
 	}
 
 	[Fact]
@@ -80,6 +89,17 @@ public class StoreTests
 		Run(0.2f);
 		Assert.True(MainMenuTests.Tap("equipMsg/resolveBtn"));
 		Assert.True(Await(() => Player.GetItemCountByID(10001) > shards && Text("BG2/Store(Clone)/m_tipText") == Say(578)));
+	}
+
+	[Fact]
+	public void AGoldBagUsedInTheStoreGivesItsGoldAndARaidTokenAFreePlunder()
+	{
+		OpenStore("m_tabMaterial");
+		int gold = Player.m_unGold, free = Player.m_unFreePlunderCount;
+		BuyAndUse(3001);
+		Assert.True(Await(() => Player.GetItemCountByID(3001) == 0 && Player.m_unGold == gold + 2000));
+		BuyAndUse(5001);
+		Assert.True(Await(() => Player.GetItemCountByID(5001) == 0 && Player.m_unFreePlunderCount == free + 1));
 	}
 
 	[Fact]
