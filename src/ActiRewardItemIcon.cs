@@ -33,7 +33,7 @@ public class ActiRewardItemIcon : MWGUIPageMobile {
         {
             // Any earlier icon is removed first, so repeated calls replace the icon instead of
             // stacking them.
-            Destroy(m_itemIcon);
+            Destroy(m_itemIcon.gameObject);
         }
         //实例化图片
         switch (itemID)
@@ -153,6 +153,8 @@ public class ActiRewardItemIcon : MWGUIPageMobile {
         {
             EquipPropertyTemplate equipData = null;
             equipData = DataManager.GetEquipData((uint)itemID);
+            if (m_itemIcon != null)
+                Destroy(m_itemIcon.gameObject);
             m_itemIcon = MelreriaTools.IR("Equip/" + equipData.AssetID).GetComponent<UIPicture>();
             m_count.text = TextManager.Instance.GetString((int)equipData.EquipName) + " x" + count.ToString();
         }
