@@ -369,7 +369,7 @@ public class AddFriend : MWGUIPageMobile
 			if(CheckStringChinese2(str) == 0)
 			{
 				// With no Chinese characters the name is cut to 12 characters.
-				string text = System.Text.Encoding.UTF8.GetString(bytes).Substring(0, 12);
+				string text = System.Text.Encoding.UTF8.GetString(bytes).Substring(0, Math.Min(12, str.Length));
 				byte[] textBytes = System.Text.Encoding.GetEncoding("UTF-8").GetBytes(text);
 				m_inputName.textMesh.text = System.Text.Encoding.UTF8.GetString(textBytes);
 			}
@@ -377,7 +377,7 @@ public class AddFriend : MWGUIPageMobile
 			{
 				// With only Chinese characters the name is cut to 6 characters, which is 12 width
 				// units at 2 each.
-				string text = System.Text.Encoding.UTF8.GetString(bytes).Substring(0, 6);
+				string text = System.Text.Encoding.UTF8.GetString(bytes).Substring(0, Math.Min(6, str.Length));
 				byte[] textBytes = System.Text.Encoding.GetEncoding("UTF-8").GetBytes(text);
 				m_inputName.textMesh.text = System.Text.Encoding.UTF8.GetString(textBytes);
 			}
