@@ -64,6 +64,8 @@ public class AdvanceEffectCtrl : MonoBehaviour
 		// Recorded before the switch, so a stage outside 0 to 10 is still remembered and is not
 		// retried every frame.
 		saveAdvanceNum=num;
+		if(curAdvanceEffect!=null && curAdvanceEffect!=shadow)
+			Destroy(curAdvanceEffect);
 		switch(num)
 		{
 		// At stage 0 the shadow becomes the current effect, so HideAdvance and ShowAdvance toggle
