@@ -49,8 +49,8 @@ public class AngerCtrl : MonoBehaviour {
 
     void Start () {
         Init();
-        // In Challenge, Plunder and Boss modes the potion button starts hidden. DelCannon always
-        // reactivates it after any cannon run, whatever the mode.
+        // In Challenge, Plunder and Boss modes the potion button starts hidden. DelCannon
+        // leaves it hidden in these modes after a cannon run.
         if (BoxingDataSeting.Instance.currentType == BoxingDataSeting.BoxingType.Challenge 
             || BoxingDataSeting.Instance.currentType == BoxingDataSeting.BoxingType.Plunder 
             || BoxingDataSeting.Instance.currentType == BoxingDataSeting.BoxingType.Boss)
@@ -396,7 +396,12 @@ public class AngerCtrl : MonoBehaviour {
 
         isAnger = false;
 
-        angerMedicine.gameObject.SetActive(true);
+        if (BoxingDataSeting.Instance.currentType != BoxingDataSeting.BoxingType.Challenge
+            && BoxingDataSeting.Instance.currentType != BoxingDataSeting.BoxingType.Plunder
+            && BoxingDataSeting.Instance.currentType != BoxingDataSeting.BoxingType.Boss)
+        {
+            angerMedicine.gameObject.SetActive(true);
+        }
     }
     //单击怒气药水
     public void ClickAngerMedicine(IUIObject obj) 

@@ -40,6 +40,14 @@ public class BossTests
 		uint left = GameServer.Server.BossBlood();
 		Assert.True(left < full, "no hit reached the server");
 		Assert.True(Await(() => One<HPCtrl>().enemy1HPText.text.StartsWith(GameServer.Server.BossBlood() + "/")));
+		// A rage attack (key B fills the first gauge, a tap fires it): the rage medicine, hidden in a
+		// boss fight, stays hidden after it.
+		AngerCtrl anger = One<AngerCtrl>();
+		Host.Press(KeyCode.B);
+		Assert.True(Host.RunUntil(() => Host.Objects().Any(o => o.name == "cannonLeft(Clone)") && Shown("bigButton") != null, 5f));
+		Assert.True(Host.RunUntil(() => (Shown("bigButton") == null || Shown("bigButton").GetComponent<UIButton>().SimulateClick()) && anger.isAnger, 5f));
+		Assert.True(Host.RunUntil(() => !anger.isAnger, 5f));
+		Assert.False(anger.angerMedicine.gameObject.activeInHierarchy);
 		// Quitting shows the panel again with the ranking: the player first, with the damage done.
 		MainMenuTests.Tap("btnQuit");
 		TapUntil("QuitPlane(Clone)/trueButton", "Boss(Clone)");
