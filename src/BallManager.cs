@@ -336,7 +336,6 @@ public class BallManager : MonoBehaviour {
                         if (totalBallNum == 1)
                         {
                             gameRunTimeCtrl.randomTaskMgr.CalcCurrentRandomTaskProgress(chooseSkill);
-                            return;
                         }
                         else
                         {
