@@ -308,6 +308,7 @@ public class BossCtrl : MonoBehaviour
 		else
 		{
 			Debug.Log("复活失败");
+			isBlessing=false;
 			NetworkShowCtrl.instance.ShowCharge();
 		}
 	}
