@@ -75,6 +75,10 @@ public class BossShowTimeCtrl : MonoBehaviour
 		
 		// The integer range excludes 5, so roles must hold at least five entries.
 		int index=Random.Range(0,5);
+		if(currentRole!=null)
+		{
+			currentRole.gameObject.SetActive(false);
+		}
 		roles[index].SetActive(true);
 		currentRole=roles[index].GetComponent<BossRoleCtrl>();
 		currentRole.SetComeAnimation();
