@@ -133,7 +133,7 @@ public class CameraCtrl : MonoBehaviour
     {
         // msg is the total number of round trips. For example, msg 3 gives camMsg 2, which means
         // three down-up cycles. A msg of 0 or less gives a single cycle.
-        camMsg = msg-1;
+        camMsg = Mathf.Max(msg - 1, 0);
 
         switch(state) 
         {
@@ -151,7 +151,7 @@ public class CameraCtrl : MonoBehaviour
     {
         // This overload changes speed for all later moves, not just this one.
         this.speed = speed;
-        camMsg = msg - 1;
+        camMsg = Mathf.Max(msg - 1, 0);
 
         switch (state)
         {
