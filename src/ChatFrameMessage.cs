@@ -71,7 +71,12 @@ public class ChatFrameMessage : MWGUIPageMobile
 		char[] chars = originalWord.ToCharArray();
 		for(int i=0; i<chars.Length; i++)
 		{
-			if(chars[i] >= 0x4e00 && chars[i] <= 0x9fa5)
+			if(chars[i] == '\n')
+			{
+				newWord.Append(chars[i]);
+				numStrByte = 0;
+			}
+			else if(chars[i] >= 0x4e00 && chars[i] <= 0x9fa5)
 			{
 				numStrByte += 2;
 				if(numStrByte > lineWidth)
