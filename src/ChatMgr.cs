@@ -141,9 +141,9 @@ public class ChatMgr : MonoBehaviour {
         if (msg.m_ChatType == 2)
         {
             hornContentContainer.SetActive(true);
-			// The content is expected as "name:text". Only the first two pieces are used, so any
-			// text after a second ':' in the message is dropped.
-			string[] splitText = msg.m_szContent.Split(new char[] { ':' });
+			// The content is expected as "name:text". It is split at the first ':' only, so the
+			// text itself may contain ':'.
+			string[] splitText = msg.m_szContent.Split(new char[] { ':' }, 2);
 			if (splitText.Length < 2)
 			{
 				Debuger.Deb.Log("内容非法");
@@ -168,9 +168,13 @@ public class ChatMgr : MonoBehaviour {
         if (!string.IsNullOrEmpty(msg.m_szHorn))
         {
             hornContentContainer.SetActive(true);
-			// This path has no length check like the broadcast path does; a horn string without
-			// ':' makes splitText[1] throw.
-			string[] splitText = msg.m_szHorn.Split(new char[] { ':' });
+			// Like the broadcast path, a horn string without ':' is rejected.
+			string[] splitText = msg.m_szHorn.Split(new char[] { ':' }, 2);
+			if (splitText.Length < 2)
+			{
+				Debuger.Deb.Log("内容非法");
+				return;
+			}
 			string playerName = splitText[0];
 			string content = splitText[1];
             hornChatItem.SetData(msg.m_HornID, playerName , content, this, 18, 23, 46);
@@ -301,7 +305,7 @@ public class ChatMgr : MonoBehaviour {
     /// <param name="context"></param>
     private void PreInitData(uint id, string context)
     {
-        string[] splitText = context.Split(new char[] { ':' });
+        string[] splitText = context.Split(new char[] { ':' }, 2);
         if (splitText.Length < 2)
         {
             Debuger.Deb.Log("内容非法");

@@ -321,9 +321,9 @@ public class Chat_Popup : MonoBehaviour
     //创建列表子项
     void PreInitData(string context)
     {
-        // Private lines must contain an ASCII ':'; a line without one throws on splitText[1]. Text
-        // after a second ':' is dropped.
-        string[] splitText = context.Split(new char[] { ':' });
+        // Private lines must contain an ASCII ':'; a line without one throws on splitText[1]. The
+        // line is split at the first ':' only, so the text may contain ':'.
+        string[] splitText = context.Split(new char[] { ':' }, 2);
         string strPlayerName = splitText[0];
         string strContext = splitText[1];
         CalcLineData(strPlayerName, strContext);

@@ -207,6 +207,11 @@ public class SocialTests
 		Assert.True(Await(() => Text("BG2/ChatMainWindow(Clone)/world/horn/Item_Chat/content/tm") == Player.m_strName + " : news"));
 		Assert.Equal(horns - 1, Player.GetItemCountByID(9002));
 		Assert.Equal((horns - 1).ToString(), Text("BG2/ChatMainWindow(Clone)/hornSignContainer/tmHornTextCount"));
+		// A text holding ':' shows whole.
+		MainMenuTests.Tap("ChatMainWindow(Clone)/btnChat");
+		Write("BG2/ChatMainWindow(Clone)/ChatSendMsgWindow(Clone)/input", "at 5: go");
+		MainMenuTests.Tap("ChatSendMsgWindow(Clone)/btnSend");
+		Assert.True(Await(() => Host.Objects().Any(o => o.activeInHierarchy && o.GetComponent<TextMesh>() != null && o.GetComponent<TextMesh>().text == Player.m_strName + " : at 5: go")));
 		// Muted (J61): the send button shows the time left instead, and the notice closes when the mute ends.
 		Assert.True(GameServer.Server.Mute(Player.m_strName, 2));
 		Assert.True(Await(() => Player.limitChatTime > 0));
