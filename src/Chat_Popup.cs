@@ -192,10 +192,10 @@ public class Chat_Popup : MonoBehaviour
             isCn = false;
            // Only the side effects matter here, since the wrapped strings are thrown away. The
            // first call finds where line one ends; the second counts extra lines in the rest.
+           fristLineCharCount = 0;
            WarpWord(content, limitTotalCharCount*2);
-           // fristLineCharCount is set on the first wrap and never reset, so later messages reuse
-           // the first message's split point; a value longer than the content makes Substring
-           // throw.
+           // fristLineCharCount is cleared before the first wrap, so each message uses its own
+           // split point.
            WarpWord(content.Substring(fristLineCharCount), otherLineWidth);
             switch (lineCount)
             {
@@ -214,7 +214,7 @@ public class Chat_Popup : MonoBehaviour
                     SetListItemHeight(390, 80);
                     break;
             }
-            // lineCount is reset here for the next message, but fristLineCharCount is not.
+            // lineCount is reset here for the next message.
             lineCount = 1;
         }
         else
