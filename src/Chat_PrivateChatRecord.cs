@@ -12,7 +12,7 @@ public class Chat_PrivateChatRecord : UnityEngine.MonoBehaviour
     static Chat_PrivateChatRecord chatRecordInstance;
     private string playerName;
     private string content;
-    private string filePath = UnityEngine.Application.persistentDataPath + "/";
+    private string filePath;
     private int fileMax = 20;
     private int lineDataMax = 20;
 
@@ -223,6 +223,11 @@ public class Chat_PrivateChatRecord : UnityEngine.MonoBehaviour
                 }
             }
         }
+    }
+
+    void Awake()
+    {
+        filePath = UnityEngine.Application.persistentDataPath + "/";
     }
 
     // Use this for initialization
