@@ -367,7 +367,7 @@ public class Chat_SendChatMsg : MonoBehaviour
             string contentStr = tmInputText.realString.Replace("\n",string.Empty);
             if (contentStr.Length > textTotalLength)
             {
-                contentStr.Remove(textTotalLength);
+                contentStr = contentStr.Remove(textTotalLength);
             }
 
 
@@ -452,7 +452,7 @@ public class Chat_SendChatMsg : MonoBehaviour
                 string contentStr = tmInputText.realString.Replace("\n",string.Empty);
                 if (contentStr.Length > textTotalLength)
                 {
-                    contentStr.Remove(textTotalLength);
+                    contentStr = contentStr.Remove(textTotalLength);
                 }
 
                 // The world cooldown is checked only after the text is prepared, and a refused
@@ -485,7 +485,7 @@ public class Chat_SendChatMsg : MonoBehaviour
             string contentStr = tmInputText.realString.Replace("\n",string.Empty);
             if (contentStr.Length > textTotalLength)
             {
-                contentStr.Remove(textTotalLength);
+                contentStr = contentStr.Remove(textTotalLength);
             }
 
             CMsg_CTCH_PrivateChat entity = new CMsg_CTCH_PrivateChat();
