@@ -26,7 +26,7 @@ public class CombatAnimationManager :  MonoBehaviour {
     public NewRoleCtrl other;
     /// <summary>
     /// Stays false from the first step of the boss showcase until the temporary role is destroyed
-    /// in its last step.
+    /// in its last step or the showcase is stopped.
     /// </summary>
     public bool isBossShowEnd = true;
 
@@ -649,7 +649,7 @@ public class CombatAnimationManager :  MonoBehaviour {
     /// </summary>
     void StartEnemy2Attack2() {
         enemy1Name.SetActive(false);
-        if (enemy2 != null) {
+        if (enemy2 != null && enemy2.isDeath == false && enemy2.isCome) {
             if (player1.isCome) {
                 if (SetEnemy2SkillNum()) {
 					enemy2.hitDPS = gameRunTimeCtrl.hpCtrl.enemy2HitNum;
@@ -830,8 +830,12 @@ public class CombatAnimationManager :  MonoBehaviour {
     /// </summary>
     public void StartAttack4() {
         if (enemy1.isDeath) {
+            if (isBossShowEnd == false && other != null) {
+                Destroy(other.gameObject);
+            }
             attackPart = AttackPart.part1;
             isStartAttack4 = false;
+            isBossShowEnd = true;
             return;
         }
         if (attackPart == AttackPart.part1) {
@@ -897,6 +901,7 @@ public class CombatAnimationManager :  MonoBehaviour {
         if (other != null) {
             Destroy(other.gameObject);
         }
+        isBossShowEnd = true;
     }
 
     /// <summary>
@@ -980,6 +985,7 @@ public class CombatAnimationManager :  MonoBehaviour {
     /// 重置
     /// </summary>
     public void ReStart() {
+        CancelInvoke();
         isStartAttack1 = false;
         isStartAttack2 = false;
         isStartAttack3 = false;
