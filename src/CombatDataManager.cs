@@ -1411,7 +1411,7 @@ public class CombatDataManager : MonoBehaviour {
     {
         if (enemy1 != null)
         {
-            Destroy(enemy1);
+            Destroy(enemy1.gameObject);
             enemy1 = null;
         }
         // A new enemy restarts a stopped ball so that play can go on.
@@ -1442,7 +1442,7 @@ public class CombatDataManager : MonoBehaviour {
                             SoundsCtrl.Instance.PlayDangerSound();
                             gameRunTimeCtrl.backGroundCtrl.ShowDanger();
                         }
-                        else if (BoxingDataSeting.Instance.enemyMessageList[index + 2] == null)
+                        else if (index + 2 == BoxingDataSeting.Instance.enemyMessageList.Count || BoxingDataSeting.Instance.enemyMessageList[index + 2] == null)
                         {
                             Debuger.Deb.Log("最后一波");
                             SoundsCtrl.Instance.PlayDangerSound();
@@ -2061,7 +2061,7 @@ public class CombatDataManager : MonoBehaviour {
     {
         if (enemy2 != null)
         {
-            Destroy(enemy2);
+            Destroy(enemy2.gameObject);
             enemy2 = null;
         }
 
