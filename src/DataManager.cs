@@ -631,6 +631,12 @@ public class DataManager
             yield return www;
             m_isSetData = true;
 
+            if (!string.IsNullOrEmpty(www.error) || www.assetBundle == null)
+            {
+                Debug.LogError("DataManager.SetData load failed: " + path + " " + www.error);
+                yield break;
+            }
+
             ob_AllXML = www.assetBundle.LoadAll();
             Init();
         }
