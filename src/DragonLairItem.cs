@@ -98,13 +98,12 @@ public class DragonLairItem : MonoBehaviour {
 		int Time = (int)(num - serTime);
 		if(Time < 0)
 			Time = 0;
-		// Remainder by a day discards whole days. For example 90061 seconds shows as 01:01:01.
+		// Whole days are counted into the hours. For example 90061 seconds shows as 25:01:01.
 		int second = Time % (3600 * 24) % 60;       //秒
 		int mintues = Time % (3600 * 24) % 3600 / 60; //分
-		int hour = Time % (3600 * 24) / 3600;
+		int hour = Time / 3600;
 		
-		// Reaching 00:00:00 marks the entry as ended. An exact whole-day remainder, such as 86400,
-		// also shows 00:00:00 and ends it.
+		// Reaching 00:00:00 marks the entry as ended.
 		if (hour == 0 && mintues == 0 && second == 0) {
 			isEnd = true;
 		}
