@@ -9,6 +9,7 @@ public class DrawLine : MonoBehaviour
 	{
 
 		GL.PushMatrix();
+		mat.SetPass(0);
 		// Pixel coordinates put (0,0) at the bottom left, so the line crosses the screen
 		// diagonally. Without the push and pop this would change the matrix for later drawing.
 		GL.LoadPixelMatrix();

@@ -22,6 +22,8 @@ namespace UnityEngine
 		public void SetTexture(string propertyName, Texture texture) { props[propertyName] = texture; }
 		// Unity 5's property-id overload; an id is kept under its number.
 		public void SetTexture(int nameID, Texture texture) { props["#" + nameID] = texture; }
+		// Nothing is drawn: a pass always sets.
+		public bool SetPass(int pass) { return true; }
 	}
 
 	public class Texture : Object
