@@ -28,7 +28,7 @@ public class AdvanceTemplate_DataSet : XMLReader
         toAdd.gold = uint.Parse(node["gold"].InnerText);
         toAdd.itemID = uint.Parse(node["itemID"].InnerText);
         toAdd.itemNum = uint.Parse(node["itemNum"].InnerText);
-        toAdd.levelnum = float.Parse(node["levelnum"].InnerText);
+        toAdd.levelnum = float.Parse(node["levelnum"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
         toAdd.needlevel = byte.Parse(node["needlevel"].InnerText);
         DataSet.Add(toAdd.level, toAdd);
     }

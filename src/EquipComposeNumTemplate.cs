@@ -8,8 +8,7 @@ public class EquipComposeNumTemplate
 	public byte quality;
 
 	/// <summary>
-	/// Parsed with float.Parse in the current culture, so a comma-decimal locale can misread or
-	/// reject "1.5".
+	/// Parsed with the invariant culture, so "1.5" reads the same in a comma-decimal locale.
 	/// </summary>
 	public float Num;
 
@@ -39,7 +38,7 @@ public class EquipComposeNumTemplate_DataSet : XMLReader
 		EquipComposeNumTemplate item = new EquipComposeNumTemplate();
 		item.Id=uint.Parse(node["Id"].InnerText);
 		item.quality=byte.Parse(node["quality"].InnerText);
-		item.Num=float.Parse(node["Num"].InnerText);
+		item.Num=float.Parse(node["Num"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		// A duplicate Id throws.
 		DataSet.Add(item.Id, item);
 	}

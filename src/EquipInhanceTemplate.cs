@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 public class EquipInhanceTemplate
 {
 	/// <summary>
@@ -43,9 +44,9 @@ public class EquipInhanceTemplate_DataSet : XMLReader
 		EquipInhanceTemplate item = new EquipInhanceTemplate();
 		item.itemLevel=byte.Parse(node["itemLevel"].InnerText);
 		item.itemRate=uint.Parse(node["itemRate"].InnerText);
-		// float.Parse depends on the current culture's decimal separator.
-		item.levelNum=float.Parse(node["levelNum"].InnerText);
-		item.goldNum=float.Parse(node["goldNum"].InnerText);
+		// Parsed with the invariant culture so the decimal separator is always a dot.
+		item.levelNum=float.Parse(node["levelNum"].InnerText, CultureInfo.InvariantCulture);
+		item.goldNum=float.Parse(node["goldNum"].InnerText, CultureInfo.InvariantCulture);
 		// A duplicate itemLevel throws.
 		DataSet.Add(item.itemLevel, item);
 	}

@@ -114,6 +114,24 @@ public class EquipTests
 			|| Text(Screen + "/exPanel/wishNum") == "10"));
 	}
 
+	// On a device whose decimal separator is a comma, the enhance table's dotted values read the same.
+	[Fact]
+	public void TheEnhanceTableReadsItsDecimalsTheSameUnderACommaLocale()
+	{
+		var saved = System.Globalization.CultureInfo.CurrentCulture;
+		var comma = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		System.Globalization.CultureInfo.CurrentCulture = comma;
+		try
+		{
+			var table = new EquipInhanceTemplate_DataSet();
+			table.Load(System.IO.File.ReadAllText(System.IO.Path.Combine(Assets, "Data", "EquipInhanceTemplate_Data.xml")));
+			Assert.Equal(1.5f, table.GetTemplate(1).goldNum);
+		}
+		finally { System.Globalization.CultureInfo.CurrentCulture = saved; }
+	}
+
 	[Fact]
 	public void ComposingUsesALikePieceStonesAndGoldAndRaisesTheQuality()
 	{
