@@ -75,6 +75,12 @@ public class FastBuyCommon : MonoBehaviour
             this.CMsg_CTG_QuickBuyReqCallBack));
     }
 
+    void OnDestroy()
+    {
+        NetworkHandlerRegistry.Instance.UnregistHandler(new NetworkHandlerRegistry.Handler<CMsg_GTC_BuyItemRelt>(this.CMsg_CTG_BuyItemReqCallBack));
+        NetworkHandlerRegistry.Instance.UnregistHandler(new NetworkHandlerRegistry.Handler<CMsg_GTC_QuickBuyRelt>(this.CMsg_CTG_QuickBuyReqCallBack));
+    }
+
     /// <summary>
     /// Called once after the buy box closes (cancel or server reply), then cleared so it cannot
     /// fire twice.
@@ -86,7 +92,6 @@ public class FastBuyCommon : MonoBehaviour
 
     void Close(IUIObject obj)
     {
-        // Handlers registered in Start are never unregistered in this class.
         gameObject.GetComponent<ShowBoxActions>().CloseBox(null);
 
         //解锁 UI
