@@ -80,9 +80,9 @@ public class GameMaster : BaseGameEntity {
 
         if (Application.platform == RuntimePlatform.Android)
         {
-			// GetKey is true on every frame the key is held, so this branch can run several frames
-			// in a row.
-			if(Input.GetKey(KeyCode.Escape))
+			// GetKeyDown is true only on the frame the key is pressed, so this branch runs once per
+			// press.
+			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 				// On the main menu the back key asks to quit, through the SDK's own quit flow when
 				// that SDK requires it.
