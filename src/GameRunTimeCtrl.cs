@@ -871,7 +871,9 @@ public class GameRunTimeCtrl : MonoBehaviour
         {
             num = roundNum * 2 - 1;
         }
-        // This slot index has no range check, unlike enemy 1.
+        // Past the end of the enemy list no second enemy is made, as for enemy 1.
+        if (num >= BoxingDataSeting.Instance.enemys.Count)
+            return;
         if (BoxingDataSeting.Instance.enemys[num] != 0)
         {
             if (BoxingDataSeting.Instance.GetEnemyMessage(ref monster2, 0))
@@ -1522,9 +1524,10 @@ public class GameRunTimeCtrl : MonoBehaviour
             switch (chooseSkill)
             {
                 case 1:
-                    // totalUseGold and rage go up even when DelGold refuses the spend and the ball
-                    // is not dropped.
+                    // totalUseGold and rage go up only when DelGold accepts the spend and the ball
+                    // is dropped.
                     b = DelGold(skill1GoldNum);
+                    if (!b) break;
                     totalUseGold += skill1GoldNum;
                     PlayerDataCtrl.Instance.skill1Anger++;
                     if (PlayerDataCtrl.Instance.skill1Anger >= 100)
@@ -1532,6 +1535,7 @@ public class GameRunTimeCtrl : MonoBehaviour
                     break;
                 case 2:
                     b = DelGold(skill2GoldNum);
+                    if (!b) break;
                     totalUseGold += skill2GoldNum;
                     PlayerDataCtrl.Instance.skill2Anger++;
                     if (PlayerDataCtrl.Instance.skill2Anger >= 100)
@@ -1539,6 +1543,7 @@ public class GameRunTimeCtrl : MonoBehaviour
                     break;
                 case 3:
                     b = DelGold(skill3GoldNum);
+                    if (!b) break;
                     totalUseGold += skill3GoldNum;
                     PlayerDataCtrl.Instance.skill3Anger++;
                     if (PlayerDataCtrl.Instance.skill3Anger >= 100)
@@ -1595,6 +1600,7 @@ public class GameRunTimeCtrl : MonoBehaviour
             {
                 case 1:
                     b = DelGold(skill1GoldNum);
+                    if (!b) break;
                     totalUseGold += skill1GoldNum;
                     PlayerDataCtrl.Instance.skill1Anger++;
                     if (PlayerDataCtrl.Instance.skill1Anger >= 100)
@@ -1602,6 +1608,7 @@ public class GameRunTimeCtrl : MonoBehaviour
                     break;
                 case 2:
                     b = DelGold(skill2GoldNum);
+                    if (!b) break;
                     totalUseGold += skill2GoldNum;
                     PlayerDataCtrl.Instance.skill2Anger++;
                     if (PlayerDataCtrl.Instance.skill2Anger >= 100)
@@ -1609,6 +1616,7 @@ public class GameRunTimeCtrl : MonoBehaviour
                     break;
                 case 3:
                     b = DelGold(skill3GoldNum);
+                    if (!b) break;
                     totalUseGold += skill3GoldNum;
                     PlayerDataCtrl.Instance.skill3Anger++;
                     if (PlayerDataCtrl.Instance.skill3Anger >= 100)
@@ -2417,6 +2425,11 @@ public class GameRunTimeCtrl : MonoBehaviour
         isResurgence = true;
         Destroy(currentPlayer.gameObject);
         SetPlayerPrefab();
+        if (playerFriend != null)
+        {
+            Destroy(playerFriend.gameObject);
+            playerFriend = null;
+        }
         SetFriendPrefab();
         SetAllPrefabMessage();
 
@@ -2539,10 +2552,13 @@ public class GameRunTimeCtrl : MonoBehaviour
             case EntityID.Enimy2:
                 Destroy(enemy2.gameObject);
                 enemy2 = null;
+                enemy2HP = 0;
                 SetEnemy2Prefab();
                 SetEnemy2PrefabMessage();
                 SaveEnemy2HPAndDPS();
-                SaveTotalHPAndDPS();
+                totalEnemyHP = enemy1HP + enemy2HP;
+                currentEnemyHP = totalEnemyHP;
+                ShowEnemyHP(totalEnemyHP, currentEnemyHP);
                 break;
         }
 
