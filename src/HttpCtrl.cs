@@ -42,6 +42,8 @@ public class HttpCtrl : MonoBehaviour
 
         if (w.error != null)
         {
+            Debug.LogError("Server list request failed: " + w.error);
+            Invoke("StartGetServer", 2.0f);
         }
         else
         {
