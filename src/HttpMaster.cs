@@ -37,10 +37,13 @@ public class HttpMaster : MonoBehaviour
     {
         WWW w = new WWW(url, form);
         yield return w;
-        // On error, result and isNewResult are left unchanged, so callers waiting on the flag keep
-        // waiting.
+        // On error, the error is logged, result is cleared and isNewResult is set, so callers
+        // waiting on the flag stop waiting.
         if (w.error != null)
         {
+            Debug.LogError(w.error);
+            result = string.Empty;
+            isNewResult = true;
         }
         else
         {
