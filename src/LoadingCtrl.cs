@@ -67,7 +67,10 @@ public class LoadingCtrl : MonoBehaviour
     /// </summary>
     public void RandomShowPic()
     {       
-        LockUICtrl.Instance.LockUI();
+        if (!isShowLoadingEvent)
+        {
+            LockUICtrl.Instance.LockUI();
+        }
         isShowLoadingEvent = true;
 
         container.SetActive(true);
