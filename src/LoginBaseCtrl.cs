@@ -150,6 +150,7 @@ public class LoginBaseCtrl : MonoBehaviour
         serverMsg.serverName = serverName1;
         serverMsg.serverPort = System.Convert.ToInt32(serverPort1);
         serverMsg.serverState = System.Convert.ToInt32(serverState1);
+        serverMsg.url = NetworkNomarl.url;
     }
 
     /// <summary>
