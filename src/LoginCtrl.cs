@@ -360,6 +360,8 @@ public class LoginCtrl : MonoBehaviour
 		if (www.error != null)
 		{
 			Debuger.Deb.Log("error is :" + www.error);
+			if (btnEnterGameCollider != null)
+				btnEnterGameCollider.SetActive(false);
 			yield break;
 		}
 		Debuger.Deb.Log("CheckServerState:" + www.text);
@@ -460,6 +462,8 @@ public class LoginCtrl : MonoBehaviour
 			MelreriaTools_TextMeshReader component = MelreriaTools.IR(MelreriaTools_PathMgr.VersionPromptWin, loginBaseCtrl.versionWinAnchor.parent, loginBaseCtrl.versionWinAnchor.position, false).GetComponent<MelreriaTools_TextMeshReader>();
 			component.TextsID = 1931;
 			component.isResetText = true;
+			if (btnEnterGameCollider != null)
+				btnEnterGameCollider.SetActive(false);
 		}
 		else if (!loginBaseCtrl.isNewestVerson)
 		{
