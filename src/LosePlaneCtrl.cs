@@ -527,10 +527,6 @@ public class LosePlaneCtrl : MonoBehaviour {
 
                 BoxingDataSeting.Instance.friendMessage = new SBoxingRoleMsg();
 
-                CMsg_CTG_EquipDropListReq equipDropList = new CMsg_CTG_EquipDropListReq();
-                equipDropList.m_unCopyID = (uint)BoxingDataSeting.Instance.CopyID;
-                NetworkMaster.Instance.SendMsg(equipDropList);
-
                 // Old gear icons are destroyed here because the drop-list reply restarts the
                 // fight.
                 foreach (GameObject obj1 in tempObj)

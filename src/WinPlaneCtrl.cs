@@ -601,8 +601,8 @@ public class WinPlaneCtrl : MonoBehaviour
 
 	/// <summary>
 	/// canChoose lets a retry go out only once. It is cleared here and never set back in this
-	/// class. Retry works only for Copy. It asks the server to restart and requests the drop list,
-	/// then destroys every icon made for this result.
+	/// class. Retry works only for Copy. It asks the server to restart, whose reply requests the
+	/// drop list, then destroys every icon made for this result.
 	/// </summary>
 	public void OnReStartClick(IUIObject obj)
 	{
@@ -617,12 +617,6 @@ public class WinPlaneCtrl : MonoBehaviour
 			cMsg_CTG_ReBeginBattleReq.m_uType = 1;
 			NetworkMaster.Instance.SendMsg(cMsg_CTG_ReBeginBattleReq);
 			BoxingDataSeting.Instance.friendMessage = default(SBoxingRoleMsg);
-			if (BoxingDataSeting.Instance.currentType == BoxingDataSeting.BoxingType.Copy)
-			{
-				CMsg_CTG_EquipDropListReq cMsg_CTG_EquipDropListReq = new CMsg_CTG_EquipDropListReq();
-				cMsg_CTG_EquipDropListReq.m_unCopyID = (uint)BoxingDataSeting.Instance.CopyID;
-				NetworkMaster.Instance.SendMsg(cMsg_CTG_EquipDropListReq);
-			}
 			foreach (GameObject current in this.tempObj)
 			{
 				UnityEngine.Object.Destroy(current);
