@@ -388,7 +388,7 @@ public class FrameCtrl : MonoBehaviour
 		changeMainMenu = true;
 		parts = Parts.part1;
 		//对话框动画停止
-		if (PlayerDataCtrl.Instance.DelChatIconTwinkle != null && GameMaster.Instance.currentState == GameMaster.CurState.MainMenu)
+		if (PlayerDataCtrl.Instance.isRecNewChatData && PlayerDataCtrl.Instance.DelChatIconTwinkle != null && GameMaster.Instance.currentState == GameMaster.CurState.MainMenu)
 		{
 			PlayerDataCtrl.Instance.DelChatIconTwinkle();
 		}

@@ -251,7 +251,7 @@ public class MainMenuCtrl : MonoBehaviour {
         }
 		
 		//如果不在当前界面则加入回调，当进入到该界面中再检测
-		if (PlayerDataCtrl.Instance.DelChatIconTwinkle != null && GameMaster.Instance.currentState == GameMaster.CurState.MainMenu)
+		if (PlayerDataCtrl.Instance.isRecNewChatData && PlayerDataCtrl.Instance.DelChatIconTwinkle != null && GameMaster.Instance.currentState == GameMaster.CurState.MainMenu)
         {
             Debuger.Deb.Log("闪烁聊天图标");
             PlayerDataCtrl.Instance.DelChatIconTwinkle();
@@ -279,11 +279,15 @@ public class MainMenuCtrl : MonoBehaviour {
     }
 
     /// <summary>
-    /// Each call adds another repeating invoke. The icon toggles every 0.2 s until OnChatClick
-    /// cancels them all.
+    /// A call while the blink already runs does nothing. The icon toggles every 0.2 s until
+    /// OnChatClick cancels it.
     /// </summary>
     public void ChatIconTwinkle()
     {
+        if (IsInvoking("ExcuteChatIconTwinkle"))
+        {
+            return;
+        }
         InvokeRepeating("ExcuteChatIconTwinkle", 0.0f, 0.2f);
     }
 
@@ -367,11 +371,12 @@ public class MainMenuCtrl : MonoBehaviour {
 
     /// <summary>
     /// Full refresh: timers, badge counts, stats, the role model and the three equipment slots.
-    /// Each call starts another ShowMianZhanTime repeat without cancelling the earlier ones;
-    /// SetData cancels first.
+    /// Each call cancels the running ShowMianZhanTime repeat before starting it again, as SetData
+    /// does.
     /// </summary>
     public void SetShow()
     {
+        CancelInvoke("ShowMianZhanTime");
         time1 = PlayerDataCtrl.Instance.m_unNotBattleTime;
         time2 = PlayerDataCtrl.Instance.m_unGoldTime;
         InvokeRepeating("ShowMianZhanTime", 1, 1);
