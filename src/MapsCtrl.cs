@@ -71,7 +71,7 @@ public class MapsCtrl : MonoBehaviour {
 
     /// <summary>
     /// Map ID to the level ID that opens that map, e.g. map 678 opens with level 200. RefreshMap
-    /// indexes this with mapID + 1, so the current map must stay below 681.
+    /// looks up mapID + 1 here and skips the lookup when that key is absent.
     /// </summary>
     public Dictionary<int, int> dicFristBtns = new Dictionary<int, int>()
     {
@@ -435,8 +435,8 @@ public class MapsCtrl : MonoBehaviour {
             // A lastCopyID of 500 or more means all five maps are open, so every mask is hidden.
             if (lastCopyID < dicFristBtns[681])
             {
-                // This throws KeyNotFoundException if mapID is 681, because 682 is not a key.
-                if (lastCopyID == dicFristBtns[PlayerDataCtrl.Instance.mapID + 1])
+                // When mapID is 681 there is no following map, so no mask is opened.
+                if (dicFristBtns.ContainsKey(PlayerDataCtrl.Instance.mapID + 1) && lastCopyID == dicFristBtns[PlayerDataCtrl.Instance.mapID + 1])
                 {
                     foreach (MapBGCtrl mapBg in mapBgCtrls)
                     {
@@ -484,7 +484,7 @@ public class MapsCtrl : MonoBehaviour {
                         isFind = true;
                         break;
                     }
-                    if (item.Value/ 100 == lastCopyID / 100)
+                    if (item.Value/ 100 == lastCopyID / 100 && mapBg.name2ID == item.Key)
                     {
                         if (PlayerDataCtrl.Instance.m_unLevel >= mapBg.level)
                         {
