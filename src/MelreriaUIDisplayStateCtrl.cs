@@ -139,7 +139,7 @@ public class MelreriaUIDisplayStateCtrl : MonoBehaviour
                 DontDestroyOnLoad(instance.gameObject);
             }
         }
-        // Skill scene registration; the talent refresh reads SkillCtrl without a null check.
+        // Skill scene registration; the talent refresh skips its marker while this is null.
         SkillCtrl = skillCtrl;
         return instance;
     }
@@ -242,7 +242,7 @@ public class MelreriaUIDisplayStateCtrl : MonoBehaviour
            return;
         // Needs the level, the level-up flag and the feature flag all to hold, so the marker shows
         // only at level 30.
-        if (PlayerDataCtrl.Instance.m_unLevel == 30 && this.isNewUpLevel && this.isTalentShowNew)
+        if (SkillCtrl != null && PlayerDataCtrl.Instance.m_unLevel == 30 && this.isNewUpLevel && this.isTalentShowNew)
         {
             SkillCtrl.newPicTalent.SetActive(true);
         }
@@ -302,7 +302,7 @@ public class MelreriaUIDisplayStateCtrl : MonoBehaviour
             return;
         // Both markers share the level-20 check and each has its own null check, because either
         // object may be absent from the map scene.
-        if (PlayerDataCtrl.Instance.m_unLevel == 20 && this.isNewUpLevel )//地图界面的New
+        if (LevelsCtrl != null && PlayerDataCtrl.Instance.m_unLevel == 20 && this.isNewUpLevel )//地图界面的New
         {
             if (LevelsCtrl.newPicBoss != null && this.isBossShowNew == true)//Boss的New
             {
@@ -329,6 +329,8 @@ public class MelreriaUIDisplayStateCtrl : MonoBehaviour
      /// </summary>
     public void CheckRefeshMainMenu()
     {
+        if (MainmenuCtrl == null)
+            return;
         // The steps are cumulative with >=, so a level-20 player gets every unlock from 2 through
         // 20 in order. Level 1 alone uses ==.
         if (PlayerDataCtrl.Instance.m_unLevel == 1)
@@ -387,8 +389,6 @@ public class MelreriaUIDisplayStateCtrl : MonoBehaviour
     }
     private void ExcuteLevel_2_State()
     {
-        // Only the pet button is null-guarded; the lines below still use MainmenuCtrl without a
-        // check.
         if (MainmenuCtrl != null)
         {
             MainmenuCtrl.btnPetEnter.gameObject.SetActive(true);
