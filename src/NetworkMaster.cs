@@ -68,11 +68,13 @@ public class NetworkMaster : MonoBehaviour
                 NetworkShowCtrl.instance.reStart.SetActive(true);
             }
         }
+#if UNITY_EDITOR
         if (Input.GetKeyUp(KeyCode.Space))
         {
             Debuger.Deb.Log("KeyCode.Space");
             isSocketError = true;
         }
+#endif
     }
      
     void OnGUI()
@@ -145,7 +147,7 @@ public class NetworkMaster : MonoBehaviour
             if (msgs.Count > 0)
             {
                 NetworkShowCtrl.instance.SecondPlane();
-                InvokeRepeating("SelfDisconnect", 15, 0);
+                Invoke("SelfDisconnect", 15);
                 netWorkPart = Part.part2;
             }
         }
@@ -206,7 +208,7 @@ public class NetworkMaster : MonoBehaviour
             {
                 NetworkShowCtrl.instance.HideNetShowCtrl();
                 NetworkShowCtrl.instance.SecondPlane();
-                InvokeRepeating("SelfDisconnect", 15, 0);
+                Invoke("SelfDisconnect", 15);
             }
         }
         else if (netWorkPart == Part.part4)
