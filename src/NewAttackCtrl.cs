@@ -277,10 +277,10 @@ public class NewAttackCtrl : MonoBehaviour
 	}
 	public void SetStartAttack(int skillNum,NewRoleCtrl curEnemy,int target)
 	{
-		// skillNum is 1-based; index 0 is the first built attack. Numbers beyond the built attacks
-		// are ignored and no attack starts.
+		// skillNum is 1-based; index 0 is the first built attack. Numbers beyond the built attacks,
+		// and outside demo mode also beyond the loaded skill data, are ignored and no attack starts.
 		curSkillNum = skillNum - 1;
-		if (curSkillNum >= attacks.Count)
+		if (curSkillNum >= attacks.Count && (isDemo || curSkillNum >= datas.Count))
 		{
 			return;
 		}
