@@ -262,7 +262,7 @@ public class NewGameRunTimeCtrl : UnityEngine.MonoBehaviour
                 this.planesManager.ShowWinPlane();
                 this.gameRunTimeState = NewGameRunTimeCtrl.GameRunTimeState.End;
             }
-            if (this.ballManager.curBallNum == 0 && !this.angerCtrl.isAnger && this.cardsMaster.IsCardsStop() && this.cardsMaster.effectFlag == 0
+            else if (this.ballManager.curBallNum == 0 && !this.angerCtrl.isAnger && this.cardsMaster.IsCardsStop() && this.cardsMaster.effectFlag == 0
                 && this.combatAnimationManager.enemy1 == null && this.combatAnimationManager.enemy2 == null && !this.combatDataManager.player.isAttacking)
             {
                 if (BoxingDataSeting.Instance.currentType == BoxingDataSeting.BoxingType.Refine)
