@@ -416,6 +416,10 @@ public class NewRoleCtrl : UnityEngine.MonoBehaviour
 				DesRoleStateOBJ();
 			}
 		}
+		if (target == null)
+		{
+			return;
+		}
 		if (role == NewRoleCtrl.Role.Enemy1 || role == NewRoleCtrl.Role.Enemy2)
 		{
 			if (BoxingDataSeting.Instance.currentType == BoxingDataSeting.BoxingType.Refine)
@@ -506,7 +510,7 @@ public class NewRoleCtrl : UnityEngine.MonoBehaviour
 			startAttackEvent(skillNum);
 		}
 		// The skill only fires, and a boss hit is only reported, if the chosen target has arrived.
-		// A null target throws earlier in non-boss fights.
+		// A missing target ends the attack earlier.
 		if (target.isCome && attackdel != null)
 		{
 			attackdel(skillNum, target, targetNum);
