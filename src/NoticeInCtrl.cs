@@ -55,9 +55,9 @@ public class NoticeInCtrl : MonoBehaviour {
 			if (PlayerDataCtrl.Instance.gameNotice == "null") {
 				tmContent.text = string.Empty;
 			} else {
-				// Wrapping happens before tag expansion, so tag text takes up line width.
-				string waitHanderWord = WarpWord(PlayerDataCtrl.Instance.gameNotice,lineWidth);
-				tmContent.text = AnalyzeNoticeContent(waitHanderWord);
+				// Tags are expanded before wrapping, so only the shown text takes up line width.
+				string waitHanderWord = WarpWord(AnalyzeNoticeContent(PlayerDataCtrl.Instance.gameNotice),lineWidth);
+				tmContent.text = waitHanderWord;
 			}
 		}
 	}
@@ -119,6 +119,11 @@ public class NoticeInCtrl : MonoBehaviour {
                 {
                     sb.Append(chars[j]);
                 }
+            }
+            else if (chars[j] == '\n')
+            {
+                sb.Append(chars[j]);
+                i = 0;
             }
             else // 如果不包括上述字符，则print语句填充字符的数量为1
             {

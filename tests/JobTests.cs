@@ -130,7 +130,7 @@ public class JobTests
 	{
 		Boot();
 		Click("btnNotice");
-		Assert.Contains("Welcome", Text("NoticePanel/noticeContaier/tmContent"));
+		Assert.Contains("Welcome to the test server!", Text("NoticePanel/noticeContaier/tmContent"));
 		Assert.True(Host.Find("NoticePanel/noticeContaier/btnTrue").GetComponent<UIButton>().SimulateClick());
 		Run(0.1f);
 		Assert.False(Host.Find("NoticePanel/noticeContaier").activeSelf);
