@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Xml;
 using System.Collections.Generic;
+using System.Globalization;
 /// <summary>
 /// One row of general tuning values read from XML. Fields are untyped by meaning, so each field's
 /// type must match how ParseNode reads it: uint, float or string.
@@ -169,24 +170,24 @@ public class ParameterTemplate_DataSet : XMLReader
         tempObj.Parameter7 = uint.Parse(node["Parameter7"].InnerText);
         tempObj.Parameter8 = uint.Parse(node["Parameter8"].InnerText);
         tempObj.Parameter9 = uint.Parse(node["Parameter9"].InnerText);
-        // float.Parse uses the current culture, so "1.5" reads as expected only where the decimal
-        // separator is a dot.
-        tempObj.Parameter10 = float.Parse(node["Parameter10"].InnerText);
-        tempObj.Parameter11 = float.Parse(node["Parameter11"].InnerText);
-        tempObj.Parameter12 = float.Parse(node["Parameter12"].InnerText);
-        tempObj.Parameter13 = float.Parse(node["Parameter13"].InnerText);
-        tempObj.Parameter14 = float.Parse(node["Parameter14"].InnerText);
-        tempObj.Parameter15 = float.Parse(node["Parameter15"].InnerText);
-        tempObj.Parameter16 = float.Parse(node["Parameter16"].InnerText);
-        tempObj.Parameter17 = float.Parse(node["Parameter17"].InnerText);
-        tempObj.Parameter18 = float.Parse(node["Parameter18"].InnerText);
-        tempObj.Parameter19 = float.Parse(node["Parameter19"].InnerText);
-        tempObj.Parameter20 = float.Parse(node["Parameter20"].InnerText);
-        tempObj.Parameter21 = float.Parse(node["Parameter21"].InnerText);
-        tempObj.Parameter22 = float.Parse(node["Parameter22"].InnerText);
-        tempObj.Parameter23 = float.Parse(node["Parameter23"].InnerText);
-        tempObj.Parameter24 = float.Parse(node["Parameter24"].InnerText);
-        tempObj.Parameter25 = float.Parse(node["Parameter25"].InnerText);
+        // float.Parse uses the invariant culture, so "1.5" reads as expected whatever the device's
+        // decimal separator is.
+        tempObj.Parameter10 = float.Parse(node["Parameter10"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter11 = float.Parse(node["Parameter11"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter12 = float.Parse(node["Parameter12"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter13 = float.Parse(node["Parameter13"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter14 = float.Parse(node["Parameter14"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter15 = float.Parse(node["Parameter15"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter16 = float.Parse(node["Parameter16"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter17 = float.Parse(node["Parameter17"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter18 = float.Parse(node["Parameter18"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter19 = float.Parse(node["Parameter19"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter20 = float.Parse(node["Parameter20"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter21 = float.Parse(node["Parameter21"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter22 = float.Parse(node["Parameter22"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter23 = float.Parse(node["Parameter23"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter24 = float.Parse(node["Parameter24"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter25 = float.Parse(node["Parameter25"].InnerText, CultureInfo.InvariantCulture);
         // The types switch back and forth between uint and float across the ranges below. A column
         // moved in the sheet must also change its parse call here and its field type above.
         tempObj.Parameter26 = uint.Parse(node["Parameter26"].InnerText);
@@ -194,9 +195,9 @@ public class ParameterTemplate_DataSet : XMLReader
         tempObj.Parameter28 = uint.Parse(node["Parameter28"].InnerText);
         tempObj.Parameter29 = uint.Parse(node["Parameter29"].InnerText);
         tempObj.Parameter30 = uint.Parse(node["Parameter30"].InnerText);
-        tempObj.Parameter31 = float.Parse(node["Parameter31"].InnerText);
-        tempObj.Parameter32 = float.Parse(node["Parameter32"].InnerText);
-        tempObj.Parameter33 = float.Parse(node["Parameter33"].InnerText);
+        tempObj.Parameter31 = float.Parse(node["Parameter31"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter32 = float.Parse(node["Parameter32"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter33 = float.Parse(node["Parameter33"].InnerText, CultureInfo.InvariantCulture);
         tempObj.Parameter34 = uint.Parse(node["Parameter34"].InnerText);
         tempObj.Parameter35 = uint.Parse(node["Parameter35"].InnerText);
         tempObj.Parameter36 = uint.Parse(node["Parameter36"].InnerText);
@@ -215,7 +216,7 @@ public class ParameterTemplate_DataSet : XMLReader
         tempObj.Parameter49 = uint.Parse(node["Parameter49"].InnerText);
         tempObj.Parameter50 = uint.Parse(node["Parameter50"].InnerText);
         tempObj.Parameter51 = uint.Parse(node["Parameter51"].InnerText);
-        tempObj.Parameter52 = float.Parse(node["Parameter52"].InnerText);
+        tempObj.Parameter52 = float.Parse(node["Parameter52"].InnerText, CultureInfo.InvariantCulture);
         tempObj.Parameter53 = uint.Parse(node["Parameter53"].InnerText);
         tempObj.Parameter54 = uint.Parse(node["Parameter54"].InnerText);
         tempObj.Parameter55 = uint.Parse(node["Parameter55"].InnerText);
@@ -231,11 +232,11 @@ public class ParameterTemplate_DataSet : XMLReader
         tempObj.Parameter65 = uint.Parse(node["Parameter65"].InnerText);
         tempObj.Parameter66 = uint.Parse(node["Parameter66"].InnerText);
         tempObj.Parameter67 = uint.Parse(node["Parameter67"].InnerText);
-        tempObj.Parameter68 = float.Parse(node["Parameter68"].InnerText);
-        tempObj.Parameter69 = float.Parse(node["Parameter69"].InnerText);
-        tempObj.Parameter70 = float.Parse(node["Parameter70"].InnerText);
-        tempObj.Parameter71 = float.Parse(node["Parameter71"].InnerText);
-        tempObj.Parameter72 = float.Parse(node["Parameter72"].InnerText);
+        tempObj.Parameter68 = float.Parse(node["Parameter68"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter69 = float.Parse(node["Parameter69"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter70 = float.Parse(node["Parameter70"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter71 = float.Parse(node["Parameter71"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.Parameter72 = float.Parse(node["Parameter72"].InnerText, CultureInfo.InvariantCulture);
         tempObj.Parameter73 = uint.Parse(node["Parameter73"].InnerText);
         tempObj.Parameter74 = uint.Parse(node["Parameter74"].InnerText);
         tempObj.Parameter75 = uint.Parse(node["Parameter75"].InnerText);
