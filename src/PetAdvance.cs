@@ -489,9 +489,25 @@ public class PetAdvance : MonoBehaviour {
             displayPetinfoWin.GetComponent<PetAdvanceShow>().SetData(PlayerDataCtrl.Instance.advanceSuccessPet, petAttribute);
             // Clears the consumed second pet and offerings without giving them back to the
             // inventory, since the rank-up used them.
+            if (petIcon != null)
+            {
+                DeletePet();
+                petIcon = null;
+            }
+            for (int i = 0; i < propIcon.Length; i++)
+            {
+                if (propIcon[i] != null)
+                {
+                    Destroy(propIcon[i]);
+                    btnsChooseProp[i].gameObject.GetComponent<OneOblationInPackage>().HideProp(i,this);
+                    propIcon[i] = null;
+                }
+            }
             PetAttribute.curSecondaryPetInfo = new SPetInfo();
             PetAttribute.oblations = new SOblation[6];
             SetShow();
+            SetNum();
+            ReflushSecondPetSkill();
             // The flag is reset last so the window opens only once per success.
             PlayerDataCtrl.Instance.isClearAdvance = false;
         }

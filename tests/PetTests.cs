@@ -219,6 +219,7 @@ public class PetTests
 		Assert.True(Tap("advancePlane/btnAdvance"));
 		// 2287 → the gold (3054), the second pet gone (3283), the pet one quality up (3287) in the congratulations.
 		Assert.True(Await(() => Shown("CongratulationsWindow(Clone)") != null));
+		Assert.Equal("(0/1)", Text(Plane + "/advancePlane/NumOfPet"));   // the second pet used up
 		Assert.Single(Player.pets);
 		Assert.Equal(2u, Player.pets[0].m_unQuality);
 		Assert.Equal(gold - need, Player.m_unGold);
