@@ -34,8 +34,8 @@ public class PetAdvanceShow : MonoBehaviour {
         this.manager = manager;
         petName.text = info.m_szPetName;
         petName.color = colors[info.m_unQuality - 1];
-        // The spawned model is not stored in curPetObj, so the Destroy above does not remove it.
-        MelreriaTools.IR(MelreriaTools_PathMgr.PetModelPath + info.m_unPetID.ToString(), petModelAnchor, petModelAnchor.position, false);
+        // The spawned model is stored in curPetObj, so the Destroy above removes it on the next call.
+        curPetObj = MelreriaTools.IR(MelreriaTools_PathMgr.PetModelPath + info.m_unPetID.ToString(), petModelAnchor, petModelAnchor.position, false);
         petAttackNum.text = info.m_unAttack.ToString();
         petHpNum.text = info.m_unBlood.ToString();
         petAttackMaxNum.text = info.m_fAttackAptiude.ToString();
