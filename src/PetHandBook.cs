@@ -166,7 +166,7 @@ public class PetHandBook : MonoBehaviour
                 }
                 //加载余数
                 //剩余个数为4个的情况。
-                if (pf.Length - itemIndex == 4)
+                else if (pf.Length - itemIndex == 4)
                 {
                     //此时将传递给每个item数组赋值的for循环退出
                     mgr.SetData(pf[itemIndex],
