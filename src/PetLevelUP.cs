@@ -58,7 +58,7 @@ public class PetLevelUP : MonoBehaviour
 
         foreach (UIPicture tempPic in tempPicList)
         {
-            Destroy(tempPic);
+            Destroy(tempPic.gameObject);
         }
         tempPicList.Clear();
         if (CameraCtrl.instance != null)

@@ -176,6 +176,8 @@ public class PetTests
 		Assert.Equal((uint)(24 + 1.2f * (DataManager.GetPetEXP(level).m_unAttak - DataManager.GetPetEXP(1).m_unAttak)), Player.pets[0].m_unAttack);
 		Assert.True(Tap("petLevelUp/m_btnOK"));
 		Assert.True(Await(() => Text(Plane + "/mainPlane/petLevel") == level.ToString()));
+		// The popup's level digits go with it.
+		Assert.True(Await(() => One<PetLevelUP>().d1.childCount + One<PetLevelUP>().s1.childCount + One<PetLevelUP>().s2.childCount == 0));
 	}
 
 	[Fact]
