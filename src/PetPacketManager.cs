@@ -580,6 +580,7 @@ public class PetPacketManager: MonoBehaviour {
 				petListItemCtrls[x].HideSelect(y);
 			}
 		}
+		initMainPetSkill();
 		ReflushSecondPetSkill();
 		isChooseItems = !isChooseItems;
 		isChooseObj.SetActive(isChooseItems);
