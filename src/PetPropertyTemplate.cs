@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Xml;
 using System.Collections.Generic;
+using System.Globalization;
 /// <summary>
 /// Full pet property row. name and material1 are text, and bloodNum and attackNum are floats.
 /// </summary>
@@ -50,9 +51,9 @@ public class PetPropertyTemplate_DataSet : XMLReader
         tempObj.skill1 = uint.Parse(node["skill1"].InnerText);
         tempObj.skill2 = uint.Parse(node["skill2"].InnerText);
         tempObj.skill3 = uint.Parse(node["skill3"].InnerText);
-        // These floats use the current culture's decimal separator.
-        tempObj.bloodNum = float.Parse(node["bloodNum"].InnerText);
-        tempObj.attackNum = float.Parse(node["attackNum"].InnerText);
+        // These floats use the invariant culture's decimal separator.
+        tempObj.bloodNum = float.Parse(node["bloodNum"].InnerText, CultureInfo.InvariantCulture);
+        tempObj.attackNum = float.Parse(node["attackNum"].InnerText, CultureInfo.InvariantCulture);
         tempObj.area = uint.Parse(node["area"].InnerText);
         tempObj.studySkill = uint.Parse(node["studySkill"].InnerText);
         tempObj.AdvancePet = uint.Parse(node["AdvancePet"].InnerText);
