@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using System.Collections.Generic;
 /// <summary>
 /// Settings for one quality tier, keyed by the quality byte.
@@ -36,8 +37,8 @@ public class PetQualityTemplate_DataSet : XMLReader
         tempObj.curAptitude = uint.Parse(node["curAptitude"].InnerText);
         tempObj.maxAptitude = uint.Parse(node["maxAptitude"].InnerText);
         tempObj.findSkillLevel = uint.Parse(node["findSkillLevel"].InnerText);
-        // eatNum is the only float here and is parsed with the current culture.
-        tempObj.eatNum = float.Parse(node["eatNum"].InnerText);
+        // eatNum is the only float here and is parsed with the invariant culture.
+        tempObj.eatNum = float.Parse(node["eatNum"].InnerText, CultureInfo.InvariantCulture);
         tempObj.needGold = uint.Parse(node["needGold"].InnerText);
         // A repeated quality value throws here.
         DataSet.Add(tempObj.quality, tempObj);
