@@ -787,6 +787,7 @@ public class PlayerDataCtrl : MonoBehaviour
                     list.RemoveAt(j);
                 }
             }
+            allEquips.RemoveAll(e => e.m_uID == equipsId[i]);
         }
 
         // BatchDeleteEquipFun is invoked without a null check, so a listener must be assigned
