@@ -176,7 +176,7 @@ public class PointCtrl : MonoBehaviour
 		// Pictures change only on the exact values 1, 4, 7 and 10; between them the current
 		// picture stays. Each hit takes one, so a count of 9 keeps its picture until it drops to
 		// 7.
-		switch(curNum)
+		switch(Mathf.Max(curNum, 0))
 		{
 		case 0:
 			if (curPic != null)
