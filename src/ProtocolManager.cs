@@ -23,8 +23,12 @@ public class ProtocolManager
         }
         public override void ParseMessagBody()
         {
-            // Reads the body into a fixed 2048-byte buffer so the stream stays aligned for the
-            // next message.
+            // Reads the body into a buffer of at least 2048 bytes, grown to fit the body, so the
+            // stream stays aligned for the next message.
+            if (m_byDefault.Length < GetBodyLength())
+            {
+                m_byDefault = new byte[GetBodyLength()];
+            }
             ReadData(m_byDefault, GetBodyLength());
         }
         public override string MsgToString()
