@@ -94,10 +94,11 @@ public class RefineTwoCtrl : MonoBehaviour {
 		CMsg_CTG_TryBattleResultReq req = new CMsg_CTG_TryBattleResultReq();
 		req.m_uResult = 1;
 		NetworkMaster.Instance.SendMsg(req);
-		// The claimed bonus is added right after the request is sent. A second click once the
-		// button is active again adds it a second time.
+		// The claimed bonus is added right after the request is sent, and only once per claim.
 		BoxingDataSeting.Instance.addDPSRefine += addDPSNum;
 		BoxingDataSeting.Instance.addHPRefine += addHPNum;
+		addDPSNum = 0;
+		addHPNum = 0;
 	}
 	
 	IEnumerator SafeRefineClick()
