@@ -41,8 +41,8 @@ public class RegistAgreement : MonoBehaviour {
             
             // A fresh BoxCollider is added so the bounds match the text after wrapping. The width
             // is fixed at 400 and the height padded by 26%.
-            text.gameObject.AddComponent(typeof(BoxCollider));
-            tempVec = text.gameObject.collider.bounds.size;
+            Collider wrappedCollider = (Collider)text.gameObject.AddComponent(typeof(BoxCollider));
+            tempVec = wrappedCollider.bounds.size;
             item = gameObject.GetComponent<UIListItem>();
             item.width = 400;
             item.height = tempVec.y * 1.26f;
@@ -63,8 +63,8 @@ public class RegistAgreement : MonoBehaviour {
         if (!isCreateSecond)
         {
             //  创建这块显示内容
-            text.gameObject.AddComponent(typeof(BoxCollider));
-            tempVec = text.gameObject.collider.bounds.size;
+            Collider wrappedCollider = (Collider)text.gameObject.AddComponent(typeof(BoxCollider));
+            tempVec = wrappedCollider.bounds.size;
             item = gameObject.GetComponent<UIListItem>();
             item.width = 400;
             item.height = tempVec.y * 1.26f;
