@@ -77,7 +77,28 @@ public class SdkHandler_Qihu360:SdkHandler
         WWW www = new WWW(request);
         yield return    www ;
 
-        JsonData userInfo = JsonMapper.ToObject(www.text); 
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            Debug.LogWarning("GetUserFullInfo request failed: " + www.error);
+            yield break;
+        }
+
+        JsonData userInfo = null;
+        try
+        {
+            userInfo = JsonMapper.ToObject(www.text); 
+        }
+        catch (Exception e)
+        {
+            Debug.LogWarning("GetUserFullInfo parse failed: " + e.Message);
+        }
+        if (userInfo == null || !userInfo.IsObject
+            || !((IDictionary)userInfo).Contains("id") || !((IDictionary)userInfo).Contains("name")
+            || userInfo["id"] == null || userInfo["name"] == null)
+        {
+            Debug.LogWarning("GetUserFullInfo returned no user info");
+            yield break;
+        }
         SdkSetUserUidAndDisName(userInfo["id"].ToString(),userInfo["name"].ToString());
     }
 
