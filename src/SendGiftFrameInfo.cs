@@ -18,6 +18,7 @@ public class SendGiftFrameInfo : MWGUIPageMobile
     public GiftFrameInfo m_giftFrameInfoPre;
     GiftFrameInfo m_giftFrameInfo;
     int m_uID;
+    string m_friendName;
     int m_relation;
     UIPicture m_pic1;
     UIPicture m_pic2;
@@ -71,11 +72,11 @@ public class SendGiftFrameInfo : MWGUIPageMobile
             m_titleTips.m_des.text = TextManager.Instance.GetString(539);
             m_gamobjectTem = m_titleTips.gameObject;
 
-            // Uses this object's own name, not the friend name given to SetData.
-            m_name.text = this.name + TextManager.Instance.GetString(15);
+            // Uses the friend name given to SetData.
+            m_name.text = m_friendName + TextManager.Instance.GetString(15);
+            m_bGive = true;
             m_sendedPic.Hide(false);
-            // Update re-enables the button next frame if m_bGive is false or the stage has a
-            // reward item, because this handler does not set m_bGive.
+            // Update re-enables the button next frame if the stage has a reward item.
             m_btnSend.controlIsEnabled = false;
 
         }
@@ -129,6 +130,7 @@ public class SendGiftFrameInfo : MWGUIPageMobile
     public void SetData(string name, int uID, bool bGived, bool bGiveMe, int relation)
     {
         m_uID = uID;
+        m_friendName = name;
         m_bGive = bGived;
         if (bGiveMe)
         {
