@@ -49,22 +49,22 @@ public class SkillTemplate_DataSet : XMLReader
 		skillTemplate.AttackName = node["AttackName"].InnerText;
 		skillTemplate.Attackways = byte.Parse(node["Attackways"].InnerText);
 		skillTemplate.NeedEventCount = byte.Parse(node["NeedEventCount"].InnerText);
-		// float.Parse uses the current culture, so a device locale with a comma decimal separator
-		// can reject "0.5" or misread it.
-		skillTemplate.DelayStart = float.Parse(node["DelayStart"].InnerText);
+		// float.Parse uses the invariant culture, so a device locale with a comma decimal separator
+		// still reads "0.5" as intended.
+		skillTemplate.DelayStart = float.Parse(node["DelayStart"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		skillTemplate.MoveSpeed = uint.Parse(node["MoveSpeed"].InnerText);
 		skillTemplate.BackSpeed = uint.Parse(node["BackSpeed"].InnerText);
-		skillTemplate.DelayHit = float.Parse(node["DelayHit"].InnerText);
-		skillTemplate.RepeatHit = float.Parse(node["RepeatHit"].InnerText);
+		skillTemplate.DelayHit = float.Parse(node["DelayHit"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+		skillTemplate.RepeatHit = float.Parse(node["RepeatHit"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		skillTemplate.HitNum = byte.Parse(node["HitNum"].InnerText);
 		skillTemplate.CamMoveNum = byte.Parse(node["CamMoveNum"].InnerText);
-		skillTemplate.DelayCameraMove = float.Parse(node["DelayCameraMove"].InnerText);
-		skillTemplate.DelayEndAttack = float.Parse(node["DelayEndAttack"].InnerText);
+		skillTemplate.DelayCameraMove = float.Parse(node["DelayCameraMove"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+		skillTemplate.DelayEndAttack = float.Parse(node["DelayEndAttack"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		skillTemplate.firstEffect = node["firstEffect"].InnerText;
 		skillTemplate.firstSound = node["firstSound"].InnerText;
 		skillTemplate.pre_EffectPostion = byte.Parse(node["pre_EffectPostion"].InnerText);
 		skillTemplate.pre_StartWay = byte.Parse(node["pre_StartWay"].InnerText);
-		skillTemplate.pre_DelayEffect = float.Parse(node["pre_DelayEffect"].InnerText);
+		skillTemplate.pre_DelayEffect = float.Parse(node["pre_DelayEffect"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		skillTemplate.pre_EventNum = uint.Parse(node["pre_EventNum"].InnerText);
 		skillTemplate.pre_ISMove = byte.Parse(node["pre_ISMove"].InnerText);
 		skillTemplate.pre_TargetPostion = byte.Parse(node["pre_TargetPostion"].InnerText);
@@ -74,7 +74,7 @@ public class SkillTemplate_DataSet : XMLReader
 		skillTemplate.courseSound = node["courseSound"].InnerText;
 		skillTemplate.atk_EffectPostion = byte.Parse(node["atk_EffectPostion"].InnerText);
 		skillTemplate.atk_StartWay = byte.Parse(node["atk_StartWay"].InnerText);
-		skillTemplate.atk_DelayEffect = float.Parse(node["atk_DelayEffect"].InnerText);
+		skillTemplate.atk_DelayEffect = float.Parse(node["atk_DelayEffect"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		skillTemplate.atk_EventNum = uint.Parse(node["atk_EventNum"].InnerText);
 		skillTemplate.atk_ISMove = byte.Parse(node["atk_ISMove"].InnerText);
 		skillTemplate.atk_TargetPostion = byte.Parse(node["atk_TargetPostion"].InnerText);
@@ -84,7 +84,7 @@ public class SkillTemplate_DataSet : XMLReader
 		skillTemplate.hitSound = node["hitSound"].InnerText;
 		skillTemplate.hit_EffectPostion = byte.Parse(node["hit_EffectPostion"].InnerText);
 		skillTemplate.hit_StartWay = byte.Parse(node["hit_StartWay"].InnerText);
-		skillTemplate.hit_DelayEffect = float.Parse(node["hit_DelayEffect"].InnerText);
+		skillTemplate.hit_DelayEffect = float.Parse(node["hit_DelayEffect"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		skillTemplate.hit_EventNum = uint.Parse(node["hit_EventNum"].InnerText);
 		skillTemplate.hit_ISMove = byte.Parse(node["hit_ISMove"].InnerText);
 		skillTemplate.hit_TargetPostion = byte.Parse(node["hit_TargetPostion"].InnerText);
