@@ -265,13 +265,13 @@ public class SkillsEffectCtrl : MonoBehaviour
 			SkillTemplate data3 = DataManager.GetSkillData((uint)s3L1);
 			SetMsg(3, 	data3.firstEffect,data3.courseEffect,
 			       		data3.hitEffect,data3.firstSound,
-			       		data3.courseSound,data1.hitSound);
+			       		data3.courseSound,data3.hitSound);
 			
 			int s4L1 = id * 1000 + 400 + 1;
 			SkillTemplate data4 = DataManager.GetSkillData((uint)s4L1);
 			SetMsg(4, 	data4.firstEffect,data4.courseEffect,
 			      		data4.hitEffect,data4.firstSound,
-			      		data4.courseSound,data2.hitSound);
+			      		data4.courseSound,data4.hitSound);
 		}
 		
 	}
