@@ -475,6 +475,7 @@ public class TalentUplevel : MonoBehaviour
 			// the next-level fields keep their earlier values.
 			if (currSelectedTalent.Level >= 20) // 达到满级，显示满级画面
 			{
+				startCultivate.controlIsEnabled = true;
 				highestLevelDisplay.SetActive(true);
 				gameObject.SetActive(false);
 				return;
@@ -547,8 +548,11 @@ public class TalentUplevel : MonoBehaviour
 			else
 			{
 				preposeTalentData = DataManager.GetTalent(DataManager.GetTalent((uint)(talent.TalentRealID + 1)).PreTalent);
-				CondPreposeName = preposeTalentData.skillName;
-				CondPreposeLevel = preposeTalentData.level;
+				if (preposeTalentData != null)
+				{
+					CondPreposeName = preposeTalentData.skillName;
+					CondPreposeLevel = preposeTalentData.level;
+				}
 			}
 		}
 
