@@ -325,7 +325,12 @@ public class TextShower : MonoBehaviour
         byte[] buffer = System.Text.Encoding.Default.GetBytes(words);
         if (buffer.Length > num)
         {
-            outString = System.Text.Encoding.Default.GetString(buffer, 0, num);
+            int len = words.Length;
+            while (len > 0 && (char.IsHighSurrogate(words[len - 1]) || System.Text.Encoding.Default.GetByteCount(words.Substring(0, len)) > num))
+            {
+                len--;
+            }
+            outString = words.Substring(0, len);
         }
 
         return outString;
