@@ -142,13 +142,13 @@ public class ThingsCtrl : MonoBehaviour
         {
             // While slot 13 is shown, balls are only saved. They are credited when the chained
             // draw stops.
-            if (flagLastID == 13)
+            if (flagLastID == 13 || realChooseID == 13)
             {
                 saveName.Add(other.name);
             }
             // A new draw starts only when no highlight is running, so a ball that lands mid-draw
             // does not restart it.
-            if (!isRunning)
+            if (!isRunning && flagLastID == 13)
             {
                 ReFreeChoose(flagLastID);
                 RandomChoose(chooseID);
