@@ -405,8 +405,8 @@ public class UI_Challenge : MWGUIPageMobile
                 if (message.m_SColiseumPlayerInfos[i].m_unRoleID == myID)
                 {
                     myRank = (int)message.m_SColiseumPlayerInfos[i].m_unRoleRankNum;
-                    // This label shows the player's integral, not the rank number.
-                    m_currPaiMing.text = message.m_SColiseumPlayerInfos[i].m_unRoleIntegral.ToString();
+                    // This label shows the player's rank number.
+                    m_currPaiMing.text = myRank.ToString();
 
                 }
             }

@@ -55,6 +55,7 @@ public class ColiseumTests
 		int rank = GameServer.Server.ColiseumRank(first);
 		// The role's own row: its rank's points, the award's countdown; the ranking panel opens.
 		Assert.Equal(GameServer.Server.RankPoints(rank).ToString(), Row(first).m_JiFen.text);
+		Assert.Equal(rank.ToString(), Text(Screen + "/challengeTitle/rank"));
 		Assert.Equal("5", Text(Screen + "/challengeTitle/count"));
 		Assert.True(MainMenuTests.Tap("btnRanking"));
 		Assert.NotNull(Shown("RankingPlane(Clone)"));
