@@ -31,6 +31,7 @@ public class UI_UpLevel : MWGUIPageMobile
 
 	private List<int> m_level = new List<int>();
 	private UIPicture tempPic;
+	private List<UIPicture> m_digitPics = new List<UIPicture>();
 
 	protected override void Awake()
 	{
@@ -102,10 +103,14 @@ public class UI_UpLevel : MWGUIPageMobile
 
 	void SetDestroy()
 	{
-        if(tempPic != null)
+        foreach (UIPicture pic in m_digitPics)
         {
-            Destroy(tempPic);
+            if(pic != null)
+            {
+                Destroy(pic.gameObject);
+            }
         }
+        m_digitPics.Clear();
 	}
 	
 	/// <summary>
@@ -114,8 +119,7 @@ public class UI_UpLevel : MWGUIPageMobile
 	/// <param name="level">Level.</param>
     public void RunSetLevel(int level)
     {
-        // Only the last cloned digit is tracked in tempPic, so earlier digits from a multi-digit
-        // level stay in the scene.
+        // Every cloned digit from an earlier level is destroyed before the new digits are made.
         SetDestroy();
         // 升级的时候刷新关卡界面
         PlayerDataCtrl.Instance.isUpLevelRefeshLevels = true;
@@ -126,6 +130,7 @@ public class UI_UpLevel : MWGUIPageMobile
             // m_digit, which holds ten entries.
             int num = int.Parse(level.ToString()[i].ToString());
             tempPic = Instantiate(m_digit[num]) as UIPicture;
+            m_digitPics.Add(tempPic);
             // This parent is replaced by the switch below for 1 to 3 digit levels; a level of 4 or
             // more digits stays under anchors.
             tempPic.transform.parent = anchors;
