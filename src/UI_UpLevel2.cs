@@ -56,11 +56,11 @@ public class UI_UpLevel2 : MWGUIPageMobile
 	void SetDestroy()
 	{
 		if (m_count1 != null)
-			Destroy (m_count1);
+			Destroy (m_count1.gameObject);
 		if (m_count2 != null)
-			Destroy (m_count2);
+			Destroy (m_count2.gameObject);
 		if (m_count3 != null)
-			Destroy (m_count3);
+			Destroy (m_count3.gameObject);
 	}
 	
 	/// <summary>
