@@ -415,6 +415,8 @@ public class listItem_Message : MWGUIPageMobile {
         string strModel = string.Empty;
         switch (type)
         {
+            case 20:
+            case 21:
             case 22:
             case 25:
             case 26:
