@@ -159,7 +159,7 @@ public class listItem_Store : MWGUIPageMobile
         if (m_itemIcon != null)
         {
             // Destroy runs at frame end, so the old reference still compares non-null until then.
-            GameObject.Destroy(m_itemIcon);
+            GameObject.Destroy(m_itemIcon.gameObject);
         }
 
         switch (itemID)

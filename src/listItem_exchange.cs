@@ -103,11 +103,9 @@ public class listItem_Exchange : MWGUIPageMobile
 	
 	public void  SetItemIcon(int itemID)
 	{
-		// Destroy removes only the UIPicture component, and its game object stays. Calling SetData
-		// again therefore leaves the old object in place.
 		if(m_itemIcon!=null)
 		{
-			Object.Destroy(m_itemIcon);
+			Object.Destroy(m_itemIcon.gameObject);
 		}
 		// An icon id not listed here leaves m_itemIcon unchanged, so the code below reuses the old
 		// reference, which is null on the first call.
