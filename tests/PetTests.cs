@@ -176,6 +176,8 @@ public class PetTests
 		Assert.Equal((uint)(24 + 1.2f * (DataManager.GetPetEXP(level).m_unAttak - DataManager.GetPetEXP(1).m_unAttak)), Player.pets[0].m_unAttack);
 		Assert.True(Tap("petLevelUp/m_btnOK"));
 		Assert.True(Await(() => Text(Plane + "/mainPlane/petLevel") == level.ToString()));
+		// The popup's level digits go with it.
+		Assert.True(Await(() => One<PetLevelUP>().d1.childCount + One<PetLevelUP>().s1.childCount + One<PetLevelUP>().s2.childCount == 0));
 	}
 
 	[Fact]
@@ -219,6 +221,7 @@ public class PetTests
 		Assert.True(Tap("advancePlane/btnAdvance"));
 		// 2287 → the gold (3054), the second pet gone (3283), the pet one quality up (3287) in the congratulations.
 		Assert.True(Await(() => Shown("CongratulationsWindow(Clone)") != null));
+		Assert.Equal("(0/1)", Text(Plane + "/advancePlane/NumOfPet"));   // the second pet used up
 		Assert.Single(Player.pets);
 		Assert.Equal(2u, Player.pets[0].m_unQuality);
 		Assert.Equal(gold - need, Player.m_unGold);
