@@ -6,7 +6,7 @@ using Xunit;
 using static JobTests;
 using static StartTests;
 
-// The activity screen's tabs (J62-J68), from the main menu, played against the stand-in server.
+// The activity screen's tabs, from the main menu, played against the stand-in server.
 public class ActivityTests
 {
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }

@@ -5,7 +5,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// The world boss (J28), from the levels screen's boss button, played against the stand-in server.
+// The world boss, from the levels screen's boss button, played against the stand-in server.
 public class BossTests
 {
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }

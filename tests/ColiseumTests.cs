@@ -5,7 +5,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// The coliseum (J33), its points shop (J34) and the ranking panel (J35), from the main menu, played against the stand-in server; the opponents are the other accounts on it.
+// The coliseum, its points shop and the ranking panel, from the main menu, played against the stand-in server; the opponents are the other accounts on it.
 public class ColiseumTests
 {
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }

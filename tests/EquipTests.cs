@@ -5,7 +5,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// The equipment (J36-J39) from the main menu's bag at level 20, played against the stand-in server: a new role wears
+// The equipment from the main menu's bag at level 20, played against the stand-in server: a new role wears
 // three level-1 white pieces and keeps a spare weapon like its worn one in the bag.
 public class EquipTests
 {

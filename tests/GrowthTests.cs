@@ -6,7 +6,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// The role's growth (J40-J44): skills, advance and job change, talents, fashion and the common quick buy, from the main
+// The role's growth: skills, advance and job change, talents, fashion and the common quick buy, from the main
 // menu against the stand-in server. A new role has 5000 gold, 100 crystals and 5 of item 1001, the advance material.
 public class GrowthTests : IDisposable
 {

@@ -5,7 +5,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// The treasure hunt (J30), from the main menu at level 15: the screen of the parts the code has (the code holds no
+// The treasure hunt, from the main menu at level 15: the screen of the parts the code has (the code holds no
 // controller for its map and sends none of its requests).
 public class HuntTests
 {

@@ -5,7 +5,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// The dragon lairs (J29), from the main menu at level 25, played against the stand-in server.
+// The dragon lairs, from the main menu at level 25, played against the stand-in server.
 public class LairTests
 {
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }

@@ -6,7 +6,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// The pets (J45-J52), from the main menu at level 20, played against the stand-in server.
+// The pets, from the main menu at level 20, played against the stand-in server.
 public class PetTests
 {
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }

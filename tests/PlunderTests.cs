@@ -6,7 +6,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// Plunder (J31), and revenge and a friend's help from the mail (J32): several accounts on the one
+// Plunder, and revenge and a friend's help from the mail: several accounts on the one
 // stand-in server, each entered in turn as its player would.
 public class PlunderTests
 {

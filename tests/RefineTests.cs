@@ -5,7 +5,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// The trial tower (J27), from the levels screen, played against the stand-in server.
+// The trial tower, from the levels screen, played against the stand-in server.
 public class RefineTests
 {
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }

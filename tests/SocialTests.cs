@@ -5,7 +5,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// Friends, gifts, gift packs, mail, private messages, chat and its mute (J53-J61), played by two accounts on one
+// Friends, gifts, gift packs, mail, private messages, chat and its mute, played by two accounts on one
 // stand-in server: each Enter or LogIn boots the game again as that account.
 public class SocialTests
 {
@@ -74,7 +74,7 @@ public class SocialTests
 		OpenFriends(0);
 		Befriend(a, b, true);
 
-		// A's list (J53): B at stage 1; A's gift (J56) raises the hearts and is sent once a day.
+		// A's list: B at stage 1; A's gift raises the hearts and is sent once a day.
 		OpenFriends(1);
 		Assert.Equal(b, Text(Screen + "/listPlane/scroll/list/listItem_Friend(Clone)/m_name"));
 		Assert.Equal("1", Text(Screen + "/listPlane/scroll/list/listItem_Friend(Clone)/m_heart"));
@@ -89,16 +89,16 @@ public class SocialTests
 		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnBig");
 		MainMenuTests.Tap("FriendGuide(Clone)/m_btnLook");
 		Assert.Equal("50/" + DataManager.GetRelationStageTplt(1).value, Text(Screen + "/FriendInfo(Clone)/m_barText"));
-		// A private message (J59) from the friend's page: 2109 → 3169.
+		// A private message from the friend's page: 2109 → 3169.
 		MainMenuTests.Tap("FriendInfo(Clone)/m_btnChat");
 		Write(Screen + "/FriendInfo(Clone)/ChatFrame(Clone)/input", "see you");
 		MainMenuTests.Tap("ChatFrame(Clone)/m_btnSend");
 		Assert.True(Await(() => Tipped(535)));
 
-		// B got the stage's pack (J57): opened, it is used up and one of its awards added.
+		// B got the stage's pack: opened, it is used up and one of its awards added.
 		PlunderTests.LogIn(b);
 		Assert.Equal(1, Player.GetItemCountByID(7006));
-		// B's mail (J58): the gift's and the message's rows; the message's opens its text (2168) in FriendChatBox.
+		// B's mail: the gift's and the message's rows; the message's opens its text (2168) in FriendChatBox.
 		PlunderTests.OpenMail();
 		Assert.Contains(Host.Objects(), o => o.activeInHierarchy && o.GetComponent<listItem_Message>() != null && o.GetComponent<listItem_Message>().m_name.text == Say(2093));
 		PlunderTests.OpenMailOf(a);
@@ -118,7 +118,7 @@ public class SocialTests
 		Assert.Equal("0", Text(Screen + "/GetReward(Clone)/m_giftCount1"));
 		MainMenuTests.Tap("GetReward(Clone)/m_btnReturn");
 
-		// B's gift back, from A's page (SendGiftFrameInfo), brings the friendship to stage 2; B deletes A (J55) and both
+		// B's gift back, from A's page (SendGiftFrameInfo), brings the friendship to stage 2; B deletes A and both
 		// lists are empty.
 		Assert.True(Await(() => Rows() == 1));
 		MainMenuTests.Tap("listItem_Friend(Clone)/m_btnBig");
@@ -212,7 +212,7 @@ public class SocialTests
 		Write("BG2/ChatMainWindow(Clone)/ChatSendMsgWindow(Clone)/input", "at 5: go");
 		MainMenuTests.Tap("ChatSendMsgWindow(Clone)/btnSend");
 		Assert.True(Await(() => Host.Objects().Any(o => o.activeInHierarchy && o.GetComponent<TextMesh>() != null && o.GetComponent<TextMesh>().text == Player.m_strName + " : at 5: go")));
-		// Muted (J61): the send button shows the time left instead, and the notice closes when the mute ends.
+		// Muted: the send button shows the time left instead, and the notice closes when the mute ends.
 		Assert.True(GameServer.Server.Mute(Player.m_strName, 2));
 		Assert.True(Await(() => Player.limitChatTime > 0));
 		MainMenuTests.Tap("ChatMainWindow(Clone)/btnChat");

@@ -7,7 +7,7 @@ using static FightTests;
 using static JobTests;
 using static StartTests;
 
-// The store (J69), recharge (J70) and the vendor SDK's login (J9), played against the stand-in server.
+// The store, recharge and the vendor SDK's login, played against the stand-in server.
 public class StoreTests
 {
 	static PlayerDataCtrl Player { get { return PlayerDataCtrl.Instance; } }
