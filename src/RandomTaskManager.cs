@@ -305,8 +305,9 @@ public class RandomTaskManager : MonoBehaviour
         //重置状态
         ResetParameter();
 
-        // Returns 1 only when the task ended early with success. Tasks 3 to 7 that simply never
-        // failed return 0, because isRandomTaskEnd stays false for them.
+        // Returns 1 only when the task ended with success: early, or at a won level's end, where
+        // NewGameRunTimeCtrl sets isRandomTaskEnd before the win, so tasks 3 to 7 that never failed
+        // return 1 too.
         if (isSuccessOrFailure && isRandomTaskEnd)
         {
             ranTaskPanel.DisplaySuccessflly();

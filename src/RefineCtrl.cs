@@ -128,10 +128,10 @@ public class RefineCtrl : MonoBehaviour
 			isCanAward = false;
 		}
 		usedNum.text = message.m_unTryNum.ToString();
-		// Remaining tries are Parameter92 minus used, e.g. 5 minus 2 gives 3.
+		// m_unTryNum is the day's tries left; the tries made are Parameter92 minus those, e.g. 5
+		// minus 3 gives 2.
 		haveNum.text = (PlayerDataCtrl.Instance.parameterTemplate.Parameter92 - message.m_unTryNum).ToString();
-		// The button is disabled when the used count is zero or less; the remaining count is not
-		// checked.
+		// The button is disabled when no tries are left.
 		if (message.m_unTryNum <= 0) 
 		{
 		    startRefine.SetControlState(UIButton.CONTROL_STATE.DISABLED);
