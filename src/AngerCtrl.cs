@@ -51,14 +51,21 @@ public class AngerCtrl : MonoBehaviour {
         Init();
         // In Challenge, Plunder and Boss modes the potion button starts hidden. DelCannon
         // leaves it hidden in these modes after a cannon run.
-        if (BoxingDataSeting.Instance.currentType == BoxingDataSeting.BoxingType.Challenge 
-            || BoxingDataSeting.Instance.currentType == BoxingDataSeting.BoxingType.Plunder 
-            || BoxingDataSeting.Instance.currentType == BoxingDataSeting.BoxingType.Boss)
+        if (HasNoMedicine())
         {
             //怒气药水图标
             angerMedicine.gameObject.SetActive(false);
         }
 	}
+
+    // Challenge, Plunder and Boss fights have no rage potion button.
+    static bool HasNoMedicine()
+    {
+        BoxingDataSeting.BoxingType type = BoxingDataSeting.Instance.currentType;
+        return type == BoxingDataSeting.BoxingType.Challenge
+            || type == BoxingDataSeting.BoxingType.Plunder
+            || type == BoxingDataSeting.BoxingType.Boss;
+    }
 
     
     void Update() 
@@ -396,9 +403,7 @@ public class AngerCtrl : MonoBehaviour {
 
         isAnger = false;
 
-        if (BoxingDataSeting.Instance.currentType != BoxingDataSeting.BoxingType.Challenge
-            && BoxingDataSeting.Instance.currentType != BoxingDataSeting.BoxingType.Plunder
-            && BoxingDataSeting.Instance.currentType != BoxingDataSeting.BoxingType.Boss)
+        if (!HasNoMedicine())
         {
             angerMedicine.gameObject.SetActive(true);
         }
