@@ -830,12 +830,7 @@ public class CombatAnimationManager :  MonoBehaviour {
     /// </summary>
     public void StartAttack4() {
         if (enemy1.isDeath) {
-            if (isBossShowEnd == false && other != null) {
-                Destroy(other.gameObject);
-            }
-            attackPart = AttackPart.part1;
-            isStartAttack4 = false;
-            isBossShowEnd = true;
+            StopShowAttack();
             return;
         }
         if (attackPart == AttackPart.part1) {
