@@ -172,25 +172,29 @@ public class EquipComposePlane2Ctrl : MonoBehaviour {
 			plane2.SetActive(false);
 			curEquipData = equipData;
 			EquipComposeTemplate tableCompose = DataManager.GetEquipComposeData(equipData.m_ItemLevel);
-			// Cost columns are chosen by the target quality: going to 2 uses column 1, and so on
-			// up to 5, which uses column 4.
+			// Cost columns, the duplicate gear's too, are chosen by the target quality: going to 2
+			// uses column 1, and so on up to 5, which uses column 4.
 			switch(equipData.m_uQuality+1)
 			{
 			case 2:
 				needGoldNum =(int)tableCompose.NeedGold1;
 				needStoneNum = (int)tableCompose.needNum1;
+				needEquipNum = (int)tableCompose.oldEquipNum1;
 				break;
 			case 3:
 				needGoldNum = (int)tableCompose.NeedGold2;
 				needStoneNum = (int)tableCompose.needNum2;
+				needEquipNum = (int)tableCompose.oldEquipNum2;
 				break;
 			case 4:
 				needGoldNum = (int)tableCompose.NeedGold3;
 				needStoneNum = (int)tableCompose.needNum3;
+				needEquipNum = (int)tableCompose.oldEquipNum3;
 				break;
 			case 5:
 				needGoldNum = (int)tableCompose.NeedGold4;
 				needStoneNum = (int)tableCompose.needNum4;
+				needEquipNum = (int)tableCompose.oldEquipNum4;
 				break;
 			}
 			needGold.text = needGoldNum.ToString();
@@ -217,7 +221,6 @@ public class EquipComposePlane2Ctrl : MonoBehaviour {
 			{
 				curStoneTextColor.SetColor(white);
 			}
-			needEquipNum = (int)tableCompose.oldEquipNum1;
 			needEquip.text = "/" + needEquipNum.ToString();
 			curEquipNum = SearchEquipAsSame(equipData);
 			curEquip.text = curEquipNum.ToString();
