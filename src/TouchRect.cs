@@ -24,10 +24,11 @@ public class TouchRect : MonoBehaviour {
 	void Start () {
         rect = new Rect();
         // The centre is placed half a size below and left of the transform, so the transform marks
-        // the top-right corner. width / 2 uses integer division.
-        rect.center = new Vector2(transform.position.x - width / 2, transform.position.y - height / 2);
+        // the top-right corner. width / 2 uses integer division. The size is set first, as the
+        // centre is placed by it.
         rect.width = width;
         rect.height = height;
+        rect.center = new Vector2(transform.position.x - width / 2, transform.position.y - height / 2);
     }
 	
 	// Update is called once per frame
@@ -73,9 +74,9 @@ public class TouchRect : MonoBehaviour {
     public Rect GetTouchRect()
     {
         rect = new Rect();
-        rect.center = new Vector2(transform.position.x - width / 2, transform.position.y - height / 2);
         rect.width = width;
         rect.height = height;
+        rect.center = new Vector2(transform.position.x - width / 2, transform.position.y - height / 2);
 
         return rect;
     }
