@@ -280,4 +280,10 @@ public class SendGiftFrameInfo : MWGUIPageMobile
             }
         }
     }
+
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        NetworkHandlerRegistry.Instance.UnregistHandler<CMsg_GTC_GiveGiftRelt>(CMsg_GTC_GiveGiftReltCallBack);
+    }
 }

@@ -129,6 +129,12 @@ public class SocialTests
 		MainMenuTests.Tap("SendGiftFrameInfo(Clone)/m_btnLook");
 		Assert.Equal("0", Text(Screen + "/FriendInfo(Clone)/GiftFrameInfo(Clone)/m_giftCount1"));
 		MainMenuTests.Tap("GiftFrameInfo(Clone)/m_btnClose");
+		// A second gift the same day is refused, and only the open gift box, not the closed one, says so.
+		MainMenuTests.Tap("FriendInfo(Clone)/m_btnGift");
+		Assert.True(MainMenuTests.Tap("SendGiftFrameInfo(Clone)/m_btnSend"));
+		Assert.True(Await(() => Tipped(538)));
+		Assert.Single(Host.Objects(), o => o.activeInHierarchy && o.name == "titleTips(Clone)" && o.GetComponent<TitleTipsDes>().m_des.text == Say(538));
+		MainMenuTests.Tap("SendGiftFrameInfo(Clone)/m_btnClose");
 		MainMenuTests.Tap("FriendInfo(Clone)/m_btnReturn");
 		MainMenuTests.Tap("tabs/tabEnemy");
 		MainMenuTests.Tap("tabs/tabFriend");
