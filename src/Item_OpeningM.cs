@@ -532,4 +532,9 @@ public class Item_OpeningM : MonoBehaviour
     {
         
     }
+
+    void OnDestroy()
+    {
+        NetworkHandlerRegistry.Instance.UnregistHandler<CMsg_GTC_ConvertGiftRelt>(CMsg_GTC_ConvertGiftReltCallBack);
+    }
 }
