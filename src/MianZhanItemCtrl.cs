@@ -37,9 +37,15 @@ public class MianZhanItemCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The owned count is read again every frame so the label follows purchases and uses.
+        // The owned count is read again every frame so the label follows purchases and uses, and
+        // the selected entry's use button follows a change of it.
         int num = PlayerDataCtrl.Instance.GetItemCountByID(id);
+        bool changed = numText.text != num.ToString();
         numText.text = num.ToString();
+        if (changed && fastPayCtrl.currentChooseID == id)
+        {
+            CtrlUseBtn();
+        }
 
         // A default entry is set to ACTIVE on its first Update only.
         if (isDefault)

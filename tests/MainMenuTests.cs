@@ -127,6 +127,8 @@ public class MainMenuTests
 		Tap("shopBuy(Clone)/m_btnBuy");
 		Assert.True(Await(() => Player.GetItemCountByID(7001) == 1));
 		Assert.Equal(crystal - 10, Player.m_unStone);
+		Run(0.1f);
+		Assert.True(Find("fastPay(Clone)/use").GetComponent<UIButton>().controlIsEnabled);   // the selected entry's use follows the count
 
 		Tap("items/7001");
 		Assert.True(Tap("fastPay(Clone)/use"));
