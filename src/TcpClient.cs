@@ -149,9 +149,6 @@ public class TcpClient
 
                 flagMsg = pNetMsg.MsgToString();
 
-				// This may receive and dispatch later messages recursively, so their callbacks run
-				// before this message's callback below.
-				RecvData();
                 NetworkMaster.Instance.GTCMessageCallBack(pNetMsg); //回调
                 // flagMsg keeps this message's text only when the callback left a socket error
                 // flagged.
@@ -159,6 +156,9 @@ public class TcpClient
                 {
                     flagMsg = string.Empty;
                 }
+				// Later messages are received and dispatched only after this one's callback, so
+				// callbacks run in arrival order.
+				RecvData();
 				break;
 			}
 		}
