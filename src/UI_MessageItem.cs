@@ -137,19 +137,18 @@ public class UI_Message : MWGUIPageMobile
         m_attIDDone.Clear();
         m_sysIDDone.Clear();
 
+        // The tab caches are cleared on every reply, so an empty one leaves no notice in them.
+        m_dicAttack.Clear();
+        m_dicFriend.Clear();
+        m_dicSystem.Clear();
+
+        m_lstAtt.Clear();
+        m_lstFri.Clear();
+        m_lstSys.Clear();
+
         if (message.m_ubCount > 0)
         {
-            // The caches are cleared only when the server sends notices; an empty reply leaves the
-            // previous tab data in place.
             m_text.text = string.Empty;
-
-            m_dicAttack.Clear();
-            m_dicFriend.Clear();
-            m_dicSystem.Clear();
-
-            m_lstAtt.Clear();
-            m_lstFri.Clear();
-            m_lstSys.Clear();
 
             for (int i = 0; i < message.m_ubCount; i++)
             {
