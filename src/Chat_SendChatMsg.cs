@@ -63,6 +63,8 @@ public class Chat_SendChatMsg : MonoBehaviour
 
     //这个延迟计算时间为 10 s , 只能发送世界消息
     private int worldDelay;
+    // The time the world cooldown ends; static, as the dialog is destroyed on each send.
+    private static float worldDelayEnd;
     private void CalcWorldDelay()
     {
         if (worldDelay > 0)
@@ -457,13 +459,14 @@ public class Chat_SendChatMsg : MonoBehaviour
 
                 // The world cooldown is checked only after the text is prepared, and a refused
                 // send leaves the dialog open.
-                if (worldDelay > 0)
+                if (worldDelay > 0 || Time.time < worldDelayEnd)
                 {
                     MelreriaTools.ShowPw(1754);
                     return;
                 }
 
                 worldDelay = worldDelayTime;
+                worldDelayEnd = Time.time + worldDelayTime;
                 InvokeRepeating("CalcWorldDelay", 0, 1);
                 CMsg_CTCH_PublicChat entity = new CMsg_CTCH_PublicChat();
                 // Chat type 1 is a plain world message, type 2 a horn broadcast.

@@ -213,9 +213,12 @@ public class SocialTests
 		Assert.True(Await(() => Text("BG2/ChatMainWindow(Clone)/world/horn/Item_Chat/content/tm") == Player.m_strName + " : news"));
 		Assert.Equal(horns - 1, Player.GetItemCountByID(9002));
 		Assert.Equal((horns - 1).ToString(), Text("BG2/ChatMainWindow(Clone)/hornSignContainer/tmHornTextCount"));
-		// A text holding ':' shows whole.
+		// A text holding ':' shows whole. A new dialog keeps the world cooldown of the first message.
 		MainMenuTests.Tap("ChatMainWindow(Clone)/btnChat");
 		Write("BG2/ChatMainWindow(Clone)/ChatSendMsgWindow(Clone)/input", "at 5: go");
+		MainMenuTests.Tap("ChatSendMsgWindow(Clone)/btnSend");
+		Assert.True(Await(() => Told() == Say(1754)));
+		Run(10f);
 		MainMenuTests.Tap("ChatSendMsgWindow(Clone)/btnSend");
 		Assert.True(Await(() => Host.Objects().Any(o => o.activeInHierarchy && o.GetComponent<TextMesh>() != null && o.GetComponent<TextMesh>().text == Player.m_strName + " : at 5: go")));
 		// Muted: the send button shows the time left instead, and the notice closes when the mute ends.
