@@ -317,8 +317,7 @@ public class ChatMgr : MonoBehaviour {
 
         UnityEngine.GameObject data = null;
         // Width 53 with CJK counted as 1.9: for example, 28 CJK characters measure 53.2 and wrap
-        // to 2 lines. SetItemHeight only handles 1 and 2 lines, so 3 or more keep the previous
-        // template height.
+        // to 2 lines.
         SetItemHeight(CalcLineCount(strPlayerName + " : " + strContext, 53));
         data = ((UIListItem)worldList.CreateItem(item_Chat)).gameObject;
         data.GetComponent<Item_Chat>().SetData(id, strPlayerName, strContext, this, 18, 30, 46);
@@ -345,6 +344,11 @@ public class ChatMgr : MonoBehaviour {
         if (lineCount == 2)
         {
             SetListItemHeight(490, 50);
+        }
+        // Each further line adds the second line's 17.
+        if (lineCount > 2)
+        {
+            SetListItemHeight(490, 33 + 17 * (lineCount - 1));
         }
     }
 
